@@ -1,0 +1,58 @@
+using System.IO;
+using System.Text;
+using System.Collections.Generic;
+using Garroren.Model;
+
+namespace LorbeTix.Helper
+{
+  /// <summary>
+  /// Writes rules as CSV with no quoting, so a comma inside a field moves the following values into
+  /// the next columns.
+  /// </summary>
+  public static class StreamToExcelHelp
+  {
+    /// <summary>
+    /// csv 格式支持excel
+    /// 导出数据
+    /// </summary>
+    /// <param name="list"></param>
+    /// <param name="tmpPath"></param>
+    public static void CreateExcel(List<RulesInfo> list, string tmpPath)
+    {
+      Stream str = File.Create(tmpPath);
+      // Encoding 0 is the system's default ANSI code page, so Excel on the same locale reads
+      // Chinese text correctly.
+      StreamWriter stw = new StreamWriter(str, Encoding.GetEncoding(0));
+      string strCsvHeader = "";//表头
+      string strCsvData = "";//数据
+      string SignStr = ",";
+      // Any write error is swallowed; the caller gets a partial file and no exception.
+      try
+      {
+        //写表头
+        strCsvHeader += "ProvinceName" + SignStr + "CityName" + SignStr + "AreaName" + SignStr + "SurfaceName" + SignStr + "Priority" + SignStr + "NoSendAdd" + SignStr + "DeleteStatus";
+        stw.WriteLine(strCsvHeader);
+        strCsvData = "";
+        //写数据
+        for (int i = 0; i < list.Count; i++)
+        {
+          strCsvData = list[i].ProvinceName + SignStr + list[i].CityName + SignStr + list[i].AreaName + SignStr
+            + list[i].SurfaceName + SignStr + list[i].Priority + SignStr + list[i].NoSendAdd + SignStr + list[i].DeleteStatus;
+          stw.WriteLine(strCsvData);
+        }
+        stw.Close();
+        str.Close();
+      }
+      catch
+      {
+      }
+      finally
+      {
+        // Closing twice is allowed for these stream types, so the finally block is harmless after
+        // the normal close.
+        stw.Close();
+        str.Close();
+      }
+    }
+  }
+}

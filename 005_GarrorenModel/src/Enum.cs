@@ -1,0 +1,28 @@
+namespace Garroren.Model
+{
+    /// <summary>
+    /// 分组类型
+    /// </summary>
+    public enum GroupType : byte
+    {
+        /// <summary>
+        /// 系统组
+        /// </summary>
+        SystemGroup,
+        /// <summary>
+        /// 用户组
+        /// </summary>
+        UserGroup
+    }
+
+    /// <summary>
+    /// 优化统计的列表类型
+    /// </summary>
+    public enum ListIdent
+    {
+        /// <summary>
+        /// 交易列表
+        /// </summary>
+        MainTradeList = 1
+    }
+}
