@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using PaiPaiSdk.Domain;
+
+namespace PaiPaiSdk.Response
+{
+    /// <summary>
+    /// 卖家搜索商品列表返回
+    /// </summary>
+    public class SellerSearchItemListResponse : TopResponse
+    {
+        [XmlArray("itemList")]
+        [XmlArrayItem("item")]
+        public List<Item> ItemList { get; set; }
+    }
+}
