@@ -18,10 +18,6 @@ using DevExpress.XtraEditors.Repository;
 
 using Garroren.Model;
 using Garroren.BLL;
-using TopApi.Top;
-using TopApi.Top.Domain;
-using TopApi.Top.Request;
-using TopApi.Top.Response;
 using LorbeTix.Biz;
 using LorbeTix.Data;
 using LorbeTix.PaiPai;

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-using LorbeTix.Common;
 using LorbeTix.Data;
 
 using Garroren.BLL;
-using Garroren.Common;
 using Garroren.Model;
 using Garroren.Utility;
 

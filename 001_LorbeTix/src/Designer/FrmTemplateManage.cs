@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using LorbeTix.Biz;
-using LorbeTix.BLL;
 using LorbeTix.Data;
 using LorbeTix.Helper;
 using ICSharpCode.SharpZipLib.Zip;

@@ -10,7 +10,6 @@ using System.Collections;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing;
 using System.Xml;
-using LorbeTix.Entity;
 using System.IO;
 using LorbeTix.Biz;
 using Garroren.Utility;

@@ -6,7 +6,6 @@ using System.Threading;
 using System.IO;
 using HtmlAgilityPack;
 using LorbeTix.Helper;
-using Excel;
 using DevExpress.XtraEditors.Repository;
 using Garroren.BLL;
 using DevExpress.XtraGrid;

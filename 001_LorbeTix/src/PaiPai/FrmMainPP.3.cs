@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using FXHelper.WinForms;
-using FXHelper;
 using LorbeTix.Helper;
 using LorbeTix.Biz;
 using Garroren.Utility;

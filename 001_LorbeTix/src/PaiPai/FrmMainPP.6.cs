@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using ApiStack;
 using DevExpress.Data.Filtering;
 using DevExpress.Skins;
 using DevExpress.Utils;
@@ -16,13 +15,9 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraTreeList;
 using LorbeTix.Biz;
 using LorbeTix.Controls.PaiPai;
-using LorbeTix.Converts;
 using LorbeTix.Data;
 using LorbeTix.Helper;
-using LorbeTix.Print;
-using LorbeTix.Rule;
 using ICSharpCode.SharpZipLib.Zip;
-using Garroren.Biz;
 using Garroren.Model;
 using log4net;
 using NPOI.HSSF.UserModel;
@@ -31,7 +26,6 @@ using NPOI.POIFS.FileSystem;
 using Garroren.Utility;
 using log4net.Config;
 using Garroren.BLL;
-using Com.Paipai.Open.Model.Order;
 namespace LorbeTix.PaiPai
 {
     public partial class FrmMainPP : BaseForm

@@ -13,25 +13,12 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 
-using FXP.FileUpload;
-using FXP.ImageUpload;
 using LorbeTix.Biz;
-using LorbeTix.Biz.TaoBao;
-using LorbeTix.Biz.PaiPai;
 using LorbeTix.Data;
-using LorbeTix.Dialog;
-using LorbeTix.Dialog.Sms;
 using LorbeTix.Helper;
-using LorbeTix.HttpDownload;
-using LorbeTix.WebSign;
 using Garroren.BLL;
-using Garroren.BLL.CSVFile;
 using Garroren.Model;
-using Garroren.Model.CSVFile;
-using Garroren.Model.PaiPai;
 using Garroren.Utility;
-using Garroren.Utility.CSVFile;
-using TradeRow = Garroren.Model.PaiPai.TradeRow;
 using IniAccess = Garroren.Utility.IniAccess;
 
 namespace LorbeTix.PaiPai

@@ -9,7 +9,6 @@ using Garroren.Utility;
 using Garroren.Model;
 using Garroren.BLL;
 using LorbeTix.Data;
-using LorbeTix.Utility;
 using LorbeTix.Helper;
 using LorbeTix.Biz;
 namespace LorbeTix.PaiPai

@@ -1,4 +1,3 @@
-using TOP.Domain;
 using LorbeTix.Data;
 
 using Garroren.Model;

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using LorbeTix.Biz;
-using LorbeTix.Components;
 using LorbeTix.Data;
 using LorbeTix.Forms;
 using LorbeTix.Helper;
