@@ -1,0 +1,36 @@
+namespace Garroren.Model
+{
+    /// <summary>
+    /// 商品（简称对照）
+    /// </summary>
+    public class GoodsInfo
+    {
+        #region Model
+        public int ID { get; set; }
+
+        public string ShopType { get; set; }
+
+        public string ShopIdent { get; set; }
+
+        public string ItemCode { get; set; }
+
+        public string SellCode { get; set; }
+
+        public string StockCode { get; set; }
+
+        /// <summary>
+        /// 商品原名
+        /// </summary>
+        public string OriginalName { get; set; }
+
+        /// <summary>
+        /// 商品简称
+        /// </summary>
+        public string ShortName { get; set; }
+
+        public string PicUrl { get; set; }
+
+        public int State { get; set; }
+        #endregion Model
+    }
+}
