@@ -65,7 +65,7 @@ namespace Garroren.DAL
                     sqlstr.Append(";");
                     // Appended so the same command returns the new rowid; ExecuteScalar yields the
                     // first column of the first row of the result.
-                    sqlstr.Append("SELECT last_insert_rowid() FROM [Shop] limit 1;");
+                    sqlstr.Append("SELECT last_insert_rowid() FROM [Reachable] limit 1;");
                     object obj = SQLiteHelper.ExecuteScalar(DbAccess.ReachableConnString, CommandType.Text, sqlstr.ToString(), parameters);
                     // Convert.ToInt64 of a null result yields 0, so 0 means no row id came back
                     // while -1 means an exception was thrown.

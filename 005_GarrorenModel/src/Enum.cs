@@ -8,11 +8,11 @@ namespace Garroren.Model
         /// <summary>
         /// 系统组
         /// </summary>
-        SystemGroup,
+        System,
         /// <summary>
         /// 用户组
         /// </summary>
-        UserGroup
+        Custom
     }
 
     /// <summary>
@@ -23,6 +23,10 @@ namespace Garroren.Model
         /// <summary>
         /// 交易列表
         /// </summary>
-        MainTradeList = 1
+        MainTradeList = 1,
+        /// <summary>
+        /// 拍拍交易列表
+        /// </summary>
+        PaipaiMaster = 2
     }
 }

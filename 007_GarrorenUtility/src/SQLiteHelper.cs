@@ -207,13 +207,21 @@ namespace Garroren.Utility
         #region 读取字段值（空值安全）
 
         /// <summary>
+        /// 读取行中的字段值，查询未包含该列时视为空值
+        /// </summary>
+        private static object Value(DataRow row, string columnName)
+        {
+            return row.Table.Columns.Contains(columnName) ? row[columnName] : DBNull.Value;
+        }
+
+        /// <summary>
         /// 读取字符串，DBNull 返回空字符串
         /// </summary>
         public static string GetString(IDataRecord reader, string columnName) { return ToString(reader[columnName]); }
         /// <summary>
         /// 读取字符串，DBNull 返回空字符串
         /// </summary>
-        public static string GetString(DataRow row, string columnName) { return ToString(row[columnName]); }
+        public static string GetString(DataRow row, string columnName) { return ToString(Value(row, columnName)); }
 
         /// <summary>
         /// 读取整数，DBNull 或无法转换时返回 0
@@ -222,7 +230,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取整数，DBNull 或无法转换时返回 0
         /// </summary>
-        public static int GetInt(DataRow row, string columnName) { return (int)ToInt64(row[columnName]); }
+        public static int GetInt(DataRow row, string columnName) { return (int)ToInt64(Value(row, columnName)); }
 
         /// <summary>
         /// 读取短整数，DBNull 或无法转换时返回 0
@@ -231,7 +239,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取短整数，DBNull 或无法转换时返回 0
         /// </summary>
-        public static short GetInt16(DataRow row, string columnName) { return (short)ToInt64(row[columnName]); }
+        public static short GetInt16(DataRow row, string columnName) { return (short)ToInt64(Value(row, columnName)); }
 
         /// <summary>
         /// 读取长整数，DBNull 或无法转换时返回 0
@@ -240,7 +248,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取长整数，DBNull 或无法转换时返回 0
         /// </summary>
-        public static long GetInt64(DataRow row, string columnName) { return ToInt64(row[columnName]); }
+        public static long GetInt64(DataRow row, string columnName) { return ToInt64(Value(row, columnName)); }
 
         /// <summary>
         /// 读取字节，DBNull 或无法转换时返回 0
@@ -249,7 +257,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取字节，DBNull 或无法转换时返回 0
         /// </summary>
-        public static byte GetByte(DataRow row, string columnName) { return (byte)ToInt64(row[columnName]); }
+        public static byte GetByte(DataRow row, string columnName) { return (byte)ToInt64(Value(row, columnName)); }
 
         /// <summary>
         /// 读取双精度数，DBNull 或无法转换时返回 0
@@ -258,7 +266,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取双精度数，DBNull 或无法转换时返回 0
         /// </summary>
-        public static double GetDouble(DataRow row, string columnName) { return ToDouble(row[columnName]); }
+        public static double GetDouble(DataRow row, string columnName) { return ToDouble(Value(row, columnName)); }
 
         /// <summary>
         /// 读取日期时间，DBNull 或无法转换时返回默认值
@@ -267,7 +275,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取日期时间，DBNull 或无法转换时返回默认值
         /// </summary>
-        public static DateTime GetDateTime(DataRow row, string columnName, DateTime defaultValue) { return ToDateTime(row[columnName], defaultValue); }
+        public static DateTime GetDateTime(DataRow row, string columnName, DateTime defaultValue) { return ToDateTime(Value(row, columnName), defaultValue); }
 
         /// <summary>
         /// 读取布尔值，数值非 0 为真；DBNull 或无法转换时返回默认值
@@ -276,7 +284,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取布尔值，数值非 0 为真；DBNull 或无法转换时返回默认值
         /// </summary>
-        public static bool GetBoolean(DataRow row, string columnName, bool defaultValue) { return ToBoolean(row[columnName], defaultValue); }
+        public static bool GetBoolean(DataRow row, string columnName, bool defaultValue) { return ToBoolean(Value(row, columnName), defaultValue); }
 
         private static string ToString(object value)
         {

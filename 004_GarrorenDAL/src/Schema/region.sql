@@ -1,0 +1,31 @@
+-- 地区数据库（Data\region）的表结构与初始数据。Type：1 国家，2 省，3 市，4 区县。
+-- 只含一小组常用地区，完整的地区表由程序从服务器下载后以 Region.ResetRegions 写入。
+
+CREATE TABLE [Region] (
+  [RegionId] INTEGER PRIMARY KEY,
+  [Type] INTEGER DEFAULT 0,
+  [Name] NVARCHAR(50) DEFAULT '',
+  [ParentId] INTEGER DEFAULT 0,
+  [ZipCode] NVARCHAR(20) DEFAULT ''
+);
+
+INSERT INTO [Region] VALUES (1, 1, '中国', 0, '');
+INSERT INTO [Region] VALUES (110000, 2, '北京', 1, '100000');
+INSERT INTO [Region] VALUES (110100, 3, '北京市', 110000, '100000');
+INSERT INTO [Region] VALUES (110101, 4, '东城区', 110100, '100010');
+INSERT INTO [Region] VALUES (110105, 4, '朝阳区', 110100, '100020');
+INSERT INTO [Region] VALUES (310000, 2, '上海', 1, '200000');
+INSERT INTO [Region] VALUES (310100, 3, '上海市', 310000, '200000');
+INSERT INTO [Region] VALUES (310101, 4, '黄浦区', 310100, '200001');
+INSERT INTO [Region] VALUES (310115, 4, '浦东新区', 310100, '200120');
+INSERT INTO [Region] VALUES (330000, 2, '浙江省', 1, '310000');
+INSERT INTO [Region] VALUES (330100, 3, '杭州市', 330000, '310000');
+INSERT INTO [Region] VALUES (330102, 4, '上城区', 330100, '310002');
+INSERT INTO [Region] VALUES (330106, 4, '西湖区', 330100, '310013');
+INSERT INTO [Region] VALUES (440000, 2, '广东省', 1, '510000');
+INSERT INTO [Region] VALUES (440100, 3, '广州市', 440000, '510000');
+INSERT INTO [Region] VALUES (440104, 4, '越秀区', 440100, '510030');
+INSERT INTO [Region] VALUES (440106, 4, '天河区', 440100, '510630');
+INSERT INTO [Region] VALUES (440300, 3, '深圳市', 440000, '518000');
+INSERT INTO [Region] VALUES (440304, 4, '福田区', 440300, '518033');
+INSERT INTO [Region] VALUES (440305, 4, '南山区', 440300, '518052');
