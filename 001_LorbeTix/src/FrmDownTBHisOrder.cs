@@ -23,6 +23,7 @@ using Garroren.Utility;
 using LorbeTix.Biz;
 using LorbeTix.Helper;
 using HtmlDocument = HtmlAgilityPack.HtmlDocument;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix
 {

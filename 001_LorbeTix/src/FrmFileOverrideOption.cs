@@ -128,13 +128,13 @@ namespace LorbeTix
         {
             // A checked box picks the Duplicate variant so the same choice applies to later files;
             // unchecked applies to this file only.
-            OverrideOption = chkRimand.Checked?OverrideOption.SkipDuplicate:OverrideOption.Skip;
+            OverrideOption = chkRimand.Checked?OverrideOption.SkipAll:OverrideOption.Skip;
             this.Close();
         }
 
         private void btnOverride_Click(object sender, EventArgs e)
         {
-            OverrideOption = chkRimand.Checked?OverrideOption.OverridDuplicate:OverrideOption.Override;
+            OverrideOption = chkRimand.Checked?OverrideOption.OverrideAll:OverrideOption.Override;
             this.Close();
         }
     }

@@ -19,6 +19,7 @@ namespace LorbeTix
     using Garroren.BLL;
     using Garroren.Model;
     using Garroren.Utility;
+    using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 
     /// <summary>
     /// 面单锁定模板form class。

@@ -7,9 +7,7 @@ using DevExpress.XtraGrid.Views.Base;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using LorbeTix.Main.PublicMain;
 using System.Collections.Generic;
-using LorbeTix.Service.Division;
 using DevExpress.Skins;
 using LorbeTix.Properties;
 

@@ -93,7 +93,7 @@ namespace LorbeTix
             // This flag stays raised only for the duration of the print call, so the print
             // handlers can tell a single-trade print from a toolbar click.
             hasPrintOnlyone = true;
-            if (type == PrintTradeType.Delivery)
+            if (type == PrintTradeType.快递单)
             {
                 barButtondeliveryPrinter_ItemClick(null, null);
             }
@@ -653,7 +653,7 @@ namespace LorbeTix
             }
 
             // Trades reload only on Init or Delete. Other actions keep the grid as it is.
-            if (status == ActionType.Init || status == ActionType.Delete)
+            if (status == ActionType.Initialize || status == ActionType.Delete)
             {
                 if (tvShopList.Nodes.Count > 0)
                 {

@@ -6,8 +6,6 @@ using System.Diagnostics;
 using System.Data;
 using System.Threading;
 
-using TaoBaoSdk = Garroren.TopSdk.ServiceFacade;
-using PaaiPaiSdk = Garroren.PaiPaiSdk.ServiceFacade;
 using GarrorenData = Garroren.Model;
 using GarrorenBll = Garroren.BLL;
 using GarrorenUtil = Garroren.Utility;

@@ -27,6 +27,7 @@ using Garroren.Model;
 using Garroren.Utility;
 using log4net;
 using System.Threading;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix
 {

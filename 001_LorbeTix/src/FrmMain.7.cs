@@ -12,7 +12,6 @@ using LorbeTix.PaiPai;
 using Garroren.Model;
 using LorbeTix.Properties;
 using Garroren.BLL;
-using LorbeTix.Biz.TBSerialize;
 using System.Media;
 using DevExpress.XtraTreeList.Nodes;
 

@@ -13,6 +13,7 @@ using LorbeTix.Biz;
 using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix
 {

@@ -9,7 +9,6 @@ using DevExpress.XtraBars;
 
 using Top.Api.Domain;
 
-using Garroren.Demo.Util;
 using Garroren.Utility;
 using Garroren.Model;
 using Garroren.BLL;
@@ -21,13 +20,10 @@ using Top.Api.Request;
 using Top.Api.Response;
 using LorbeTix.PaiPai;
 using System.Xml.Linq;
-using QQBuyOpenApi;
-using QQBuyOpenApi.API;
 using LorbeTix.Helper;
 using DevExpress.Utils;
 using System.Data.OleDb;
 using LorbeTix.Data;
-using LorbeTix.Biz.Model;
 
 namespace LorbeTix
 {
@@ -319,7 +315,7 @@ namespace LorbeTix
                         else
                         {
                             loginInfo.SellerId = rsp.User.UserId;
-                            Shop shopBll = new Shop();
+                            Garroren.BLL.Shop shopBll = new Garroren.BLL.Shop();
                             ShopInfo shop = shopBll.GetBy(loginInfo.ShopType, loginInfo.ShopIdent);
                             shop.SellerId = rsp.User.UserId;
                             shopBll.Update(shop);

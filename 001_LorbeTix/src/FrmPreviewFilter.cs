@@ -8,7 +8,6 @@ using log4net;
 using DevExpress.XtraGrid.Columns;
 using Garroren.Model;
 using Garroren.Utility;
-using Garroren.Model.Common;
 
 namespace LorbeTix
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LorbeTix.Data;
 using LorbeTix.Biz;
 using LorbeTix.Helper;
-using LorbeTix.Data.TBDataSetTableAdapters;
 using Garroren.BLL;
 using Garroren.Model;
 

@@ -8,7 +8,6 @@ using log4net;
 using LorbeTix.Biz;
 using System.Net.Mail;
 using System.Diagnostics;
-using LorbeTix.StatsAndBill;
 using System.IO;
 using System.Net;
 using LorbeTix.Controls;
@@ -22,6 +21,7 @@ using DevExpress.Utils;
 using System.Text;
 using System.Text.RegularExpressions;
 using SoldaRia;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix
 {
@@ -176,7 +176,7 @@ namespace LorbeTix
 
             #region 增加检查物流商数据是否需要更新
 
-            string hosturl = IniAccess.GetString(SysConfig.UpdaterSettingFile, "DLYCORP", "url", "http://update.example/version/program/garrorenMulti");
+            string hosturl = IniAccess.GetString(SysConfig.UpdaterSettingFile, "DLYCORP", "url", "http://127.0.0.1:8700/version/program/garrorenMulti");
             string urlv = string.Format("{0}/dlycorp_v.txt", hosturl);
             string urlmain = string.Format("{0}/dlycorp.txt", hosturl);
 

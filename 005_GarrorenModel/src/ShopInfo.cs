@@ -79,5 +79,51 @@ namespace Garroren.Model
 
         public string QRCodeUrl { get; set; }
         #endregion Model
+
+        private PaiPaiLicence _paiPaiLicence;
+
+        /// <summary>
+        /// 拍拍/QQ网购授权，未设置时由 ApiLicence 解析
+        /// </summary>
+        public PaiPaiLicence PaiPaiLicence
+        {
+            get { return _paiPaiLicence ?? (_paiPaiLicence = PaiPaiLicence.Parse(ApiLicence)); }
+            set { _paiPaiLicence = value; }
+        }
+
+        #region 店铺类型
+
+        public bool IsTaoBao
+        {
+            get { return "TaoBao".Equals(ShopType, StringComparison.OrdinalIgnoreCase); }
+        }
+
+        public bool IsPaiPai
+        {
+            get { return "PaiPai".Equals(ShopType, StringComparison.OrdinalIgnoreCase); }
+        }
+
+        public bool IsQQBuy
+        {
+            get { return "QQBuy".Equals(ShopType, StringComparison.OrdinalIgnoreCase); }
+        }
+
+        /// <summary>
+        /// 淘宝分销
+        /// </summary>
+        public bool IsTBFX
+        {
+            get { return "TBFX".Equals(ShopType, StringComparison.OrdinalIgnoreCase); }
+        }
+
+        /// <summary>
+        /// 自定义店铺：不经平台接口登录（没有账号，或不是淘宝、拍拍、QQ网购店铺）
+        /// </summary>
+        public bool IsCustomize
+        {
+            get { return string.IsNullOrEmpty(ShopIdent) || !(IsTaoBao || IsPaiPai || IsQQBuy); }
+        }
+
+        #endregion
     }
 }

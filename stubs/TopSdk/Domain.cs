@@ -337,4 +337,9 @@ namespace Top.Api.Domain
         public string SkuOuterId { get; set; }
         public string SkuProperties { get; set; }
     }
+
+    /// <summary>交易评价（评价窗口只保存列表，不读取成员）</summary>
+    public class TradeRate
+    {
+    }
 }

@@ -10,6 +10,7 @@ using log4net;
 using Newtonsoft.Json;
 using Garroren.Model;
 using Garroren.Utility;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix.Biz
 {

@@ -6,12 +6,12 @@ using Garroren.Model;
 using Garroren.Utility;
 using Top.Api.Response;
 using Top.Api.Request;
-using Garroren.Utility.Tao;
 using log4net;
 using System.Data.SQLite;
 using LorbeTix.Data;
 using Top.Api.Domain;
 using LorbeTix.Helper;
+using DbAccess = Garroren.Utility.DbAccess;
 
 namespace LorbeTix.Biz
 {

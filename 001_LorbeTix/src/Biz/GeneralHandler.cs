@@ -15,12 +15,12 @@ using LorbeTix.Helper;
 using System.Web.Security;
 using System.Threading;
 using LorbeTix.Data;
-using Garroren.Model.Common;
 using log4net;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix.Biz
 {
@@ -202,7 +202,7 @@ namespace LorbeTix.Biz
             return FormsAuthentication.HashPasswordForStoringInConfigFile(originalKey, "md5").ToLower();
         }
 
-        public const string GarrorenConfigUrl = "http://config.vendor.example/login/AppConfig.xml";
+        public static readonly string GarrorenConfigUrl = IniAccess.GetString(SysConfig.UpdaterSettingFile, "CONFIG", "url", "http://127.0.0.1:8700/login/AppConfig.xml");
 
         public static GarrorenConfigInfo _garrorenConfig = null;
 

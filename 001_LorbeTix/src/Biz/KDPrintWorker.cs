@@ -600,7 +600,7 @@ namespace LorbeTix.Biz
             }
             catch (Exception e)
             {
-                UIHelper.ShowMessage(FrmMainPP.Instance, e.Message + string.Format(" 请检查能否连接到{0}打印机！", kdPrinter));
+                UIHelper.ShowMessage(FrmMain.Instance, e.Message + string.Format(" 请检查能否连接到{0}打印机！", kdPrinter));
                 if (noticePrintEndHandle != null)
                 {
                     noticePrintEndHandle(_row, true);

@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using LorbeTix.Data;
 using LorbeTix.Helper;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix.Biz
 {

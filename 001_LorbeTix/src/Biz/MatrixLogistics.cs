@@ -11,6 +11,7 @@ using System.Xml;
 using Newtonsoft.Json;
 using LorbeTix.Helper;
 using Newtonsoft.Json.Linq;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
 
 namespace LorbeTix.Biz
 {

@@ -450,7 +450,7 @@ namespace LorbeTix.Biz
         /// </summary>
         /// <param name="shopInfo">店铺信息</param>
         /// <param name="tradeNo">订单ID</param>
-        public static Deal GetTradeFullInfo(ShopInfo shopInfo, string tradeNo, Boolean isGetOrders)
+        public static Deal GetTradeFullInfo(Garroren.Model.ShopInfo shopInfo, string tradeNo, Boolean isGetOrders)
         {
             PaiPaiLicence pptokenModel = shopInfo.PaiPaiLicence;
 

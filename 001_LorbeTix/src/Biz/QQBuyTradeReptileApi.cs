@@ -7,7 +7,6 @@ using System.Diagnostics;
 using LorbeTix.Helper;
 using Garroren.Utility;
 using HtmlAgilityPack;
-using QQBuySdk.Ability;
 using QQBuySdk;
 
 namespace LorbeTix.Biz

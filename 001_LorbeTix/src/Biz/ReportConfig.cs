@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using System.IO;
 using System.Xml.Serialization;
-using Garroren.Model.Express;
 using System.Data;
 
 namespace LorbeTix.Biz

@@ -17,6 +17,8 @@ using Garroren.Utility;
 using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;
+using HttpSimulation = Garroren.Utility.HttpSimulation;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace LorbeTix.Biz
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Threading;
 
-using LorbeTix.Common;
 
 using Garroren.BLL;
-using Garroren.Common;
 using Garroren.Model;
 using Garroren.Utility;
 

@@ -4,8 +4,6 @@ using Garroren.Utility;
 using System.Reflection.Emit;
 using LorbeTix;
 using System.Windows.Forms;
-using Garroren.Model.Common;
-using Garroren.Model.Express;
 using LorbeTix.Biz;
 
 namespace LorbeTix.Biz

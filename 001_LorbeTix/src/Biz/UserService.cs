@@ -35,7 +35,7 @@ namespace LorbeTix.Biz
 
                         // The first Taobao shop becomes the current shop; other shop types are
                         // used only when no Taobao shop exists.
-                        if ((CurrentShop == null) && (shop.IsTaoBao))
+                        if ((CurrentShop == null) && (loginInfo.IsTaoBao))
                         {
                             CurrentShop = loginInfo;
                         }

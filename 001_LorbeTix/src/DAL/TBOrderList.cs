@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using Garroren.Utility;
 
 using LorbeTix.Data;
-using LorbeTix.Data.TBDataSetTableAdapters;
 
 // log4net
 using System.Reflection;

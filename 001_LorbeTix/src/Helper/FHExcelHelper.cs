@@ -10,6 +10,9 @@ namespace LorbeTix.Helper
   using NPOI.HSSF.UserModel;
   using NPOI.HSSF.Util;
   using NPOI.SS.UserModel;
+  using NPOI.SS.Util;
+  using BorderStyle = NPOI.SS.UserModel.BorderStyle;
+  using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
   using LorbeTix.Biz;
   using Garroren.BLL;
   using Garroren.Utility;
@@ -205,7 +208,7 @@ namespace LorbeTix.Helper
         currentShopInfo = UserService.LoginUsers.Get(tradeID, userID);
         // Sheet names must be unique within a workbook, so two keys giving the same tradeId_userId
         // pair would clash.
-        sheet = hssworkbook.CreateSheet(tradeID + "_" + userID + "_" + "发货单");
+        sheet = (HSSFSheet)hssworkbook.CreateSheet(tradeID + "_" + userID + "_" + "发货单");
         currentRow = 0;
         SettingExcelPrint();
         DeliveryDataSet dataset = UIHelper.GetUIDeliveryData(kv.Value, currentShopInfo);
@@ -250,9 +253,9 @@ namespace LorbeTix.Helper
     {
       // The row is created at currentRow while the merge uses rowIndex; ExportExcel passes the
       // same value for both.
-      cell = sheet.CreateRow(currentRow).CreateCell(0);
+      cell = (HSSFCell)sheet.CreateRow(currentRow).CreateCell(0);
       // Columns are inclusive, so 0..5 covers the six columns of the item table.
-      sheet.AddMergedRegion(new Region(rowIndex, 0, rowIndex, columns));
+      sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, columns));
       cell.SetCellValue(title);
       cell.CellStyle = titleStyle;
     }
@@ -268,8 +271,8 @@ namespace LorbeTix.Helper
 
     private void CreateMergeCell(HSSFRow row, int column, int rowIndex, int firstColumn, int lastCoulumn, string value, HSSFCellStyle style)
     {
-      cell = row.CreateCell(column);
-      sheet.AddMergedRegion(new Region(rowIndex, firstColumn, rowIndex, lastCoulumn));
+      cell = (HSSFCell)row.CreateCell(column);
+      sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, firstColumn, lastCoulumn));
       cell.SetCellValue(value);
       if (style != null)
       {
@@ -280,7 +283,7 @@ namespace LorbeTix.Helper
     private void CreateExcelHeader(DeliveryDataSet.DeliveryBillDataTable billlist)
     {
       //第一行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       // Header layout on six columns: two cells spanning 0-1, 2, 3-5 or a full 0-5 span per row,
       // five rows in all.
       CreateMergeCell(row, 0, currentRow, 0, 1, billlist[0].DeliveryNO);
@@ -289,23 +292,23 @@ namespace LorbeTix.Helper
       currentRow++;
 
       //第二行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 1, billlist[0].ShipName);
       CreateMergeCell(row, 2, currentRow, 2, 5, billlist[0].BuyerTel);
       currentRow++;
 
       //第三行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 5, billlist[0].ShipAddr);
       currentRow++;
 
       //第四行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 5, billlist[0].SellerMemo);
       currentRow++;
 
       //第五行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 5, billlist[0].OrderNos);
       currentRow++;
     }
@@ -317,10 +320,10 @@ namespace LorbeTix.Helper
     {
       HSSFCellStyle cellStyle = null;
       //列字段
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       for (int j = 0; j < 6; j++)
       {
-        cell = row.CreateCell(j);
+        cell = (HSSFCell)row.CreateCell(j);
 
         switch (j)
         {
@@ -357,12 +360,12 @@ namespace LorbeTix.Helper
       // ItemsCount from AnalyzeDataset instead.
       for (int i = 0; i < itemlist.Rows.Count; i++)
       {
-        row = sheet.CreateRow(currentRow);
+        row = (HSSFRow)sheet.CreateRow(currentRow);
 
         for (int k = 0; k < 6; k++)
         {
           cellStr = string.Empty;
-          cell = row.CreateCell(k);
+          cell = (HSSFCell)row.CreateCell(k);
 
           switch (k)
           {
@@ -403,13 +406,13 @@ namespace LorbeTix.Helper
         currentRow++;
       }
       //合计行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       // Columns 1, 2 and 4 have no case, so they get an empty string and keep the style set by the
       // previous column.
       for (int k = 0; k < 6; k++)
       {
         cellStr = string.Empty;
-        cell = row.CreateCell(k);
+        cell = (HSSFCell)row.CreateCell(k);
 
         switch (k)
         {
@@ -438,7 +441,7 @@ namespace LorbeTix.Helper
       string contentStr = string.Empty;
 
       //底部第一行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       // The footer uses the summed totals from AnalyzeDataset; freight and discount are shown but
       // not taken off the total here.
       contentStr = "合计数量：" + billlist[0].ItemsCount + "     应付邮资：￥" + Convert.ToDouble(billlist[0].TotalFreightFee).ToString("F2") + "     折扣优惠：￥" + Convert.ToDouble(billlist[0].TotalDiscount).ToString("F2") + "     合计金额：￥" + Convert.ToDouble(billlist[0].TotalPrice).ToString("F2");
@@ -446,14 +449,14 @@ namespace LorbeTix.Helper
       currentRow++;
 
       //底部第二行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 1, billlist[0].SellerName);
       CreateMergeCell(row, 2, currentRow, 2, 2, billlist[0].SellerId);
       CreateMergeCell(row, 3, currentRow, 3, 5, billlist[0].SellerMobile + "  " + billlist[0].SellerPhone);
       currentRow++;
 
       //底部第三行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 2, billlist[0].ShopName);
       CreateMergeCell(row, 3, currentRow, 3, 5, billlist[0].DlyCompany + "   " + billlist[0].DlyNum);
       currentRow++;
@@ -461,13 +464,13 @@ namespace LorbeTix.Helper
       //底部第四行
       if (!string.IsNullOrEmpty(billlist[0].SellerAdd))
       {
-        row = sheet.CreateRow(currentRow);
+        row = (HSSFRow)sheet.CreateRow(currentRow);
         CreateMergeCell(row, 0, currentRow, 0, 5, billlist[0].SellerAdd);
         currentRow++;
       }
 
       //底部第五行
-      row = sheet.CreateRow(currentRow);
+      row = (HSSFRow)sheet.CreateRow(currentRow);
       CreateMergeCell(row, 0, currentRow, 0, 2, billlist[0].CustomText1);
       CreateMergeCell(row, 3, currentRow, 3, 5, billlist[0].ShopUrl);
       currentRow++;
@@ -514,9 +517,9 @@ namespace LorbeTix.Helper
     /// <returns></returns>
     private HSSFCellStyle SetTitleCellStyle()
     {
-      HSSFCellStyle cellStyle = hssworkbook.CreateCellStyle();
-      cellStyle.Alignment = HSSFCellStyle.ALIGN_CENTER;
-      HSSFFont titleFont = hssworkbook.CreateFont();
+      HSSFCellStyle cellStyle = (HSSFCellStyle)hssworkbook.CreateCellStyle();
+      cellStyle.Alignment = HorizontalAlignment.Center;
+      HSSFFont titleFont = (HSSFFont)hssworkbook.CreateFont();
       // FontHeight is in twentieths of a point, so 20 * 20 is a 20-point font.
       titleFont.FontHeight = 20 * 20;
       cellStyle.SetFont(titleFont);
@@ -530,26 +533,26 @@ namespace LorbeTix.Helper
     /// <returns></returns>
     private HSSFCellStyle SetCellStyle(string type)
     {
-      HSSFCellStyle cellStyle = hssworkbook.CreateCellStyle();
-      cellStyle.BorderBottom = HSSFCellStyle.BORDER_THIN;
-      cellStyle.BorderLeft = HSSFCellStyle.BORDER_THIN;
-      cellStyle.BorderRight = HSSFCellStyle.BORDER_THIN;
-      cellStyle.BorderTop = HSSFCellStyle.BORDER_THIN;
+      HSSFCellStyle cellStyle = (HSSFCellStyle)hssworkbook.CreateCellStyle();
+      cellStyle.BorderBottom = BorderStyle.Thin;
+      cellStyle.BorderLeft = BorderStyle.Thin;
+      cellStyle.BorderRight = BorderStyle.Thin;
+      cellStyle.BorderTop = BorderStyle.Thin;
       //自动换行
       cellStyle.WrapText = true;
       // Any type other than center, left or right keeps the default alignment, so the plain style
       // is only bordered and wrapped.
       if (type.Equals("center"))
       {
-        cellStyle.Alignment = HSSFCellStyle.ALIGN_CENTER;
+        cellStyle.Alignment = HorizontalAlignment.Center;
       }
       if (type.Equals("left"))
       {
-        cellStyle.Alignment = HSSFCellStyle.ALIGN_LEFT;
+        cellStyle.Alignment = HorizontalAlignment.Left;
       }
       if (type.Equals("right"))
       {
-        cellStyle.Alignment = HSSFCellStyle.ALIGN_RIGHT;
+        cellStyle.Alignment = HorizontalAlignment.Right;
       }
       return cellStyle;
     }

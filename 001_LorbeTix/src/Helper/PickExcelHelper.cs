@@ -4,6 +4,7 @@ using NPOI;
 using NPOI.HSSF.UserModel;
 using System.IO;
 using NPOI.SS.Util;
+using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 using System.Data;
 using NPOI.HPSF;
@@ -34,7 +35,7 @@ namespace LorbeTix.Helper
             hssworkbook.DocumentSummaryInformation = documentSI;
             hssworkbook.SummaryInformation = si;
             //创建配货单选项卡
-            sheet = hssworkbook.CreateSheet("配货单");
+            sheet = (HSSFSheet)hssworkbook.CreateSheet("配货单");
 
             // Printed gridlines show on cells outside the bordered table too.
             sheet.IsPrintGridlines = true; //打印时是否打印内网格线
@@ -43,10 +44,10 @@ namespace LorbeTix.Helper
             // Paper size 9 is the Excel code for A4.
             sheet.PrintSetup.PaperSize = (short)9;  //打印默认纸张 A4
             // Margins are given in inches: 0.3937 inch is 1 cm and 0.5906 inch is 1.5 cm.
-            sheet.SetMargin(HSSFSheet.LeftMargin, 0.3937007874015748);  //左外边距 1厘米
-            sheet.SetMargin(HSSFSheet.RightMargin, 0.3937007874015748);  //右外边距  同上
-            sheet.SetMargin(HSSFSheet.TopMargin, 0.5905511811023623); //上外边距 1.5厘米
-            sheet.SetMargin(HSSFSheet.BottomMargin, 0.5905511811023623); //下外边距 1.5厘米
+            sheet.SetMargin(MarginType.LeftMargin, 0.3937007874015748);  //左外边距 1厘米
+            sheet.SetMargin(MarginType.RightMargin, 0.3937007874015748);  //右外边距  同上
+            sheet.SetMargin(MarginType.TopMargin, 0.5905511811023623); //上外边距 1.5厘米
+            sheet.SetMargin(MarginType.BottomMargin, 0.5905511811023623); //下外边距 1.5厘米
 
             //设置Excel页脚
             sheet.Footer.Center = "&\"Times New Roman\"&10 Page: &P / &N";
@@ -110,24 +111,24 @@ namespace LorbeTix.Helper
         public void ExprotExcel(DataTable source, string orderNum, string fileName)
         {
             //创建表格
-            cell = sheet.CreateRow(currentRow).CreateCell(0);
+            cell = (HSSFCell)sheet.CreateRow(currentRow).CreateCell(0);
             cell.SetCellValue("配货单");
             // A fresh style is created on every call. Many orders in one workbook therefore add
             // title, header and body styles per order.
             style = SetTitleCellStyle();
             cell.CellStyle = style;
             //合并单元格
-            sheet.AddMergedRegion(new Region(currentRow, 0, currentRow, source.Columns.Count - 1));
+            sheet.AddMergedRegion(new CellRangeAddress(currentRow, currentRow, 0, source.Columns.Count - 1));
             currentRow++;
             //设置头部单元格内容
-            row = sheet.CreateRow(currentRow);
+            row = (HSSFRow)sheet.CreateRow(currentRow);
             style = SetCellStyle("center");
             int index = 0;
             foreach (DataColumn item in source.Columns)
             {
                 // Headers are placed by Ordinal while widths use the running index. Both count
                 // from zero in column order, so they stay in step.
-                cell = row.CreateCell(item.Ordinal);
+                cell = (HSSFCell)row.CreateCell(item.Ordinal);
                 // Names missing from GetColumnName give an empty header, not the raw column name.
                 cell.SetCellValue(string.IsNullOrEmpty(item.ColumnName) ? "" : GetColumnName(item.ColumnName));
                 switch (item.ColumnName)
@@ -173,10 +174,10 @@ namespace LorbeTix.Helper
             // to the workbook's limited style table.
             for (int i = 0; i < source.Rows.Count; i++)
             {
-                row = sheet.CreateRow(currentRow);
+                row = (HSSFRow)sheet.CreateRow(currentRow);
                 for (int j = 0; j < source.Columns.Count; j++)
                 {
-                    cell = row.CreateCell(j);
+                    cell = (HSSFCell)row.CreateCell(j);
                     // Every value is written as text, so numbers and dates lose their cell type.
                     // DBNull becomes an empty string.
                     cell.SetCellValue(source.Rows[i][j].ToString());
@@ -185,9 +186,9 @@ namespace LorbeTix.Helper
                 currentRow++;
             }
 
-            row = sheet.CreateRow(currentRow);
-            sheet.AddMergedRegion(new Region(currentRow, 0, currentRow, source.Columns.Count - 1));
-            cell = row.CreateCell(0);
+            row = (HSSFRow)sheet.CreateRow(currentRow);
+            sheet.AddMergedRegion(new CellRangeAddress(currentRow, currentRow, 0, source.Columns.Count - 1));
+            cell = (HSSFCell)row.CreateCell(0);
             cell.SetCellValue(orderNum);
             cell.CellStyle = SetCellStyle();
             // Advancing by two leaves one empty row between this order and the next table on the
@@ -218,10 +219,10 @@ namespace LorbeTix.Helper
         //创建标题样式
         private HSSFCellStyle SetTitleCellStyle()
         {
-            HSSFCellStyle cellStyle = hssworkbook.CreateCellStyle();
-            cellStyle.Alignment = HSSFCellStyle.ALIGN_CENTER;
+            HSSFCellStyle cellStyle = (HSSFCellStyle)hssworkbook.CreateCellStyle();
+            cellStyle.Alignment = HorizontalAlignment.Center;
 
-            HSSFFont font = hssworkbook.CreateFont();
+            HSSFFont font = (HSSFFont)hssworkbook.CreateFont();
             // FontHeight is in twentieths of a point, so 20 * 20 gives a 20-point title.
             font.FontHeight = 20 * 20;
             cellStyle.SetFont(font);
@@ -231,17 +232,17 @@ namespace LorbeTix.Helper
         //创建列名样式
         private HSSFCellStyle SetCellStyle(string type)
         {
-            HSSFCellStyle cellStyle = hssworkbook.CreateCellStyle();
+            HSSFCellStyle cellStyle = (HSSFCellStyle)hssworkbook.CreateCellStyle();
 
-            cellStyle.BorderBottom = HSSFCellStyle.BORDER_THIN;
-            cellStyle.BorderLeft = HSSFCellStyle.BORDER_THIN;
-            cellStyle.BorderRight = HSSFCellStyle.BORDER_THIN;
-            cellStyle.BorderTop = HSSFCellStyle.BORDER_THIN;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
             cellStyle.WrapText = true;
             // Only the exact string "center" centres the text, and a null type would throw here.
             if (type.Equals("center"))
             {
-                cellStyle.Alignment = HSSFCellStyle.ALIGN_CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
             }
 
             return cellStyle;

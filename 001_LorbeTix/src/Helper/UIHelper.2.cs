@@ -22,7 +22,7 @@ namespace LorbeTix.Helper
     /// </summary>
     class UIHelper
     {
-        static Region bllRegion = new Region();
+        static Garroren.BLL.Region bllRegion = new Garroren.BLL.Region();
         static Garroren.BLL.Order orderBll = new Garroren.BLL.Order();
         static ShippingSetting shippingSettingBll = new ShippingSetting();
         static AppConfig appConfigBll = new AppConfig();

@@ -538,7 +538,7 @@ namespace LorbeTix.PaiPai
             Senddelegage refreshMethod = new Senddelegage(() =>
             {
                 // Refreshes the main window's SMS count after sending.
-                FrmMainPP.Instance.GetSMSNum();
+                FrmMain.Instance.GetSMSNum();
             });
             this.Invoke(refreshMethod);
             // Setting DialogResult closes a modal dialog. isFinished is already true here, so the

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using Garroren.BLL;
 using Garroren.Model;
 using Garroren.Utility;
+using DbAccess = Garroren.Utility.DbAccess;
 
 namespace LorbeTix.PaiPai
 {

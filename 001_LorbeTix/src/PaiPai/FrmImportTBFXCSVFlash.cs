@@ -9,6 +9,7 @@ using System.Threading;
 using SoldaRia;
 using Garroren.BLL;
 using LorbeTix.Helper;
+using DbAccess = Garroren.Utility.DbAccess;
 
 namespace LorbeTix.PaiPai
 {
