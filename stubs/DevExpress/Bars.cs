@@ -578,6 +578,12 @@ namespace DevExpress.XtraBars.Docking
         readonly Label _caption = new Label { Dock = System.Windows.Forms.DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText };
         DockingStyle _dock;
         public DockPanel() { Controls.Add(_caption); }
+        /// <summary>内容容器铺满标题以下的区域。</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is ControlContainer c) { c.Dock = DockStyle.Fill; c.BringToFront(); }
+        }
         public new DockingStyle Dock
         {
             get => _dock;
@@ -606,7 +612,6 @@ namespace DevExpress.XtraBars.Docking
         public void BeginInit() { }
         public void EndInit() { }
     }
-    internal static class ListExt { }
 }
 
 namespace DevExpress.XtraBars.Ribbon
@@ -622,8 +627,9 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageGroup(string text) : this() { Text = text; }
         public string Name { get; set; }
         public string Text { get; set; }
+        bool _visible = true;
         public bool ShowCaptionButton { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        public bool Visible { get => _visible; set { _visible = value; Page?.Rebuild(); } }
         public Image Glyph { get; set; }
         public string KeyTip { get; set; }
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();

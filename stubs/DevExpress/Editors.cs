@@ -266,7 +266,6 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged() { IsModified = true; EditValueChanged?.Invoke(this, EventArgs.Empty); }
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
-        public event BaseContainerValidateEditorEventHandler Validating2;
         public bool IsModified { get; set; }
         public object OldEditValue { get; set; }
         public bool ReadOnly { get => _props.ReadOnly; set => _props.ReadOnly = value; }
@@ -399,7 +398,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInner()
         {
             var c = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, IntegralHeight = false };
-            c.SelectedIndexChanged += (s, e) => { if (Syncing) return; ValueFromInner(c.SelectedIndex >= 0 ? ItemValue(c.SelectedItem) : null); OnSelectedIndexChanged(); };
+            c.SelectedIndexChanged += (s, e) => { if (Syncing || _inSet) return; ValueFromInner(c.SelectedIndex >= 0 ? ItemValue(c.SelectedItem) : null); OnSelectedIndexChanged(); };
             c.TextUpdate += (s, e) => { if (!Syncing && c.SelectedIndex < 0) ValueFromInner(c.Text); };
             c.KeyPress += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard || Properties.ReadOnly) e.Handled = true; };
             c.DropDown += (s, e) => RaisePopup(true);
@@ -418,7 +417,6 @@ namespace DevExpress.XtraEditors
             if (Combo == null) return;
             Dx.ApplyAppearance(Inner, Properties.Appearance);
             var keep = EditValue;
-            var syncing = Syncing;
             Combo.BeginUpdate();
             Combo.Items.Clear();
             foreach (var i in Properties.Items) Combo.Items.Add(i);

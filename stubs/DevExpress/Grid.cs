@@ -176,7 +176,7 @@ namespace DevExpress.XtraGrid
         public BaseView DefaultView => _main;
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
-        public object DataSource { get => _dataSource; set { _dataSource = value; Rebind(); DataSourceChanged2?.Invoke(this, EventArgs.Empty); } }
+        public object DataSource { get => _dataSource; set { _dataSource = value; Rebind(); } }
         public string DataMember { get => _dataMember; set { _dataMember = value; Rebind(); } }
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
         public bool UseEmbeddedNavigator { get => _useNav; set { _useNav = value; Navigator.Visible = value; UpdateFooter(); } }
@@ -186,7 +186,6 @@ namespace DevExpress.XtraGrid
         public ToolTipController ToolTipController { get => _tips; set { _tips = value; value?.Attach(Grid); } }
         public bool ShowOnlyPredefinedDetails { get; set; }
         public event KeyEventHandler ProcessGridKey;
-        event EventHandler DataSourceChanged2;
 
         public BaseView GetViewAt(Point p) => Grid.Bounds.Contains(p) ? _main : null;
         public void RefreshDataSource() => (_main as ColumnView)?.RefreshData();
@@ -444,11 +443,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AutoSelectAllInEditor { get; set; } = true;
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool FieldAutoHeight { get; set; }
-        public bool AllowAddRows2 { get; set; }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AutoExpandAllGroups { get; set; }
-        public bool AllowFixedGroups2 { get; set; }
     }
     public class ColumnViewOptionsSelection
     {
@@ -575,7 +572,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsMenu OptionsMenu { get; } = new ColumnViewOptionsMenu();
         public ColumnViewOptionsPrint OptionsPrint { get; } = new ColumnViewOptionsPrint();
         public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
-        public ColumnViewOptionsFilter2 OptionsFilter { get; } = new ColumnViewOptionsFilter2();
+        public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public object DataSource => GridControl?.DataSource;
         public DataView DataView => _dataView;
         DataGridView G => GridControl?.Grid;
@@ -615,7 +612,7 @@ namespace DevExpress.XtraGrid.Views.Base
             Hook(g);
             try { g.CurrentCell = null; } catch (InvalidOperationException) { }
             g.DataSource = null;
-            _source = null; _dataView = null; _rows = null;
+            _source = null; _dataView = null; _rows = null; _props = null;
             if (src is DataTable t) { _source = t.DefaultView; _dataView = new DataView(t); }
             else if (src is DataView dv) { _source = dv; _dataView = new DataView(dv.Table, dv.RowFilter, dv.Sort, dv.RowStateFilter); }
             else if (src is IListSource ls) { var l = ls.GetList(); if (l is DataView v2) { _source = v2; _dataView = new DataView(v2.Table); } else _source = l; }
@@ -632,8 +629,9 @@ namespace DevExpress.XtraGrid.Views.Base
             DataSourceChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        PropertyDescriptorCollection ItemProperties =>
-            _dataView != null ? ((ITypedList)_dataView).GetItemProperties(null) : _rows?.GetItemProperties(null) ?? PropertyDescriptorCollection.Empty;
+        PropertyDescriptorCollection _props;
+        PropertyDescriptorCollection ItemProperties => _props ?? (_props =
+            _dataView != null ? ((ITypedList)_dataView).GetItemProperties(null) : _rows?.GetItemProperties(null) ?? PropertyDescriptorCollection.Empty);
 
         public void PopulateColumns()
         {
@@ -713,7 +711,7 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var c in Columns) if (c.Col != null) { c.Col.Frozen = false; c.Col.Visible = vis.Contains(c); }
             var order = vis.Concat(Columns.Where(c => c.Col != null && !vis.Contains(c))).ToList();
             for (int i = 0; i < order.Count; i++) order[i].Col.DisplayIndex = i;
-            foreach (var c in vis.Where(c => c.Fixed == FixedStyle.Left)) c.Col.Frozen = true;
+            foreach (var c in vis.Where(c => c.Fixed == FixedStyle.Left)) { c.Col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None; try { c.Col.Frozen = true; } catch (InvalidOperationException) { } }
         }
         protected virtual void ApplyOptions()
         {
@@ -724,7 +722,7 @@ namespace DevExpress.XtraGrid.Views.Base
             g.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            if (OptionsView.ColumnAutoWidth) foreach (var c in Columns.Where(c => c.Col != null)) c.Col.FillWeight = Math.Max(1, c.Col.Width);
+            if (OptionsView.ColumnAutoWidth) foreach (var c in Columns.Where(c => c.Col != null)) c.Col.FillWeight = Math.Max(1, Math.Min(1000, c.Col.Width));
             g.CellBorderStyle = OptionsView.ShowHorzLines || OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.None;
             if (IndicatorWidth > 0) g.RowHeadersWidth = IndicatorWidth;
             if (!Appearance.SelectedRow.ForeColor.IsEmpty) g.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
@@ -1140,7 +1138,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void Print() => ShowPrintPreview();
         #endregion
     }
-    public class ColumnViewOptionsFilter2 { public bool AllowFilterEditor { get; set; } = true; public bool AllowColumnMRUFilterList { get; set; } = true; }
+    public class ColumnViewOptionsFilter { public bool AllowFilterEditor { get; set; } = true; public bool AllowColumnMRUFilterList { get; set; } = true; }
 
     /// <summary>可排序、可过滤的对象列表，列属性取元素类型的属性。</summary>
     internal class RowList : BindingList<object>, ITypedList
@@ -1207,7 +1205,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum GridMenuType { User, Summary, Column, Group, Row }
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
     public enum NewItemRowPosition { None, Top, Bottom }
-    public enum GridGroupPanelStyle { Default }
 
     public class GridViewMenu : DXPopupMenu
     {

@@ -180,7 +180,6 @@ namespace DevExpress.XtraTreeList
         public object ParentFieldName { get; set; }
         public event NodeEventHandler AfterFocusNode;
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-        public event NodeEventHandler NodeChanged2;
 
         public DevExpress.XtraTreeList.Nodes.TreeListNode FocusedNode { get => SelectedNode as DevExpress.XtraTreeList.Nodes.TreeListNode; set => SelectedNode = value; }
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -209,7 +208,6 @@ namespace DevExpress.XtraTreeList
         public void DeleteNode(DevExpress.XtraTreeList.Nodes.TreeListNode node) => node?.Remove();
         public void BeginUnboundLoad() => BeginUpdate();
         public void EndUnboundLoad() => EndUpdate();
-        public void CollapseAll2() => CollapseAll();
         public TreeListHitInfo CalcHitInfo(Point p)
         {
             var h = HitTest(p);
@@ -285,7 +283,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode => Parent as TreeListNode;
         public new TreeListNode NextNode => base.NextNode as TreeListNode;
         public new TreeListNode PrevNode => base.PrevNode as TreeListNode;
-        public TreeListNode FirstNode2 => base.FirstNode as TreeListNode;
         public bool HasChildren { get => _hasChildren || base.Nodes.Count > 0; set => _hasChildren = value; }
         public bool Expanded { get => IsExpanded; set { if (value) Expand(); else Collapse(); } }
         public bool Selected { get => IsSelected; set { if (value && _tree != null) _tree.SelectedNode = this; } }
