@@ -86,8 +86,8 @@ namespace LorbeTix
             paperType = deliveryBillSettingInfo.PaperType;//纸张类型
             string pageCount = deliveryBillSettingInfo.BillCountPerPage;//一页几张
             string printStub = deliveryBillSettingInfo.PrintStub;//
-            decimal marginTOp = deliveryBillSettingInfo.MarginTop;
-            decimal marginLeft = deliveryBillSettingInfo.MarginLeft;//设置标签边距
+            decimal marginTOp = Convert.ToDecimal(deliveryBillSettingInfo.MarginTop);
+            decimal marginLeft = Convert.ToDecimal(deliveryBillSettingInfo.MarginLeft);//设置标签边距
             // Paper type "4" uses the customised layout; every other type uses RdlcHelper, where a
             // font size of 0 means the defaults 20 and 10.
             if (!paperType.Equals("4"))

@@ -775,13 +775,8 @@ namespace LorbeTix
             try
             {
                 FileStream stream = File.Open(filePath, FileMode.Open, FileAccess.Read);
-                Excel.IExcelDataReader excelReader = Excel.ExcelReaderFactory.CreateOpenXmlReader(stream);
+                ExcelDataReader.IExcelDataReader excelReader = ExcelDataReader.ExcelReaderFactory.CreateOpenXmlReader(stream);
 
-                // IsFirstRowAsColumnNames only affects AsDataSet. AsDataSet has already read to
-                // the end, so whether Read starts again from the first row depends on
-                // ExcelDataReader.
-                excelReader.IsFirstRowAsColumnNames = true;
-                DataSet result = excelReader.AsDataSet();
 
                 int i = 0;
                 int idxPrintOn = -1;
@@ -798,8 +793,8 @@ namespace LorbeTix
                         }
                         // A null cell gives a null string here, which throws below and sends the
                         // whole import to the catch block.
-                        string value = excelReader.GetString(idxBillNo);
-                        string cell2 = excelReader.GetString(idxPrintOn);
+                        string value = excelReader.GetValue(idxBillNo)?.ToString();
+                        string cell2 = excelReader.GetValue(idxPrintOn)?.ToString();
                         // Print numbers are trimmed here but not in the .xls import, so keys from
                         // the two formats can differ by surrounding spaces.
                         string key = cell2.ToString().Trim();
@@ -815,7 +810,7 @@ namespace LorbeTix
                         {
                             // A blank header cell gives null from GetString, and Trim on it
                             // throws, so the import returns an empty result.
-                            title = excelReader.GetString(j).Trim();
+                            title = excelReader.GetValue(j)?.ToString().Trim();
                             if (title.Equals("详情单号"))
                             {
                                 idxBillNo = j;

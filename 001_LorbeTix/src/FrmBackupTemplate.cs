@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using LorbeTix.Biz;
 using LorbeTix.Data;
 using LorbeTix.Helper;
+using SysConfig = Garroren.Utility.SysConfig;
 
 namespace LorbeTix
 {

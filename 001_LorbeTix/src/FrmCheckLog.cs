@@ -184,7 +184,7 @@ namespace LorbeTix
             if (_isMaybeError)
             {
                 where += where.Length > 0 ? " AND " : "";
-                where += string.Format(" ([DlyBillStatus] = {0} OR [ShipBillStatus] = {1})", (int)Data.PrintMarks.Printed, (int)Data.PrintMarks.Printed);
+                where += string.Format(" ([DlyBillStatus] = {0} OR [ShipBillStatus] = {1})", (int)Data.PrintMarks.HasPrint, (int)Data.PrintMarks.HasPrint);
             }
             else
             {

@@ -152,7 +152,7 @@ namespace LorbeTix
                         delegate()
                         {
                             string postData = @"event_submit_do_query=1&user_type=1&pageNum=1&isArchive=true&order=desc&order_type=orderList&isArchiveDefault=true&isQueryMore=&select_shop_name=&isOwnOfficialShop=false&sellerNumID=12345678&_fmt.q._0.a=&_fmt.q._0.bi=&_fmt.q._0.biz=00%3A00&_fmt.q._0.bizo=&_fmt.q._0.bizor=00%3A00&_fmt.q._0.b=&_fmt.q._0.au=ALL&_fmt.q._0.c=ALL&_fmt.q._0.bizord=&_fmt.q._0.l=ALL&_fmt.q._0.t=ALL&_fmt.q._0.sh=All&action=itemlist%2FQueryAction";
-                            string strResult = UserService.CurrentShop.http.Post(adminUrl, postData, true, TBShopReptile.TB_ENC);
+                            string strResult = UserService.CurrentShop.http.Post(adminUrl, postData, true);
                             try
                             {
                                 HtmlDocument doc = new HtmlDocument();
@@ -248,7 +248,7 @@ namespace LorbeTix
                 {
                     return;
                 }
-                string strResult = UserService.CurrentShop.http.Post(reportUrl, this._reportPostData, true, TBShopReptile.TB_ENC);
+                string strResult = UserService.CurrentShop.http.Post(reportUrl, this._reportPostData, true);
 
                 HtmlDocument doc = new HtmlDocument();
                 doc.LoadHtml(strResult);

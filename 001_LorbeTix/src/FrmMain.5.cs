@@ -628,7 +628,7 @@ namespace LorbeTix
 
         private void lnkSMSTemplate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            FrmSMSTemplateCenter frmSMSTempCenter = new FrmSMSTemplateCenter(false);
+            FrmSMSTemplateCenter frmSMSTempCenter = new FrmSMSTemplateCenter();
             frmSMSTempCenter.ShowDialog();
         }
 

@@ -438,7 +438,7 @@ namespace LorbeTix
                 {
                     // A trade passes if either the local ship status or the marketplace state
                     // shows it as shipped. The first trade that fails stops the whole batch.
-                    if (ti.ShipStatus != (int)EnumTradeStatus.ShipDelivered && ti.State != "WAIT_BUYER_CONFIRM_GOODS")
+                    if (ti.ShipStatus != (int)ShipStatus.SELF_SHIP && ti.State != "WAIT_BUYER_CONFIRM_GOODS")
                     {
                         UIHelper.ShowMessage(
                             string.Format("只有已发货的订单才能修改物流公司和运单号信息，请检查订单【{0}】！", ti.TradeNo),

@@ -1044,7 +1044,7 @@ namespace LorbeTix
             lnkTGCRM.Visible = false;
             ThreadStart ts = () =>
                 {
-                    SaasStat ss = new SaasStat();
+                    Garroren.BLL.SaasStat ss = new Garroren.BLL.SaasStat();
                     long count = ss.GetMemberCount();
                     if (count > 10000)
                     {

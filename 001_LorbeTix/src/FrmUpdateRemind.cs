@@ -31,7 +31,7 @@ namespace LorbeTix
 
         private void btnLater_Click(object sender, EventArgs e)
         {
-            IniAccess.WriteString(LorbeTix.Biz.SysConfig.FXConfigFile, "setting", "NextUpdateTime", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"));
+            IniAccess.WriteString(Garroren.Utility.SysConfig.FXConfigFile, "setting", "NextUpdateTime", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss"));
             this.DialogResult = DialogResult.Cancel;
         }
 

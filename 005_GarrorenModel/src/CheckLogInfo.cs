@@ -5,7 +5,7 @@ namespace Garroren.Model
     /// <summary>
     /// 订单检查日志
     /// </summary>
-    public class CheckLogInfo
+    public class CheckLogInfo : ICloneable
     {
         #region Model
         public int LogId { get; set; }
@@ -33,5 +33,13 @@ namespace Garroren.Model
 
         public bool IsRead { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 复制一份（浅复制）
+        /// </summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 }

@@ -32,5 +32,10 @@ namespace Garroren.Model
 
         public int State { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 是否选中（界面勾选用，不保存）
+        /// </summary>
+        public bool IsSelected { get; set; }
     }
 }

@@ -40,5 +40,10 @@ namespace Garroren.Model
 
         public string WangwangId { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 对应的快递单模板名称（界面选择用，不保存）
+        /// </summary>
+        public string FormName { get; set; }
     }
 }

@@ -64,6 +64,26 @@ namespace Garroren.Model
         /// <summary>
         /// 备注
         /// </summary>
-        Memo = 11
+        Memo = 11,
+        /// <summary>
+        /// 发货短信
+        /// </summary>
+        发货短信 = Shipping,
+        /// <summary>
+        /// 延长收货时间提醒
+        /// </summary>
+        延长收货时间提醒 = DelayTime,
+        /// <summary>
+        /// 提交订单提醒（催付）
+        /// </summary>
+        提交订单提醒 = WaitPay,
+        /// <summary>
+        /// 关怀短信
+        /// </summary>
+        关怀短信 = Normal,
+        /// <summary>
+        /// 营销短信
+        /// </summary>
+        营销短信 = Marketing
     }
 }

@@ -5,7 +5,7 @@ namespace Garroren.Model
     /// <summary>
     /// 已发短信
     /// </summary>
-    public class SMSentInfo
+    public class SMSentInfo : ICloneable
     {
         #region Model
         public int SendId { get; set; }
@@ -40,5 +40,13 @@ namespace Garroren.Model
 
         public string ShopIdent { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 复制一份（浅复制）
+        /// </summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
     }
 }

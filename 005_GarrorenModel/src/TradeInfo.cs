@@ -307,5 +307,10 @@ namespace Garroren.Model
 
         public string BuyerAddress { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 父订单编号（拆分出的订单指向原订单，不保存）
+        /// </summary>
+        public string ParentTradeNo { get; set; }
     }
 }

@@ -221,7 +221,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取字符串，DBNull 返回空字符串
         /// </summary>
-        public static string GetString(DataRow row, string columnName) { return ToString(Value(row, columnName)); }
+        public static string GetString(this DataRow row, string columnName) { return ToString(Value(row, columnName)); }
 
         /// <summary>
         /// 读取整数，DBNull 或无法转换时返回 0
@@ -230,7 +230,7 @@ namespace Garroren.Utility
         /// <summary>
         /// 读取整数，DBNull 或无法转换时返回 0
         /// </summary>
-        public static int GetInt(DataRow row, string columnName) { return (int)ToInt64(Value(row, columnName)); }
+        public static int GetInt(this DataRow row, string columnName) { return (int)ToInt64(Value(row, columnName)); }
 
         /// <summary>
         /// 读取短整数，DBNull 或无法转换时返回 0

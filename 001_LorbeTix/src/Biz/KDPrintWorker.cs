@@ -88,8 +88,8 @@ namespace LorbeTix.Biz
             {
                 _tpl.PaperHeight = 127;
             }
-            int w = _tpl.PaperWidth;
-            int h = _tpl.PaperHeight;
+            var w = _tpl.PaperWidth;
+            var h = _tpl.PaperHeight;
             // The zoom must be computed after the paper height is fixed, because GetZoom divides
             // by _tpl.PaperHeight.
             _zoom = GetZoom();
@@ -172,8 +172,8 @@ namespace LorbeTix.Biz
         {
             // From here on, every coordinate, margin and measured width is in millimetres.
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            int lr = _lrMargin + _tpl.LeftMargin;
-            int ud = _udMargin + _tpl.TopMargin;
+            var lr = _lrMargin + _tpl.LeftMargin;
+            var ud = _udMargin + _tpl.TopMargin;
             //预览时绘制模板底图
             if ((_doc.PrintController.IsPreview) && !String.IsNullOrEmpty(_tpl.image))
             {

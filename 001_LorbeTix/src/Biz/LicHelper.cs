@@ -68,7 +68,7 @@ namespace LorbeTix.Biz
                 {
                     // After a successful login the record is refreshed with fresh shop data but
                     // keeps the existing LicId and Token.
-                    TBShopInfo seller = TBShopReptile.GetShopInfo();
+                    TBShopInfo seller = TBShopReptile.GetShopInfo(UserService.CurrentShop);
                     if (seller != null)
                     {
                         seller.LicId = _shopInfo.LicId;

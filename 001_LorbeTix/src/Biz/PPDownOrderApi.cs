@@ -128,7 +128,7 @@ namespace LorbeTix.Biz {
                 DownloadStart(new DownloadEventArgs(LoginInfo, "开始下载"));
             }
 
-            ShopInfo shopInfo = LoginInfo;            
+            Garroren.Model.ShopInfo shopInfo = LoginInfo;            
             this.filter_order_taker = shopInfo.FilterOrderTaker;
             this.order_taker_prefix = shopInfo.OrderTakerPrefix;
             this.order_taker_suffix = shopInfo.OrderTakerSuffix;

@@ -99,7 +99,7 @@ namespace LorbeTix.Biz
                 // Added after hashing, so the signature does not sign itself.
                 parameters.Add("sign", sign);
 
-                string url = "http://container.api.taobao.com/container/refresh";
+                string url = Garroren.Utility.IniAccess.GetString(Garroren.Utility.SysConfig.ServiceConfigFile, "service", "TOP_REFRESH_API", "http://127.0.0.1:8090/container/refresh");
                 string resultStr = new WebUtils().DoPost(url, parameters);
 
                 #region 处理返回

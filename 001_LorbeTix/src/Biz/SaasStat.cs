@@ -14,7 +14,7 @@ namespace LorbeTix.Biz
         private static readonly ILog Logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         //测试URL
-        private static string testUrl = "http://api.saas-stat.example/api.php";
+        private static string testUrl = IniAccess.GetString(SysConfig.ServiceConfigFile, "service", "SAAS_STAT_API", "http://127.0.0.1:8090/stat/api.php");
 
         private const string APP_KEY = "YOUR_APP_KEY";
 

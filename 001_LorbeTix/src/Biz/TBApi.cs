@@ -90,9 +90,9 @@ namespace LorbeTix.Biz
         /// <summary>
         /// 淘宝接口的交易状态转为订单报表（CSV）中的状态文字
         /// </summary>
-        public static string StatusApiToCsv(Trade trade)
+        public static string StatusApiToCsv(Trade trade, Order order = null)
         {
-            return FrmTBDownOrderApi.StatusApiToCsv(trade);
+            return FrmTBDownOrderApi.StatusApiToCsv(trade, order);
         }
     }
 }

@@ -139,7 +139,7 @@ namespace LorbeTix.Biz
                     foreach (var refund in refunds)
                     {
                         string tradeNo = refund.Tid.ToString();
-                        var tradeInfo = _trade.GetByTradeNo((int)LoginInfo.ShopType, LoginInfo.ShopIdent, tradeNo);
+                        var tradeInfo = _trade.GetByTradeNo(LoginInfo.ShopType, LoginInfo.ShopIdent, tradeNo);
                         //进入已处理列表的，不需要理会
                         if (tradeInfo != null && tradeInfo.RefundStatus == (int)RefundStatus.无退款)
                         {

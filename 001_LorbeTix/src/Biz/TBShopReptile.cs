@@ -29,9 +29,24 @@ namespace LorbeTix.Biz
         private static readonly String SAAS_APPKEY = "your_app_key";
         private static readonly String SAAS_TOKEN = "your_app_token";
         private static readonly String SAAS_SECRET = "your_app_secret";
-        private static readonly string SAAS_APIURL = "http://api.saas-service.example/api.php";
+        private static readonly string SAAS_APIURL = IniAccess.GetString(SysConfig.ServiceConfigFile, "service", "SAAS_SERVICE_API", "http://127.0.0.1:8090/stat/service.php");
 
         public static System.Text.Encoding TB_ENC = System.Text.Encoding.GetEncoding("gb2312");
+
+        /// <summary>
+        /// 当前店铺登录到淘宝卖家中心，沿用店铺的网页会话；会话仍有效时直接成功
+        /// </summary>
+        public static bool Login(out string errMsg)
+        {
+            LoginInfo shop = UserService.CurrentShop;
+            if (shop == null)
+            {
+                errMsg = "请先选择店铺。";
+                return false;
+            }
+            LorbeTix.Helper.HttpSimulation http = shop.http;
+            return LoginOld(shop.ShopIdent, "", out errMsg, ref http);
+        }
 
         //旧版登录淘宝，目前用于采集登录
         public static bool LoginOld(string uid, string pwd, out string errMsg, ref HttpSimulation http)

@@ -621,7 +621,7 @@ namespace LorbeTix.Designer
             // name without extension.
             if (!string.IsNullOrEmpty(_curTemplateFile) && File.Exists(_curTemplateFile))
             {
-                PaiPai.FrmPrintTest frm = new PaiPai.FrmPrintTest();
+                FrmPrintTest frm = new FrmPrintTest();
                 frm.DlyFrom = Path.GetFileNameWithoutExtension(_curTemplateFile);
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 frm.Show();

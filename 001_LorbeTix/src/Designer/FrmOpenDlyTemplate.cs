@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using LorbeTix.Biz;
 using LorbeTix.Data;
+using Garroren.Utility;
 
 namespace LorbeTix.Designer
 {

@@ -86,7 +86,7 @@ namespace LorbeTix.Helper
       {
         Process.Start(new ProcessStartInfo("iexplore.exe")
         {
-          Arguments = string.Format("http://amos1.taobao.com/msg.ww?v=2&uid={0}&s=2", HttpSimulation.UrlEncode(ww)),
+          Arguments = string.Format("http://amos1.taobao.com/msg.ww?v=2&uid={0}&s=2", Garroren.Utility.HttpSimulation.UrlEncode(ww)),
           WindowStyle = ProcessWindowStyle.Hidden//隐藏窗体
         });
       }

@@ -90,7 +90,7 @@ namespace LorbeTix.PaiPai
         {
             // Only delivery templates are listed. The argument is a filter condition on the Type
             // column.
-            List<Garroren.Model.SMSTemplateInfo> list = smsTemplateBll.GetModelList(string.Format("[Type] = {0}", (int)SMSTemplateType.Delivery));
+            List<Garroren.Model.SMSTemplateInfo> list = smsTemplateBll.GetModelList(string.Format("[Type] = {0}", (int)SMSType.Shipping));
             cmbTemplate.Properties.Items.Clear();
             txtMessageInfo.Text = string.Empty;
             // Forcing -1 first means the assignment below always changes the index. The change

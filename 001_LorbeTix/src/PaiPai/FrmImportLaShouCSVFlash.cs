@@ -279,7 +279,7 @@ namespace LorbeTix.PaiPai
                             //cod_fee
                             model.CodFee = 0;
                             //source
-                            model.Source = (short)SourceEnum.PaiPai;
+                            model.Source = (short)TradeSource.ImportByCSV;
 
                             model.ShopType = "LaShou";
                             model.ShopIdent = "";

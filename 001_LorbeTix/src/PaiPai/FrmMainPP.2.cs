@@ -422,7 +422,7 @@ namespace LorbeTix.PaiPai
                 this.tvShopList.FocusedNode = currentNode;
 
             // Only a full reset or a delete reloads trades, using the selected status code.
-            if (status == ActionType.ResetAll || status == ActionType.Delete)
+            if (status == ActionType.Initialize || status == ActionType.Delete)
             {
                 if (tvShopList.Nodes.Count > 0)
                 {
@@ -486,7 +486,7 @@ namespace LorbeTix.PaiPai
                     }
                     else if (status.Equals("REFUNDING"))
                     {
-                        sql = "[RefundStatus] = " + (int)LorbeTix.Data.InternalRefundStatus.Refunding;
+                        sql = "[RefundStatus] = " + (int)LorbeTix.Data.RefundStatus.REFUNDING;
                     }
                     else
                     {
@@ -564,7 +564,7 @@ namespace LorbeTix.PaiPai
                 {
                     // Custom trades are recognised by an empty ShopIdent and the OTHER source, not
                     // by a shop type.
-                    strWhere = string.Format("{0} And [ShopIdent] = '' AND [Source] = {1}", strFilter, (int)TradeSourceType.OTHER);
+                    strWhere = string.Format("{0} And [ShopIdent] = '' AND [Source] = {1}", strFilter, (int)TradeSource.ImportByCSV);
                 }
                 // For "ALLSearch" the status clause is skipped; only strFilter and the shop
                 // condition restrict the rows.
@@ -674,7 +674,7 @@ namespace LorbeTix.PaiPai
 
                 // Rejected shipment wins over brown, and the purple pass below never overwrites
                 // it.
-                if (t.ShipStatus == (int)ShipStatusCode.Reject)
+                if (t.ShipStatus == (int)DeliveryMarks.DeliveryError)
                 {
                     t.ColorMark = ColorMarkCode.DarkYellow;
                 }

@@ -283,9 +283,9 @@ namespace LorbeTix.PaiPai
             {
                 FrmExitApp exit = new FrmExitApp();
                 exit.ShowDialog();
-                // Choosing Default in the exit dialog cancels the close, so the main form stays
+                // Choosing Cancel in the exit dialog cancels the close, so the main form stays
                 // open.
-                if (exit.ExitType == ExitType.Default)
+                if (exit.ExitType == ExitType.Cancel)
                 {
                     e.Cancel = true;
                     return;
@@ -673,7 +673,7 @@ namespace LorbeTix.PaiPai
         private void mibtnPrintPageSetting_ItemClick(object sender, ItemClickEventArgs e)
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
-            startInfo.FileName = Path.Combine(LorbeTix.Biz.SysConfig.DocPath, "打印机如何装纸并连续走纸.chm");
+            startInfo.FileName = Path.Combine(SysConfig.DocPath, "打印机如何装纸并连续走纸.chm");
             try
             {
                 Process.Start(startInfo);

@@ -296,7 +296,7 @@ namespace LorbeTix.PaiPai
         {
             if (!LorbeTix.Biz.TBApi.IsSubscribed)
             {
-                this.ShowVersionTipForm();
+                ShowVersionTipForm();
             }
             else
             {
@@ -356,7 +356,7 @@ namespace LorbeTix.PaiPai
                         dictionary.Remove("NOMD");
                         try
                         {
-                            LorbeTix.Biz.KDPrintService.PreviewKDBill(form.SelectedTemplateFile, UIHelper.GetKDOrderRows(selectedTrades, false, 0, this.appconfigList, true), 0, lR, uD);
+                            LorbeTix.Biz.KDPrintService.PreviewKDBill(form.SelectedTemplateFile, UIHelper.GetKDOrderRows(selectedTrades, false, 0, this.appconfigList, true), lR, uD);
                             return;
                         }
                         catch (Exception exception)
@@ -385,7 +385,7 @@ namespace LorbeTix.PaiPai
                         }
                         else
                         {
-                            LorbeTix.Biz.KDPrintService.PreviewKDBill(templateFileByName, UIHelper.GetKDOrderRows(selectedTrades, false, 0, this.appconfigList, true), 0, lR, uD);
+                            LorbeTix.Biz.KDPrintService.PreviewKDBill(templateFileByName, UIHelper.GetKDOrderRows(selectedTrades, false, 0, this.appconfigList, true), lR, uD);
                         }
                         return;
                     }

@@ -918,7 +918,7 @@ namespace LorbeTix.PaiPai
             {
                 UIHelper.ShowMessage(string.Format("请先添加【{0}】的自定义店铺。", ShopTypeInfo.ShopType2Cn(shopType)), "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                FrmShopList.Instance.AddCustomizeShop();
+                FrmShopList.Instance.AddCustomizeShop(shopType);
                 return false;
             }
             return true;

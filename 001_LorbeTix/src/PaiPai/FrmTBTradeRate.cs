@@ -26,6 +26,7 @@ using Top.Api;
 using Top.Api.Domain;
 using Top.Api.Request;
 using Top.Api.Response;
+using TradesSoldGetResponse = Top.Api.Response.TradesSoldGetResponse;
 
 #endregion
 

@@ -15,8 +15,7 @@ namespace LorbeTix.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://os.ems.com.cn:8081/zkweb/services/getPrintDatas.getPrintDatasHttpSoap11Endpo" +
-            "int/")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8090/ems/getPrintDatas")]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         public string LorbeTix_cn_com_ems_os_getPrintDatas {
             get {

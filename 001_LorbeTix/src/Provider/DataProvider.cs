@@ -50,6 +50,20 @@ namespace LorbeTix.Provider
             }
         }
 
+        /// <summary>
+        /// 读取模板列与淘宝订单列的对照表 TBColTrans
+        /// </summary>
+        public LorbeTix.Data.TBDataSet.TBColTransDataTable GetTBColTrans()
+        {
+            LorbeTix.Data.TBDataSet.TBColTransDataTable table = new LorbeTix.Data.TBDataSet.TBColTransDataTable();
+            oleDbCommand1.CommandText = "SELECT [tpl_column], [tb_column] FROM [TBColTrans]";
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter(oleDbCommand1))
+            {
+                adapter.Fill(table);
+            }
+            return table;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

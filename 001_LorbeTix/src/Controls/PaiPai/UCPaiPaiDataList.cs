@@ -18,6 +18,7 @@ namespace LorbeTix.Controls.PaiPai
 {
     public partial class UCPaiPaiDataList : UserControl
     {
+        private static readonly log4net.ILog Logger = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         #region 单元 传参
         public EditTradeEventHandler editHandler;
         public DeleteTradeEventHandler deleteHandler;
