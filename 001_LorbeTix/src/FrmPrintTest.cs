@@ -48,6 +48,11 @@ namespace LorbeTix
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 要测试的快递单模板名称，显示在标题上
+        /// </summary>
+        public string DlyFrom { get; set; }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -201,6 +206,7 @@ namespace LorbeTix
 
         private void FrmPrintTest_Load(object sender, EventArgs e)
         {
+            if (!string.IsNullOrEmpty(DlyFrom)) this.Text += " - " + DlyFrom;
             PopulateInstalledPrintersCombo(cmbPrinter);
 
             if (cmbPrinter.Properties.Items.Count > 0)
