@@ -1,1 +1,59 @@
-// claimed
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Garroren.BLL;
+using Garroren.Model;
+using LorbeTix.Data;
+using LorbeTix.Helper;
+
+namespace LorbeTix.PaiPai
+{
+    /// <summary>
+    /// 修改所选订单的卖家旗标和备注，并保存到订单库
+    /// </summary>
+    public partial class FrmMemo : BaseForm
+    {
+        private Trade tradeBll = new Trade();
+
+        private List<TradeInfo> _trades;
+
+        /// <summary>
+        /// 当前店铺的登录信息
+        /// </summary>
+        public LoginInfo LoginInfo { get; set; }
+
+        public FrmMemo(List<TradeInfo> trades)
+        {
+            _trades = trades;
+            InitializeComponent();
+            // 第 0 项为“不修改”，其后各项的序号减 1 即为旗标值
+            cmbFlag.SelectedIndex = 0;
+            lblCount.Text = string.Format("已选择 {0} 个订单", trades.Count);
+            // 单个订单时显示原有的旗标和备注；多个订单时备注为空表示不修改
+            if (trades.Count == 1)
+            {
+                cmbFlag.SelectedIndex = trades[0].SellerFlag + 1 < cmbFlag.Properties.Items.Count ? trades[0].SellerFlag + 1 : 0;
+                txtMemo.Text = trades[0].SellerRemark ?? "";
+            }
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            string memo = txtMemo.Text.Trim();
+            foreach (TradeInfo trade in _trades)
+            {
+                if (cmbFlag.SelectedIndex > 0)
+                {
+                    trade.SellerFlag = cmbFlag.SelectedIndex - 1;
+                }
+                if (_trades.Count == 1 || memo.Length > 0)
+                {
+                    trade.SellerRemark = TextHelper.FixLen(memo, 255, true);
+                }
+            }
+            tradeBll.Update(_trades);
+            UIHelper.ShowMessage(string.Format("已保存 {0} 个订单的旗标和备注。", _trades.Count), "提示");
+            this.DialogResult = DialogResult.OK;
+        }
+    }
+}

@@ -560,7 +560,8 @@ namespace ShopServer
         #region 短信网关
         /// <summary>
         /// time：中心时间；account：帐户信息与余额；send：发送，每条按 70 字一计费，余额不足则整批不发；
-        /// gateway：发送地址；register：按手机号开户。帐户接口都带 passport、password
+        /// gateway：发送地址；register：按手机号开户；active：激活；find：按手机号查帐户；packages/recharge：充值套餐与充值；
+        /// present：赠送；recharges：充值记录。帐户接口都带 passport（帐号或邮箱）、password
         /// </summary>
         private static string Sms(HttpListenerRequest req, string api, Dictionary<string, string> f)
         {
@@ -574,18 +575,49 @@ namespace ShopServer
                 ((JArray)sms["accounts"]).Add(account);
                 return SmsSucc(account);
             }
-            JObject passport = Where(sms["accounts"], "passport_id", Get(f, "passport")).FirstOrDefault(a => (string)a["password"] == Get(f, "password"));
-            if (passport == null) return SmsFail("帐号或密码错误");
+            List<JObject> named = sms["accounts"].Children<JObject>().Where(a => Get(f, "passport") != "" && ((string)a["passport_id"] == Get(f, "passport") || (string)a["email"] == Get(f, "passport"))).ToList();
+            if (named.Count == 0) return SmsFail("帐号不存在");
+            JObject passport = named.FirstOrDefault(a => (string)a["password"] == Get(f, "password"));
+            if (passport == null) return SmsFail("密码错误");
             switch (api)
             {
                 case "account":
                     return SmsSucc(passport);
+                case "active":
+                    passport["active"] = true;
+                    return SmsSucc(passport);
+                case "find":
+                    // 按手机号查企业帐户（连同密码），只有管理帐户可以查
+                    if (!(bool)(passport["admin"] ?? false)) return SmsFail("没有权限");
+                    JObject found = Where(sms["accounts"], "mobile", Get(f, "mobile")).FirstOrDefault();
+                    return new JObject { { "res", "succ" }, { "info", found == null ? null : found.DeepClone() } }.ToString();
+                case "packages":
+                    return SmsSucc(new JObject { { "packages", sms["packages"] } });
+                case "recharge":
+                case "present":
+                    // recharge：按套餐充值并记入充值记录；present：按赠送包赠送，同一 key 只送一次
+                    JObject pkg = Where(sms[api == "recharge" ? "packages" : "pieces"], "id", Get(f, "package")).FirstOrDefault();
+                    if (pkg == null) return SmsFail("套餐不存在");
+                    if (api == "present" && Where(sms["presents"], "key", Get(f, "key")).Any()) return SmsFail("已经赠送过");
+                    passport["balance"] = (int)passport["balance"] + (int)pkg["count"];
+                    ((JArray)sms[api == "recharge" ? "recharges" : "presents"]).Add(new JObject { { "passport_id", passport["passport_id"] }, { "key", Get(f, "key") },
+                        { "type", "sms" }, { "package", pkg["id"] }, { "count", pkg["count"] }, { "money", pkg["money"] ?? 0 }, { "time", Now() } });
+                    return SmsSucc(passport);
+                case "recharges":
+                    // 按天合计充值金额：{"sms":{"yyyy-MM-dd":"金额"}}
+                    JObject days = new JObject();
+                    foreach (JObject r in Where(sms["recharges"], "passport_id", (string)passport["passport_id"]).Where(r => Is(r, "type", Get(f, "type")) && InRange(r, "time", Get(f, "begin"), Get(f, "end"))))
+                    {
+                        string day = ((string)r["time"]).Substring(0, 10);
+                        days[day] = ((decimal?)days[day] ?? 0) + (decimal)r["money"];
+                    }
+                    return SmsSucc(new JObject { { Get(f, "type") == "" ? "sms" : Get(f, "type"), days } });
                 case "gateway":
                     return SmsSucc(new JObject { { "url", string.Format("http://{0}/sms/send", req.Url.Authority) } });
                 case "send":
                     JArray messages = Get(f, "messages") != "" ? JArray.Parse(Get(f, "messages"))
                         : new JArray(new JObject { { "mobile", Get(f, "mobile") }, { "content", Get(f, "content") } });
-                    List<JObject> sent = messages.Children<JObject>().SelectMany(m => ((string)m["mobile"] ?? "").Split(',').Where(n => n.Trim() != "")
+                    List<JObject> sent = messages.Children<JObject>().SelectMany(m => ((string)m["mobile"] ?? (string)m["phones"] ?? "").Split(',').Where(n => n.Trim() != "")
                         .Select(n => new JObject { { "passport_id", passport["passport_id"] }, { "mobile", n.Trim() }, { "content", m["content"] }, { "time", Now() } })).ToList();
                     int cost = sent.Sum(m => ((string)m["content"]).Length / 70 + 1);
                     if (sent.Count == 0) return SmsFail("没有要发送的短信");

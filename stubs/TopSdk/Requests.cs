@@ -250,4 +250,15 @@ namespace Top.Api.Request
         public string Nick { get; set; }
         public string ArticleCode { get; set; }
     }
+
+    /// <summary>
+    /// 卖家评价一笔交易。
+    /// </summary>
+    public class TraderateAddRequest : BaseTopRequest<Response.TraderateAddResponse>
+    {
+        public long? Tid { get; set; }
+        public string Result { get; set; }
+        public string Role { get; set; }
+        public string Content { get; set; }
+    }
 }

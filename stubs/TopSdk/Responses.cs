@@ -127,4 +127,8 @@ namespace Top.Api.Response
     {
         public List<ArticleUserSubscribe> ArticleUserSubscribes { get; set; }
     }
+
+    public class TraderateAddResponse : TopResponse
+    {
+    }
 }

@@ -44,7 +44,6 @@ namespace LorbeTix.Biz
                 errMsg = "请先选择店铺。";
                 return false;
             }
-            // 与店铺的网页会话共用 Cookie，登录后店铺会话即为已登录
             HttpSimulation http = new HttpSimulation(shop.http.CookieContainer);
             return LoginOld(shop.ShopIdent, "", out errMsg, ref http);
         }

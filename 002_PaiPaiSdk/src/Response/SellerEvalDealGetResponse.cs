@@ -1,0 +1,6 @@
+namespace PaiPaiSdk.Response
+{
+    public class SellerEvalDealGetResponse : TopResponse
+    {
+    }
+}
