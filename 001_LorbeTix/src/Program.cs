@@ -36,7 +36,8 @@ namespace LorbeTix
         {
             //init, Windows7默认不是STA
 
-            Thread.CurrentThread.TrySetApartmentState(ApartmentState.STA);
+            if (Thread.CurrentThread.GetApartmentState() != ApartmentState.STA)
+                Thread.CurrentThread.TrySetApartmentState(ApartmentState.STA);
             //设置异常处理
             System.Windows.Forms.Application.SetUnhandledExceptionMode(System.Windows.Forms.UnhandledExceptionMode.CatchException);
             System.Windows.Forms.Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
