@@ -19,5 +19,10 @@ namespace Garroren.Model
 
         public string ZipCode { get; set; }
         #endregion Model
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -525,9 +525,11 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>右键菜单：ShowPopup 时按链接生成 ContextMenuStrip。</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
         ContextMenuStrip _menu;
+        public void BeginInit() { }
+        public void EndInit() { }
         public PopupMenu() { LinksPersistInfo.Added = l => ItemLinks.Add(l.Item, l.BeginGroup); }
         public PopupMenu(IContainer c) : this() { c?.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }

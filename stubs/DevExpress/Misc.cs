@@ -307,8 +307,10 @@ namespace DevExpress.XtraTreeList.ViewInfo { public class TreeListViewInfo { } }
 
 namespace DevExpress.XtraLayout
 {
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; }
         public string Text { get; set; }
         public string CustomizationFormText { get; set; }

@@ -77,8 +77,9 @@ namespace QQBuySdk.Domain
         public double TradeCouponFee { get; set; }
         public double TradeComboFavorFee { get; set; }
         public double TradeAdjustFee { get; set; }
-        public List<ActiveInfo> ActiveList { get; set; }
-        public List<RefundInfo> RefundList { get; set; }
+        // 接口对没有活动、退款的子订单也答空列表
+        public List<ActiveInfo> ActiveList { get; set; } = new List<ActiveInfo>();
+        public List<RefundInfo> RefundList { get; set; } = new List<RefundInfo>();
     }
 
     /// <summary>

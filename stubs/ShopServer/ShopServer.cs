@@ -559,7 +559,7 @@ namespace ShopServer
 
         #region 短信网关
         /// <summary>
-        /// time：中心时间；account：帐户信息与余额；send：发送，每条按 70 字一计费，余额不足则整批不发；
+        /// time：中心时间；account：帐户信息与余额；send：发送，每条按 67 字一计费（与程序的计数相同），余额不足则整批不发；
         /// gateway：发送地址；register：按手机号开户；active：激活；find：按手机号查帐户；packages/recharge：充值套餐与充值；
         /// present：赠送；recharges：充值记录。帐户接口都带 passport（帐号或邮箱）、password
         /// </summary>
@@ -619,7 +619,7 @@ namespace ShopServer
                         : new JArray(new JObject { { "mobile", Get(f, "mobile") }, { "content", Get(f, "content") } });
                     List<JObject> sent = messages.Children<JObject>().SelectMany(m => ((string)m["mobile"] ?? (string)m["phones"] ?? "").Split(',').Where(n => n.Trim() != "")
                         .Select(n => new JObject { { "passport_id", passport["passport_id"] }, { "mobile", n.Trim() }, { "content", m["content"] }, { "time", Now() } })).ToList();
-                    int cost = sent.Sum(m => ((string)m["content"]).Length / 70 + 1);
+                    int cost = sent.Sum(m => (((string)m["content"]).Length + 66) / 67);
                     if (sent.Count == 0) return SmsFail("没有要发送的短信");
                     if (cost > (int)passport["balance"]) return SmsFail("短信余额不足");
                     passport["balance"] = (int)passport["balance"] - cost;

@@ -131,7 +131,7 @@ namespace LorbeTix.Biz
         /// <summary>
         /// 每一步的执行结果
         /// </summary>
-        private int _lastStep = 1;
+        private int _lastStep;
         /// <summary>
         /// 当前执行步骤
         /// </summary>
@@ -259,8 +259,6 @@ namespace LorbeTix.Biz
                         }
                     }
                     // The total is added once per step, on the first good page of that status.
-                    // _lastStep starts at 1 like _step, so the first status's total is never
-                    // added. The total stays 0 when the list is empty or has one entry.
                     if (this._lastStep != this._step)
                     {
                         this._lastStep = this._step;
@@ -349,8 +347,7 @@ namespace LorbeTix.Biz
                 else
                 {
                     // Saving waits while the total is still 0, even if the queue already has
-                    // deals. With an empty or one-entry status list the total never rises, so
-                    // saving only happens after downloading ends.
+                    // deals.
                     if (this._totalResults == 0L || this._tradeList.Count == 0)
                     {
                         if (this.DownloadStatusChanged != null)

@@ -37,7 +37,7 @@ namespace LorbeTix.Helper
                 img = encoder.Encode(data);
                 if (img != null)
                 {
-                    string picName = string.Format("{0}\\qrcode.png", UserService.GetUserDataDir(shopinfo));
+                    string picName = Path.Combine(UserService.GetUserDataDir(shopinfo), "qrcode.png");
                     // An earlier qrcode.png is removed first so Save always writes a fresh file at
                     // that path.
                     if (File.Exists(picName))

@@ -41,12 +41,9 @@ namespace PaiPaiSdk.Parser
                 XmlAttributeOverrides xOver = new XmlAttributeOverrides();
                 xOver.Add(typeof(T), attrs);
                 serializer = new XmlSerializer(typeof(T), xOver);
-                // Two threads can build the same serializer at once; the key check stops the
-                // second Add from throwing on a duplicate key.
-                if (!parsers.ContainsKey(root))
-                {
-                    parsers.Add(root, serializer);
-                }
+                // Two threads can build the same serializer at once; setting by key lets the
+                // second one replace the first instead of throwing on a duplicate key.
+                parsers[root] = serializer;
             }
 
             Object o = null;

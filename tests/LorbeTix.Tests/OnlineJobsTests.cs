@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using Garroren.BLL;
+using Garroren.Model;
+using Garroren.Utility;
+using LorbeTix.Biz;
+using LorbeTix.Data;
+using Newtonsoft.Json.Linq;
+using ShopServer;
+using Xunit;
+
+namespace LorbeTix.Tests
+{
+    /// <summary>
+    /// The stand-in server on free ports; the program's settings (settings.ini, service.ini, PaiPaiClient.ServerUrl,
+    /// QQBuyApiUrl) point at it for the tests and are put back afterwards.
+    /// </summary>
+    public class OnlineServer : IDisposable
+    {
+        private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
+
+        public OnlineServer()
+        {
+            var fa = new log4net.Appender.FileAppender { File = "/tmp/h11/log.txt", Layout = new log4net.Layout.PatternLayout("%date %logger %message%newline%exception") }; fa.ActivateOptions(); log4net.Config.BasicConfigurator.Configure(fa); //TMPLOG
+            int port = FreePort(), ppPort = FreePort();
+            Server.Start(Path.Combine(SysConfig.RootPath, "data.json"), port, ppPort);
+            string url = "http://127.0.0.1:" + port;
+            foreach (string file in new[] { SysConfig.UpdaterSettingFile, SysConfig.ServiceConfigFile })
+            {
+                _files[file] = File.ReadAllText(file);
+            }
+            IniAccess.WriteString(SysConfig.UpdaterSettingFile, "TOP", "url", url + "/router/rest");
+            IniAccess.WriteString(SysConfig.ServiceConfigFile, "service", "SMS_API", url + "/sms/");
+            PaiPaiSdk.PaiPaiClient.ServerUrl = "http://127.0.0.1:" + ppPort;
+            // appSettings can't be changed at run time except by lifting its read-only flag
+            var settings = ConfigurationManager.AppSettings;
+            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false, null);
+            settings["QQBuyApiUrl"] = url + "/qqbuy";
+        }
+
+        private static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+            foreach (KeyValuePair<string, string> f in _files) File.WriteAllText(f.Key, f.Value);
+        }
+    }
+
+    [Collection("Database")]
+    public class OnlineJobsTests : IClassFixture<OnlineServer>
+    {
+        private static LoginInfo Login(string shopType, string ident, string licence)
+        {
+            // 程序只处理已添加的店铺（UserService.LoginUsers）
+            UserService.LoginUsers.RemoveAll(l => l.ShopType == shopType && l.ShopIdent == ident);
+            LoginInfo login = new LoginInfo { ShopType = shopType, ShopIdent = ident, ShopName = ident, ApiLicence = licence, Status = "已登录", FilterWords = "" };
+            UserService.LoginUsers.Add(login);
+            return login;
+        }
+
+        private static LoginInfo TaoBao(string session)
+        {
+            return Login("TaoBao", "tb_seller", Security.EncryptDES("top_session=" + session + "&taobao_user_nick=tb_seller"));
+        }
+
+        private static JToken Find(string platform, string list, string key, string value)
+        {
+            lock (Server.Data) return Server.Data[platform][list].First(t => (string)t[key] == value);
+        }
+
+        /// <summary>Runs one of the program's download classes as FrmShopList starts it and waits for its end.</summary>
+        private static string Download(Action<DownloadCompleteHandler, DownloadErrorHandler> start)
+        {
+            string result = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            start(e => { result = "OK " + e.DownloadStatus; done.Set(); }, e => { result = "ERR " + e.DownloadStatus; done.Set(); });
+            Assert.True(done.WaitOne(60000), "download did not end");
+            return result;
+        }
+
+        [Fact]
+        public void TaoBao_DownloadsTradesIntoOrderList()
+        {
+            string result = Download((complete, error) =>
+            {
+                TBDownOrderApi api = new TBDownOrderApi { LoginInfo = TaoBao("tb-session-1"), EndCreated = DateTime.Now, StartCreated = DateTime.Now.AddMonths(-1) };
+                api.DownloadComplete += complete;
+                api.DownloadError += error;
+                api.StartDownload();
+            });
+            Assert.StartsWith("OK", result);
+            TradeInfo trade = new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000001");
+            Assert.NotNull(trade);
+            Assert.Equal("WAIT_SELLER_SEND_GOODS", trade.State);
+            Assert.NotEmpty(new Order().GetModelList(string.Format("[TradeId] = {0}", trade.TradeId)));
+        }
+
+        [Fact]
+        public void TaoBao_RefusedSessionReportsError()
+        {
+            string result = Download((complete, error) =>
+            {
+                TBDownOrderApi api = new TBDownOrderApi { LoginInfo = TaoBao("expired"), EndCreated = DateTime.Now, StartCreated = DateTime.Now.AddMonths(-1) };
+                api.DownloadComplete += complete;
+                api.DownloadError += error;
+                api.StartDownload();
+            });
+            Assert.StartsWith("ERR", result);
+            Assert.Contains("27", result);
+        }
+
+        [Fact]
+        public void PaiPai_DownloadsDealsIntoOrderList()
+        {
+            string result = Download((complete, error) =>
+            {
+                PPDownOrderApi api = new PPDownOrderApi { LoginInfo = Login("PaiPai", "10001", "UIN=10001|||SPID=|||SECKEY=|||TOKEN=pp-token-1"),
+                    StatusList = new List<string> { "DS_WAIT_BUYER_PAY", "DS_WAIT_SELLER_DELIVERY" }, StartCreated = DateTime.Now.AddMonths(-1), EndCreated = DateTime.Now.AddHours(1) };
+                api.DownloadComplete += complete;
+                api.DownloadError += error;
+                api.StartDownload();
+            });
+            Assert.StartsWith("OK", result);
+            TradeInfo trade = new Trade().GetByTradeNo("PaiPai", "10001", "10001-20130101-0001");
+            Assert.NotNull(trade);
+            Assert.Equal("20001", trade.BuyerIdent);
+            Assert.Null(new Trade().GetByTradeNo("PaiPai", "10001", "10001-20130101-0003"));
+        }
+
+        [Fact]
+        public void QQBuy_DownloadsDealsIntoOrderList()
+        {
+            string result = Download((complete, error) =>
+            {
+                QQBuyDownOrderApi api = new QQBuyDownOrderApi { LoginInfo = Login("QQBuy", "855006109", "UIN=855006109|||SPID=|||SECKEY=qq-token-1|||TOKEN="),
+                    StatusList = new List<string> { "STATE_WAIT_SHIPPING" }, StartCreated = DateTime.Now.AddMonths(-1), EndCreated = DateTime.Now.AddHours(1) };
+                api.DownloadComplete += complete;
+                api.DownloadError += error;
+                api.StartDownload();
+            });
+            Assert.StartsWith("OK", result);
+            TradeInfo trade = new Trade().GetByTradeNo("QQBuy", "855006109", "QQ20130101000001");
+            Assert.NotNull(trade);
+            Assert.Equal("30001", trade.BuyerIdent);
+        }
+
+        /// <summary>FrmDelivery: 指定物流公司、自己联系物流，发货后站点上的交易为已发货；已发货的不再发。</summary>
+        [Fact]
+        public void TaoBao_ShipsTradeOfflineOnce()
+        {
+            Func<string, int> ship = billNo =>
+            {
+                TradeInfo trade = new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000002") ?? new TradeInfo { TradeNo = "2013000002", ShopType = "TaoBao", ShopIdent = "tb_seller",
+                    BuyerIdent = "b", State = "WAIT_SELLER_SEND_GOODS", CreateTime = DateTime.Now, LastUpdateTime = DateTime.Now, EndTime = DateTime.Now, PayTime = DateTime.Now, ConsignTime = DateTime.Now };
+                if (trade.TradeId == 0) trade.TradeId = new Trade().Add(trade);
+                trade.DlyBillNo = billNo;
+                trade.ShipStatus = 0;
+                using (FrmDelivery frm = new FrmDelivery())
+                {
+                    frm.Show();
+                    frm.InitChoice(TaoBao("tb-session-1"), new List<TradeInfo> { trade }, DeliveryType.Assign);
+                    ((RadioGroup)Field(frm, "rgDlyType")).SelectedIndex = 1;
+                    ((RadioGroup)Field(frm, "rgLogiType")).SelectedIndex = 1;
+                    ComboBoxEdit corps = (ComboBoxEdit)Field(frm, "cmbDlyCorp");
+                    corps.SelectedItem = corps.Properties.Items.Cast<object>().OfType<DlyCorpInfo>().First(c => c.TBCode == "YTO");
+                    frm.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+                    for (DateTime until = DateTime.Now.AddSeconds(30); DateTime.Now < until && (trade.ShipStatus == 0 || frm.IsProcessing); Thread.Sleep(50))
+                    {
+                        Application.DoEvents();
+                    }
+                    frm.Close();
+                }
+                return trade.ShipStatus;
+            };
+
+            Assert.Equal(1, ship("368000000123"));
+            Assert.Equal(1, new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000002").ShipStatus);
+            JToken remote = Find("taobao", "trades", "tid", "2013000002");
+            Assert.Equal("WAIT_BUYER_CONFIRM_GOODS", (string)remote["status"]);
+            Assert.Equal("368000000123", (string)remote["shipping"]["out_sid"]);
+            // 已发货的交易再发：不再调用发货接口，记为重复发货（4）
+            Assert.Equal(4, ship("368000000999"));
+            Assert.Equal("368000000123", (string)Find("taobao", "trades", "tid", "2013000002")["shipping"]["out_sid"]);
+        }
+
+        [Fact]
+        public void Sms_SendsThroughEnterpriseAccount()
+        {
+            int before = (int)Find("sms", "accounts", "passport_id", "sms_user")["balance"];
+            Assert.True(SMSHelper.SendSMSByEnterprise("sms_user", "sms-pass", "lic", new List<SMSContentInfo> { new SMSContentInfo { phones = "13800000001", content = "您的宝贝已发货【测试小店】" } },
+                SMSHelper.SendType.FanOut, false));
+            Assert.Equal(before - 1, (int)Find("sms", "accounts", "passport_id", "sms_user")["balance"]);
+            Assert.False(SMSHelper.SendSMSByEnterprise("sms_user", "wrong", "lic", new List<SMSContentInfo> { new SMSContentInfo { phones = "13800000001", content = "x" } },
+                SMSHelper.SendType.FanOut, false));
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+    }
+}
