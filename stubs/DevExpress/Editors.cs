@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors
             if (a == null) return;
             if (!a.BackColor.IsEmpty) c.BackColor = a.BackColor;
             if (!a.ForeColor.IsEmpty) c.ForeColor = a.ForeColor;
-            if (a.Font != null) c.Font = a.Font;
+            if (a.Options.UseFont) c.Font = a.Font;
         }
         internal static bool SameValue(object a, object b)
         {
@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
             var cap = new Rectangle(1, 1, Width - 2, 18);
             e.Graphics.FillRectangle(SystemBrushes.ControlLight, cap);
             var flags = AppearanceCaption.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
-            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Font ?? Font, new Rectangle(6, 1, Width - 12, 18), AppearanceCaption.ForeColor.IsEmpty ? ForeColor : AppearanceCaption.ForeColor, flags | TextFormatFlags.VerticalCenter);
+            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.Options.UseFont ? AppearanceCaption.Font : Font, new Rectangle(6, 1, Width - 12, 18), AppearanceCaption.ForeColor.IsEmpty ? ForeColor : AppearanceCaption.ForeColor, flags | TextFormatFlags.VerticalCenter);
         }
     }
     public enum Locations { Default, Top, Bottom, Left, Right }

@@ -46,14 +46,14 @@ namespace DevExpress.Utils
         public event EventHandler Changed;
         public Color BackColor { get => _back; set { _back = value; Options.UseBackColor = !value.IsEmpty; Changed?.Invoke(this, EventArgs.Empty); } }
         public Color ForeColor { get => _fore; set { _fore = value; Options.UseForeColor = !value.IsEmpty; Changed?.Invoke(this, EventArgs.Empty); } }
-        public Font Font { get => _font; set { _font = value; Options.UseFont = value != null; Changed?.Invoke(this, EventArgs.Empty); } }
+        public Font Font { get => _font ?? Control.DefaultFont; set { _font = value; Options.UseFont = value != null; Changed?.Invoke(this, EventArgs.Empty); } }
         public Color BackColor2 { get; set; }
         public Color BorderColor { get; set; }
         public Image Image { get; set; }
         public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
         public AppearanceOptions Options { get; private set; }
         public TextOptions TextOptions { get; private set; }
-        public void Assign(AppearanceObject a) { BackColor = a.BackColor; ForeColor = a.ForeColor; Font = a.Font; }
+        public void Assign(AppearanceObject a) { BackColor = a.BackColor; ForeColor = a.ForeColor; Font = a._font; }
         public void Reset() { BackColor = ForeColor = Color.Empty; Font = null; }
         public StringFormat GetStringFormat() => new StringFormat { Alignment = TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : StringAlignment.Near, LineAlignment = StringAlignment.Center };
         public Font GetFont() => Font ?? Control.DefaultFont;

@@ -30,7 +30,6 @@ namespace LorbeTix.Tests
 
         public OnlineServer()
         {
-            var fa = new log4net.Appender.FileAppender { File = "/tmp/h11/log.txt", Layout = new log4net.Layout.PatternLayout("%date %logger %message%newline%exception") }; fa.ActivateOptions(); log4net.Config.BasicConfigurator.Configure(fa); //TMPLOG
             int port = FreePort(), ppPort = FreePort();
             Server.Start(Path.Combine(SysConfig.RootPath, "data.json"), port, ppPort);
             string url = "http://127.0.0.1:" + port;
@@ -167,7 +166,7 @@ namespace LorbeTix.Tests
         {
             Func<string, int> ship = billNo =>
             {
-                TradeInfo trade = new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000002") ?? new TradeInfo { TradeNo = "2013000002", ShopType = "TaoBao", ShopIdent = "tb_seller",
+                TradeInfo trade = new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000003") ?? new TradeInfo { TradeNo = "2013000003", ShopType = "TaoBao", ShopIdent = "tb_seller",
                     BuyerIdent = "b", State = "WAIT_SELLER_SEND_GOODS", CreateTime = DateTime.Now, LastUpdateTime = DateTime.Now, EndTime = DateTime.Now, PayTime = DateTime.Now, ConsignTime = DateTime.Now };
                 if (trade.TradeId == 0) trade.TradeId = new Trade().Add(trade);
                 trade.DlyBillNo = billNo;
@@ -190,14 +189,14 @@ namespace LorbeTix.Tests
                 return trade.ShipStatus;
             };
 
-            Assert.Equal(1, ship("368000000123"));
-            Assert.Equal(1, new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000002").ShipStatus);
-            JToken remote = Find("taobao", "trades", "tid", "2013000002");
+            Assert.Equal(1, ship("3680000123"));
+            Assert.Equal(1, new Trade().GetByTradeNo("TaoBao", "tb_seller", "2013000003").ShipStatus);
+            JToken remote = Find("taobao", "trades", "tid", "2013000003");
             Assert.Equal("WAIT_BUYER_CONFIRM_GOODS", (string)remote["status"]);
-            Assert.Equal("368000000123", (string)remote["shipping"]["out_sid"]);
+            Assert.Equal("3680000123", (string)remote["shipping"]["out_sid"]);
             // 已发货的交易再发：不再调用发货接口，记为重复发货（4）
-            Assert.Equal(4, ship("368000000999"));
-            Assert.Equal("368000000123", (string)Find("taobao", "trades", "tid", "2013000002")["shipping"]["out_sid"]);
+            Assert.Equal(4, ship("3680000999"));
+            Assert.Equal("3680000123", (string)Find("taobao", "trades", "tid", "2013000003")["shipping"]["out_sid"]);
         }
 
         [Fact]

@@ -27,14 +27,13 @@ namespace LorbeTix.Tests
         private static void PumpUntil(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
+            using (new DialogCloser())
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                while (!done() && DateTime.Now < end)
                 {
-                    box.Close();
+                    Application.DoEvents();
+                    Thread.Sleep(20);
                 }
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
             Assert.True(done(), "timed out");
         }
@@ -96,20 +95,24 @@ namespace LorbeTix.Tests
                 form.Show();
                 Application.DoEvents();
                 Find<Control>(form, "txtQRCodeUrl").Text = "http://127.0.0.1/shop/" + shop.ShopIdent;
-                Find<Button>(form, "btnSave").PerformClick();
+                using (new DialogCloser())
+                {
+                    Find<Button>(form, "btnSave").PerformClick();
+                }
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
 
             using (Bitmap qr = new Bitmap(Path.Combine(UserService.GetUserDataDir(shop), "qrcode.png")))
             {
-                // version 7 is 45 modules, 4 pixels each, inside a quiet zone of 4 modules
+                // version 7 is 45 modules, 4 pixels each, inside a quiet zone of 4 modules; row 6 runs finder, separator,
+                // timing pattern, separator, finder
                 Assert.Equal((45 + 8) * 4, qr.Width);
                 Func<int, int, bool> dark = (x, y) => qr.GetPixel((x + 4) * 4 + 2, (y + 4) * 4 + 2).GetBrightness() < 0.5f;
                 foreach (Point finder in new[] { new Point(0, 0), new Point(38, 0), new Point(0, 38) })
                 {
                     Assert.True(dark(finder.X, finder.Y) && !dark(finder.X + 1, finder.Y + 1) && dark(finder.X + 3, finder.Y + 3));
                 }
-                Assert.Equal("1010101010101010101010101010101010101", string.Concat(Enumerable.Range(6, 37).Select(x => dark(x, 6) ? "1" : "0")));
+                Assert.Equal("1010101010101010101010101010101011111", string.Concat(Enumerable.Range(6, 37).Select(x => dark(x, 6) ? "1" : "0")));
                 Assert.Equal(Color.White.ToArgb(), qr.GetPixel(2, 2).ToArgb());
             }
             Directory.Delete(UserService.GetUserDataDir(shop), true);
@@ -160,12 +163,13 @@ namespace LorbeTix.Tests
             CheckLog bll = new CheckLog();
             bll.Add(new CheckLogInfo { ShopType = "TaoBao", ShopIdent = "shopG", TradeNo = tradeNo, CheckDesc = "买家已退款", CheckType = (int)CheckType.Refund, CheckTime = DateTime.Now });
 
-            using (FrmCheckLog form = new FrmCheckLog())
+            // 主窗口的“订单退款”按钮这样打开它
+            using (FrmCheckLog form = new FrmCheckLog { CheckType = CheckType.Refunding })
             {
                 form.Show();
                 Application.DoEvents();
                 GridView view = (GridView)Find<GridControl>(form, "gcCheckLog").MainView;
-                Assert.Equal(bll.GetModelList("").Count, view.RowCount);
+                Assert.Equal(bll.GetModelList("[CheckType] = 1").Count, view.RowCount);
                 int handle = Enumerable.Range(0, view.RowCount).Single(h => ((CheckLogInfo)view.GetRow(h)).TradeNo == tradeNo);
                 view.FocusedRowHandle = handle;
                 Assert.Equal("买家已退款", view.GetFocusedRowCellValue("CheckDesc"));

@@ -201,7 +201,7 @@ namespace LorbeTix.Biz
         /// </summary>
         public static string GetUserDataDir(Garroren.Model.ShopInfo shopInfo)
         {
-            string strPath = Path.Combine(Application.StartupPath, String.Format(@"Data\Users\{0}\{1}", shopInfo.ShopType, shopInfo.ShopIdent));
+            string strPath = Path.Combine(Application.StartupPath, "Data", "Users", shopInfo.ShopType, shopInfo.ShopIdent);
             if (!Directory.Exists(strPath))
             {
                 Directory.CreateDirectory(strPath);
