@@ -607,6 +607,8 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             Inner.Controls.Clear();
+            // 未选过时，选中值等于 EditValue 的项（两者都为 null 时即第一项），不引发事件
+            if (_index < 0) for (int i = 0; i < Properties.Items.Count; i++) if (Dx.SameValue(Properties.Items[i].Value, EditValue)) { _index = i; break; }
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 var it = Properties.Items[i];

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,44 +18,19 @@ using Xunit;
 namespace LorbeTix.Tests
 {
     /// <summary>
-    /// The stand-in server on free ports; the program's settings (settings.ini, service.ini, PaiPaiClient.ServerUrl,
-    /// QQBuyApiUrl) point at it for the tests and are put back afterwards.
+    /// The stand-in server on the ports that the shipped settings name (settings.ini and service.ini beside the
+    /// program, and the PaiPaiServerUrl and QQBuyApiUrl defaults): 127.0.0.1:8090 and 8091.
     /// </summary>
     public class OnlineServer : IDisposable
     {
-        private readonly Dictionary<string, string> _files = new Dictionary<string, string>();
-
         public OnlineServer()
         {
-            int port = FreePort(), ppPort = FreePort();
-            Server.Start(Path.Combine(SysConfig.RootPath, "data.json"), port, ppPort);
-            string url = "http://127.0.0.1:" + port;
-            foreach (string file in new[] { SysConfig.UpdaterSettingFile, SysConfig.ServiceConfigFile })
-            {
-                _files[file] = File.ReadAllText(file);
-            }
-            IniAccess.WriteString(SysConfig.UpdaterSettingFile, "TOP", "url", url + "/router/rest");
-            IniAccess.WriteString(SysConfig.ServiceConfigFile, "service", "SMS_API", url + "/sms/");
-            PaiPaiSdk.PaiPaiClient.ServerUrl = "http://127.0.0.1:" + ppPort;
-            // appSettings can't be changed at run time except by lifting its read-only flag
-            var settings = ConfigurationManager.AppSettings;
-            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(settings, false, null);
-            settings["QQBuyApiUrl"] = url + "/qqbuy";
-        }
-
-        private static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
+            Server.Start(Path.Combine(SysConfig.RootPath, "data.json"), 8090, 8091);
         }
 
         public void Dispose()
         {
             Server.Stop();
-            foreach (KeyValuePair<string, string> f in _files) File.WriteAllText(f.Key, f.Value);
         }
     }
 

@@ -26,6 +26,7 @@ namespace LorbeTix.Tests
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(prefix);
             listener.Start();
+            string shipped = null;
             try
             {
                 Task server = Task.Run(() =>
@@ -43,6 +44,7 @@ namespace LorbeTix.Tests
                     ctx.Response.OutputStream.Write(data, 0, data.Length);
                     ctx.Response.Close();
                 });
+                shipped = PaiPaiClient.ServerUrl;
                 PaiPaiClient.ServerUrl = prefix;
                 T response = new PaiPaiClient("appid", "appkey", "10001", "token1").Execute(request);
                 server.Wait();
@@ -50,6 +52,7 @@ namespace LorbeTix.Tests
             }
             finally
             {
+                PaiPaiClient.ServerUrl = shipped;
                 listener.Close();
             }
         }

@@ -287,7 +287,7 @@ namespace LorbeTix.Biz
                 {
                     if (this.DownloadError != null)
                     {
-                        this.DownloadStatusChanged(new DownloadErrorEventArgs(this.LoginInfo, "下载出错：" + ex.Message));
+                        this.DownloadError(new DownloadErrorEventArgs(this.LoginInfo, "下载出错：" + ex.Message));
                         this._downloadErrorTimes = 0;
                         this.isError = true;
                         return;
