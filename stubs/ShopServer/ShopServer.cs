@@ -132,6 +132,13 @@ namespace ShopServer
                     else if (path.StartsWith("/sms/")) body = Sms(req, path.Substring(5), f);
                     else if (path.StartsWith("/ems/")) { contentType = "text/xml;charset=utf-8"; body = Ems(text); }
                     else if (path.StartsWith("/lic/") || path.StartsWith("/stat/")) body = "{\"res\":\"fail\",\"msg\":\"授权服务拒绝了请求\"}";
+                    else if (path == "/suggest")
+                    {
+                        // 意见反馈：记下提交的内容
+                        if (Data["suggestions"] == null) Data["suggestions"] = new JArray();
+                        ((JArray)Data["suggestions"]).Add(JObject.FromObject(f));
+                        body = "ok";
+                    }
                     else if (path == "/data") body = Data.ToString();
                     else if (path.StartsWith("/update/") && Data["update"][path.Substring(8)] != null)
                     {
@@ -298,6 +305,14 @@ namespace ShopServer
                     r["logistics_partners"] = new JArray(tb["logistics_companies"].Select(c => new JObject { { "partner", new JObject {
                         { "company_id", c["id"] }, { "company_code", c["code"] }, { "company_name", c["name"] }, { "full_name", c["name"] } } } }));
                     break;
+                case "taobao.traderate.add":
+                    if (trade == null) return TopError("15", "Remote service error", "isv.trade-not-exist", "交易不存在");
+                    if ((string)trade["status"] != "TRADE_FINISHED" && (string)trade["status"] != "WAIT_BUYER_CONFIRM_GOODS")
+                        return TopError("15", "Remote service error", "isv.traderate-add-error", "交易当前状态不能评价");
+                    if (trade["seller_rate"] != null) return TopError("15", "Remote service error", "isv.traderate-add-error", "卖家已评价");
+                    trade["seller_rate"] = new JObject { { "result", Get(f, "result") }, { "content", Get(f, "content") }, { "created", Now() } };
+                    r["trade_rate"] = new JObject { { "tid", trade["tid"] }, { "created", trade["seller_rate"]["created"] } };
+                    break;
                 case "taobao.trade.receivetime.delay":
                 case "taobao.trade.shippingaddress.update":
                     if (trade == null) return TopError("15", "Remote service error", "isv.trade-not-exist", "交易不存在");
@@ -431,6 +446,13 @@ namespace ShopServer
                 case "sellerDelayConsignmentTime":
                     if (deal == null || (string)deal["dealState"] != "DS_WAIT_BUYER_RECEIVE") return PaiPaiXml(api, PaiPaiError("2002", "交易当前状态不能延长收货时间"));
                     deal["lastUpdateTime"] = Now();
+                    break;
+                case "sellerEvalDeal":
+                    if (deal == null) return PaiPaiXml(api, PaiPaiError("2001", "交易不存在"));
+                    if ((string)deal["dealState"] != "DS_DEAL_END_NORMAL" && (string)deal["dealState"] != "DS_WAIT_BUYER_RECEIVE")
+                        return PaiPaiXml(api, PaiPaiError("2002", "交易当前状态不能评价"));
+                    if (deal["sellerEval"] != null) return PaiPaiXml(api, PaiPaiError("2004", "卖家已评价"));
+                    deal["sellerEval"] = new JObject { { "level", Get(f, "level") }, { "content", Get(f, "content") }, { "time", Now() } };
                     break;
                 case "getShopInfo":
                     r = (JObject)seller["shopInfo"].DeepClone();

@@ -171,6 +171,28 @@ namespace LorbeTix.Tests
             Assert.Equal("3680000123", (string)Find("taobao", "trades", "tid", "2013000003")["shipping"]["out_sid"]);
         }
 
+        /// <summary>批量好评（FrmTBTradeRate 打开 FrmTBTradeRateSetting）：站点上已完成的交易记下卖家的评价，再评不成。</summary>
+        [Fact]
+        public void TaoBao_RatesFinishedTradeOnce()
+        {
+            Func<List<PaiPai.MyTrade>> rate = () =>
+            {
+                using (PaiPai.FrmTBTradeRateSetting frm = new PaiPai.FrmTBTradeRateSetting { LoginInfor = TaoBao("tb-session-1"),
+                    TradeList = new List<PaiPai.MyTrade> { new PaiPai.MyTrade(new Top.Api.Domain.Trade { Tid = 2013000004 }) }, SuccessTradeList = new List<PaiPai.MyTrade>() })
+                using (new DialogCloser())
+                {
+                    frm.Show();
+                    ((MemoEdit)Field(frm, "txtContent")).Text = "好评";
+                    frm.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+                    return frm.SuccessTradeList;
+                }
+            };
+
+            Assert.Single(rate());
+            Assert.Equal("good", (string)Find("taobao", "trades", "tid", "2013000004")["seller_rate"]["result"]);
+            Assert.Empty(rate());
+        }
+
         [Fact]
         public void Sms_SendsThroughEnterpriseAccount()
         {
