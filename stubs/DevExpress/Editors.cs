@@ -142,7 +142,12 @@ namespace DevExpress.XtraEditors
     }
     public enum Locations { Default, Top, Bottom, Left, Right }
 
-    public class PopupContainerControl : PanelControl { public PopupContainerEdit OwnerEdit { get; set; } }
+    /// <summary>弹出面板：运行时不显示在所在窗体上，由编辑器弹出。</summary>
+    public class PopupContainerControl : PanelControl
+    {
+        public PopupContainerControl() { Visible = false; }
+        public PopupContainerEdit OwnerEdit { get; set; }
+    }
     public class PopupContainerEdit : PopupBaseEdit { }
 
     public class SplitGroupPanel : PanelControl
@@ -154,10 +159,10 @@ namespace DevExpress.XtraEditors
     public enum SplitFixedPanel { None, Panel1, Panel2 }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
-    /// <summary>两栏分隔：Panel1 靠左（或靠上），中间一个可拖动的分隔条。</summary>
+    /// <summary>两栏分隔：Panel1 靠左（或靠上），不小于其 MinSize，中间一个可拖动的分隔条。</summary>
     public class SplitContainerControl : Panel, ISupportInitialize
     {
-        readonly Splitter _splitter = new Splitter();
+        readonly Splitter _splitter = new SplitterBar();
         bool _horizontal = true;
         int _pos = 100;
         public SplitContainerControl()
@@ -178,11 +183,13 @@ namespace DevExpress.XtraEditors
         void Layout2()
         {
             Panel1.Dock = _splitter.Dock = _horizontal ? DockStyle.Left : DockStyle.Top;
-            if (_horizontal) Panel1.Width = _pos; else Panel1.Height = _pos;
+            if (_horizontal) Panel1.Width = Math.Max(_pos, Panel1.MinSize); else Panel1.Height = Math.Max(_pos, Panel1.MinSize);
             _splitter.MinSize = Panel1.MinSize;
         }
         public void BeginInit() { }
         public void EndInit() { Layout2(); }
+        /// <summary>分隔条的粗细不随字体缩放。</summary>
+        class SplitterBar : Splitter { protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { } }
     }
     #endregion
 
