@@ -36,7 +36,7 @@ namespace LorbeTix.Biz
         private LoginInfo _loginInfo;
         private UserKDForms userKDFormBll = new UserKDForms();
         private string kdPrinter = "";
-        private static Font fontCN = new Font("宋体", 9);
+        private static Font fontCN = new Font("宋体", 9 * 25.4f / 72, FontStyle.Regular, GraphicsUnit.World);
         private static StringFormat sfMark = new StringFormat() { Alignment = StringAlignment.Center };
 
         public PaiPaiNoticePrintEndEventHandle noticePrintEndHandle;
@@ -160,6 +160,10 @@ namespace LorbeTix.Biz
                 }
             }
             var g = e.Graphics;
+            // libgdiplus (Mono) places text in pixels whatever the PageUnit, so the text below is
+            // drawn in mm through the world transform, with fonts sized in world units.
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.ScaleTransform(g.DpiX / 25.4f, g.DpiY / 25.4f);
             if (!TBApi.IsSubscribed && !TBApi.IsEraserWatermark)
             {
                 var markSize = g.MeasureString(GeneralHandler.Watermark, fontCN);
@@ -181,8 +185,7 @@ namespace LorbeTix.Biz
                 {
                     font = GetTemplateFont(item, false);
                 }
-                // Item positions are stored in 96 dpi pixels and converted to mm, because PageUnit
-                // is Millimeter.
+                // Item positions are stored in 96 dpi pixels and converted to mm, the drawing unit.
                 RectangleF itemRect = RectPixel2MM(item.position);
                 string fieldData = GetPrintFieldData(item.ucode, item.name);
                 if (!string.IsNullOrEmpty(fieldData))
@@ -455,8 +458,8 @@ namespace LorbeTix.Biz
                 fontName = "C39HrP36DmTt";
                 fontSize = 30;
             }
-            // The size is in points even though the page unit is mm.
-            font = new Font(fontName, fontSize, fs, GraphicsUnit.Point);
+            // The size is given in points and turned into mm, the world unit of the drawing.
+            font = new Font(fontName, fontSize * 25.4f / 72, fs, GraphicsUnit.World);
             return font;
         }
         public void Print(List<TradeInfo> rows)
