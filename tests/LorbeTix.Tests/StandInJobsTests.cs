@@ -156,6 +156,35 @@ namespace LorbeTix.Tests
             }
         }
 
+        /// <summary>发货单预览（主窗口的“预览发货单”这样打开 BillReportViewForm）：每个买家一张，带上他的宝贝。</summary>
+        [Fact]
+        public void DeliveryNotePreview_ShowsEachBuyerWithItems()
+        {
+            ShopInfo shop = NewShop();
+            TradeInfo trade = new TradeInfo { TradeNo = "D" + DateTime.Now.Ticks, ShopType = shop.ShopType, ShopIdent = shop.ShopIdent, BuyerIdent = "buyerD", BuyerName = "buyerD",
+                ReceiverName = "王五", ReceiverState = "浙江省", ReceiverCity = "杭州市", ReceiverDistrict = "西湖区", ReceiverAddress = "文三路 9 号", ReceiverMobile = "13800000009",
+                State = "WAIT_SELLER_SEND_GOODS", CreateTime = DateTime.Now, LastUpdateTime = DateTime.Now, EndTime = DateTime.Now, PayTime = DateTime.Now, ConsignTime = DateTime.Now };
+            trade.TradeId = new Trade().Add(trade);
+            new Order().Add(new OrderInfo { TradeId = trade.TradeId, OrderNo = trade.TradeNo + "-1", ItemCode = "I9", SellCode = "SC9", StockAttr = "黑色", ItemName = "皮带", DealPrice = 30, DealCount = 2 });
+            // RdlcHelper reads the templates under Application.StartupPath, which here is the test host's folder
+            string reports = Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Data", "Report")).FullName;
+            foreach (string xml in Directory.GetFiles(Path.Combine(Garroren.Utility.SysConfig.DataRootPath, "Report"), "*.xml")) File.Copy(xml, Path.Combine(reports, Path.GetFileName(xml)), true);
+
+            using (BillReportViewForm form = new BillReportViewForm(true, new AppConfig().GetModelList(null), shop))
+            {
+                form.SetUIData(Helper.UIHelper.GetUIDeliveryData(new List<TradeInfo> { trade }, shop), false, false);
+                form.Show();
+                ReportViewer viewer = form.Controls.Find("reportViewer1", true).OfType<ReportViewer>().Single();
+                bool rendered = false;
+                viewer.RenderingComplete += (s, e) => rendered = e.Exception == null;
+                PumpUntil(() => rendered);
+
+                DataTable buyers = (DataTable)viewer.LocalReport.DataSources.Single(d => d.Name == "DeliveryDataSet_DeliveryBuyers").Value;
+                Assert.Contains("王五", (string)buyers.Rows.Cast<DataRow>().Single()["ShipName"]);
+                Assert.Contains("文三路", (string)buyers.Rows[0]["ShipAddr"]);
+            }
+        }
+
         [Fact]
         public void CheckLog_GridShowsTheLogsAndMarksThemRead()
         {
