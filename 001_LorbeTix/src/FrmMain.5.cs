@@ -113,6 +113,9 @@ namespace LorbeTix
         }
         private void miAreaSetting_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            FrmRegion frmRegion = new FrmRegion();
+            frmRegion.StartPosition = FormStartPosition.CenterParent;
+            frmRegion.ShowDialog();
         }
         private void miDlyCorpSetting_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
