@@ -106,11 +106,6 @@ namespace LorbeTix
         {
             RegionInfo info = SelectedRegion;
             if (info == null) return;
-            if (tvRegion.SelectedNode.Nodes.Count > 0)
-            {
-                UIHelper.ShowMessage("请先删除“" + info.Name + "”的下级地区！", "提示");
-                return;
-            }
             if (UIHelper.ShowMessage("确定删除地区“" + info.Name + "”吗？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             _regionBll.Delete((int)info.RegionId);
             LoadRegions(info.ParentId);
