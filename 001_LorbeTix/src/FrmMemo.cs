@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Garroren.BLL;
 using Garroren.Model;
+using LorbeTix.Biz;
 using LorbeTix.Data;
 using LorbeTix.Helper;
+using Top.Api.Request;
+using Top.Api.Response;
 
 namespace LorbeTix.PaiPai
 {
     /// <summary>
-    /// 修改所选订单的卖家旗标和备注，并保存到订单库
+    /// 修改所选订单的卖家旗标和备注，保存到订单库并提交到淘宝
     /// </summary>
     public partial class FrmMemo : BaseForm
     {
@@ -40,6 +43,8 @@ namespace LorbeTix.PaiPai
         private void btnSave_Click(object sender, EventArgs e)
         {
             string memo = txtMemo.Text.Trim();
+            int failCount = 0;
+            string errMsg = "";
             foreach (TradeInfo trade in _trades)
             {
                 if (cmbFlag.SelectedIndex > 0)
@@ -50,9 +55,30 @@ namespace LorbeTix.PaiPai
                 {
                     trade.SellerRemark = TextHelper.FixLen(memo, 255, true);
                 }
+                // 逐个订单把旗标和备注提交到淘宝，备注为空时清空淘宝上的备注
+                try
+                {
+                    TradeMemoUpdateRequest req = new TradeMemoUpdateRequest();
+                    req.Tid = long.Parse(trade.TradeNo);
+                    req.Flag = trade.SellerFlag;
+                    req.Memo = trade.SellerRemark;
+                    req.Reset = string.IsNullOrEmpty(trade.SellerRemark);
+                    TradeMemoUpdateResponse response = TBApi.TopXmlClient.Execute(req, LoginInfo.SessionKey);
+                    if (response.IsError)
+                    {
+                        failCount++;
+                        errMsg = string.IsNullOrEmpty(response.SubErrMsg) ? response.ErrMsg : response.SubErrMsg;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failCount++;
+                    errMsg = ex.Message;
+                }
             }
             tradeBll.Update(_trades);
-            UIHelper.ShowMessage(string.Format("已保存 {0} 个订单的旗标和备注。", _trades.Count), "提示");
+            UIHelper.ShowMessage(string.Format("已保存 {0} 个订单的旗标和备注。", _trades.Count)
+                + (failCount > 0 ? string.Format("\r\n其中 {0} 个保存到淘宝失败：{1}", failCount, errMsg) : ""), "提示");
             this.DialogResult = DialogResult.OK;
         }
     }

@@ -37,5 +37,10 @@ namespace Garroren.Model
         /// </summary>
         public string RegDlyNo { get; set; }
         #endregion Model
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -28,5 +28,10 @@ namespace Garroren.Model
         /// </summary>
         public bool IsDefault { get; set; }
         #endregion Model
+
+        public override string ToString()
+        {
+            return Caption;
+        }
     }
 }

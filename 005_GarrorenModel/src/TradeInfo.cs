@@ -281,7 +281,7 @@ namespace Garroren.Model
         public bool IsSelected { get; set; }
 
         /// <summary>
-        /// 可达状态：1 可达，2 不可达，3 未知
+        /// 可达状态：0 未检测，1 可达，2 部分可达，3 未知
         /// </summary>
         public int Reachable { get; set; }
 
@@ -312,5 +312,110 @@ namespace Garroren.Model
         /// 父订单编号（拆分出的订单指向原订单，不保存）
         /// </summary>
         public string ParentTradeNo { get; set; }
+
+        #region 列表显示
+        /// <summary>
+        /// 下单时间，未设置时为空（列格式 yy-MM-dd HH:mm）
+        /// </summary>
+        public DateTime? CreateTimeText
+        {
+            get { return CreateTime == DateTime.MinValue || CreateTime == DateTime.MaxValue ? (DateTime?)null : CreateTime; }
+        }
+
+        public string PayTimeText { get { return TimeText(PayTime); } }
+
+        public string ConsignTimeText { get { return TimeText(ConsignTime); } }
+
+        public string EndTimeText { get { return TimeText(EndTime); } }
+
+        public string LastUpdateTimeText { get { return TimeText(LastUpdateTime); } }
+
+        /// <summary>
+        /// 付款时长：付款至今，未付款时为空
+        /// </summary>
+        public string PayTimes
+        {
+            get
+            {
+                if (TimeText(PayTime) == "") return "";
+                TimeSpan span = DateTime.Now - PayTime;
+                return span.Days > 0 ? string.Format("{0}天{1}小时", span.Days, span.Hours) : string.Format("{0}小时{1}分", span.Hours, span.Minutes);
+            }
+        }
+
+        /// <summary>
+        /// 运送类型：淘宝 free/post/express/ems，拍拍 0 快递 1 平邮 2 EMS 3 货运 4 其他
+        /// </summary>
+        public string TransportTypeText
+        {
+            get
+            {
+                switch ((TransportType ?? "").ToLower())
+                {
+                    case "free": return "卖家承担运费";
+                    case "express": case "0": return "快递";
+                    case "post": case "1": return "平邮";
+                    case "ems": case "2": return "EMS";
+                    case "3": return "货运";
+                    case "4": return "其他";
+                    default: return TransportType;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 店铺类型的中文名
+        /// </summary>
+        public string ShopTypeText
+        {
+            get
+            {
+                switch ((ShopType ?? "").ToUpper())
+                {
+                    case "TAOBAO": return "淘宝";
+                    case "PAIPAI": return "拍拍";
+                    case "QQBUY": return "QQ网购";
+                    case "TBFX": return "淘宝分销";
+                    case "KQ": return "跨启";
+                    case "LASHOU": return "拉手";
+                    case "MANZUO": return "满座";
+                    case "24QUAN": return "24券";
+                    default: return ShopType;
+                }
+            }
+        }
+
+        public string IsBlackText { get { return IsBlack ? "是" : ""; } }
+
+        /// <summary>
+        /// 发货通知：0 未发送，1 已发送
+        /// </summary>
+        public int SendSMSFlag { get { return SendSMSTimes > 0 ? 1 : 0; } }
+
+        /// <summary>
+        /// 物流检测结果，见 Reachable
+        /// </summary>
+        public string ReachableDesc
+        {
+            get
+            {
+                switch (Reachable)
+                {
+                    case 1: return "可达";
+                    case 2: return "部分可达";
+                    case 3: return "未知";
+                    default: return "";
+                }
+            }
+        }
+
+        /// <summary>
+        /// 时间文本，未设置（最小、最大值）时为空
+        /// </summary>
+        private static string TimeText(DateTime time)
+        {
+            return time == DateTime.MinValue || time == DateTime.MaxValue ? "" : time.ToString("yyyy-MM-dd HH:mm:ss");
+        }
+        #endregion 列表显示
     }
 }

@@ -313,6 +313,14 @@ namespace ShopServer
                     trade["seller_rate"] = new JObject { { "result", Get(f, "result") }, { "content", Get(f, "content") }, { "created", Now() } };
                     r["trade_rate"] = new JObject { { "tid", trade["tid"] }, { "created", trade["seller_rate"]["created"] } };
                     break;
+                case "taobao.trade.memo.update":
+                    if (trade == null) return TopError("15", "Remote service error", "isv.trade-not-exist", "交易不存在");
+                    if (Get(f, "reset") == "true") trade["seller_memo"] = "";
+                    else if (Get(f, "memo") != "") trade["seller_memo"] = Get(f, "memo");
+                    if (Get(f, "flag") != "") trade["seller_flag"] = Int(f, "flag", 0);
+                    trade["modified"] = Now();
+                    r["trade"] = new JObject { { "tid", trade["tid"] }, { "modified", trade["modified"] } };
+                    break;
                 case "taobao.trade.receivetime.delay":
                 case "taobao.trade.shippingaddress.update":
                     if (trade == null) return TopError("15", "Remote service error", "isv.trade-not-exist", "交易不存在");

@@ -170,6 +170,17 @@ namespace Top.Api.Request
     }
 
     /// <summary>
+    /// 修改交易的卖家备注和旗标；Reset 为 true 时清空备注。
+    /// </summary>
+    public class TradeMemoUpdateRequest : BaseTopRequest<Response.TradeMemoUpdateResponse>
+    {
+        public long? Tid { get; set; }
+        public string Memo { get; set; }
+        public long? Flag { get; set; }
+        public bool? Reset { get; set; }
+    }
+
+    /// <summary>
     /// 延长交易收货时间。
     /// </summary>
     public class TradeReceivetimeDelayRequest : BaseTopRequest<Response.TradeReceivetimeDelayResponse>

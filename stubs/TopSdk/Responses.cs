@@ -90,6 +90,11 @@ namespace Top.Api.Response
         public Trade Trade { get; set; }
     }
 
+    public class TradeMemoUpdateResponse : TopResponse
+    {
+        public Trade Trade { get; set; }
+    }
+
     public class TradeReceivetimeDelayResponse : TopResponse
     {
         public Trade Trade { get; set; }
