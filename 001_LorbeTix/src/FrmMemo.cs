@@ -29,13 +29,13 @@ namespace LorbeTix.PaiPai
         {
             _trades = trades;
             InitializeComponent();
-            // 第 0 项为“不修改”，其后各项的序号减 1 即为旗标值
+            // 第 0 项为“不修改”，其后各项的序号减 1 即为淘宝旗标值（0 无旗标，1-5 红黄绿蓝紫）；本地旗标存为 200 + 旗标，无旗标存为 206
             cmbFlag.SelectedIndex = 0;
             lblCount.Text = string.Format("已选择 {0} 个订单", trades.Count);
             // 单个订单时显示原有的旗标和备注；多个订单时备注为空表示不修改
             if (trades.Count == 1)
             {
-                cmbFlag.SelectedIndex = trades[0].SellerFlag + 1 < cmbFlag.Properties.Items.Count ? trades[0].SellerFlag + 1 : 0;
+                cmbFlag.SelectedIndex = ToTBFlag(trades[0].SellerFlag) + 1;
                 txtMemo.Text = trades[0].SellerRemark ?? "";
             }
         }
@@ -49,7 +49,7 @@ namespace LorbeTix.PaiPai
             {
                 if (cmbFlag.SelectedIndex > 0)
                 {
-                    trade.SellerFlag = cmbFlag.SelectedIndex - 1;
+                    trade.SellerFlag = cmbFlag.SelectedIndex == 1 ? 206 : 199 + cmbFlag.SelectedIndex;
                 }
                 if (_trades.Count == 1 || memo.Length > 0)
                 {
@@ -60,7 +60,7 @@ namespace LorbeTix.PaiPai
                 {
                     TradeMemoUpdateRequest req = new TradeMemoUpdateRequest();
                     req.Tid = long.Parse(trade.TradeNo);
-                    req.Flag = trade.SellerFlag;
+                    req.Flag = ToTBFlag(trade.SellerFlag);
                     req.Memo = trade.SellerRemark;
                     req.Reset = string.IsNullOrEmpty(trade.SellerRemark);
                     TradeMemoUpdateResponse response = TBApi.TopXmlClient.Execute(req, LoginInfo.SessionKey);
@@ -80,6 +80,14 @@ namespace LorbeTix.PaiPai
             UIHelper.ShowMessage(string.Format("已保存 {0} 个订单的旗标和备注。", _trades.Count)
                 + (failCount > 0 ? string.Format("\r\n其中 {0} 个保存到淘宝失败：{1}", failCount, errMsg) : ""), "提示");
             this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 本地旗标（201-205，206 无旗标）转为淘宝旗标（1-5，0 无旗标）
+        /// </summary>
+        private static int ToTBFlag(int sellerFlag)
+        {
+            return sellerFlag > 200 && sellerFlag < 206 ? sellerFlag - 200 : 0;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace LorbeTix.Tests
             }
         }
 
-        /// <summary>将旗标和备注保存到淘宝（FrmMemo）：站点上的交易记下新的旗标和备注。</summary>
+        /// <summary>将旗标和备注保存到淘宝（FrmMemo）：站点上的交易记下新的旗标和备注，本地旗标按列表的 201-206 存。</summary>
         [Fact]
         public void FrmMemo_SendsFlagAndMemoToTaoBao()
         {
@@ -55,6 +55,7 @@ namespace LorbeTix.Tests
             lock (Server.Data) remote = Server.Data["taobao"]["trades"].First(t => (string)t["tid"] == "2013000001");
             Assert.Equal("已改地址", (string)remote["seller_memo"]);
             Assert.Equal(2, (int)remote["seller_flag"]);
+            Assert.Equal(202, trade.SellerFlag);
         }
     }
 }
