@@ -662,11 +662,6 @@ namespace DevExpress.XtraGrid.Views.Base
                     var edit = c.ColumnEdit;
                     if (edit is RepositoryItemCheckEdit || edit == null && p != null && (p.PropertyType == typeof(bool) || p.PropertyType == typeof(bool?))) col = new DataGridViewCheckBoxColumn { ThreeState = p != null && p.PropertyType != typeof(bool) };
                     else if (edit is RepositoryItemPictureEdit || edit == null && p != null && (typeof(Image).IsAssignableFrom(p.PropertyType) || p.PropertyType == typeof(byte[]))) col = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom };
-                    else if (edit is RepositoryItemButtonEdit be && be.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor)
-                    {
-                        var b = be.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().FirstOrDefault(x => x.Visible);
-                        col = new DataGridViewButtonColumn { Text = b?.Caption ?? "…", UseColumnTextForButtonValue = true };
-                    }
                     else col = new DataGridViewTextBoxColumn();
                     col.Name = c.Name ?? c.FieldName;
                     col.DataPropertyName = p != null ? p.Name : null;
@@ -675,7 +670,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     col.MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width));
                     col.Width = Math.Max(col.MinimumWidth, c.Width);
                     col.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    col.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || p == null && col.DataPropertyName != null || p != null && p.IsReadOnly;
+                    col.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || p == null && col.DataPropertyName != null || p != null && p.IsReadOnly
+                        || CellButtons(c, Rectangle.Empty) != null || col is DataGridViewCheckBoxColumn && OptionsBehavior.EditorShowMode == EditorShowMode.Click;
                     col.Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
                     col.DefaultCellStyle.Alignment = ToAlign(c.AppearanceCell.TextOptions.HAlignment, p);
                     if (!c.AppearanceCell.BackColor.IsEmpty) col.DefaultCellStyle.BackColor = c.AppearanceCell.BackColor;
@@ -750,7 +746,8 @@ namespace DevExpress.XtraGrid.Views.Base
             g.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, FocusedRowHandle));
             g.CellFormatting += OnCellFormatting;
             g.CellPainting += OnCellPainting;
-            g.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(e.ColumnIndex), g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)); GridControl.UpdateFooter(); } };
+            // 只通知用户自己的编辑（编辑控件或勾选框改过值）；表格在刷新、换行时自己的提交不算
+            g.CellValueChanged += (s, e) => { if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && g.CurrentCell?.RowIndex == e.RowIndex && g.CurrentCell.ColumnIndex == e.ColumnIndex && UserEdited(g)) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(e.ColumnIndex), g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)); GridControl.UpdateFooter(); } };
             g.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (!g.IsCurrentCellDirty) return;
@@ -780,12 +777,14 @@ namespace DevExpress.XtraGrid.Views.Base
                 ApplySort();
             };
             g.CellMouseClick += OnCellMouseClick;
-            g.CellContentClick += (s, e) =>
+            g.CellMouseClick += (s, e) =>
             {
                 var c = ColumnOf(e.ColumnIndex);
-                if (e.RowIndex >= 0 && c?.ColumnEdit is RepositoryItemButtonEdit be && g.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
-                    be.PerformButtonClick(this, be.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().FirstOrDefault(x => x.Visible));
+                var b = e.RowIndex >= 0 && e.Button == MouseButtons.Left ? CellButtons(c, new Rectangle(0, 0, g.Columns[e.ColumnIndex].Width, g.Rows[e.RowIndex].Height))?.FirstOrDefault(x => x.Item2.Contains(e.Location)) : null;
+                if (b != null) ((RepositoryItemButtonEdit)c.ColumnEdit).PerformButtonClick(this, b.Item1);
             };
+            // 勾选框点一下就提交
+            g.CellContentClick += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell && g.IsCurrentCellInEditMode) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             g.CellDoubleClick += (s, e) => { var c = ColumnOf(e.ColumnIndex); if (e.RowIndex >= 0 && c?.ColumnEdit != null) c.ColumnEdit.RaiseDoubleClick(this); };
             g.Click += (s, e) => Click?.Invoke(this, e);
             g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
@@ -797,6 +796,22 @@ namespace DevExpress.XtraGrid.Views.Base
             g.KeyPress += (s, e) => KeyPress?.Invoke(this, e);
         }
         protected virtual void OnCellMouseClick(object sender, DataGridViewCellMouseEventArgs e) { }
+        /// <summary>当前单元格的值是否由用户改过；读后清掉，同一次编辑只通知一次。</summary>
+        static bool UserEdited(DataGridView g)
+        {
+            if (g.EditingControl is IDataGridViewEditingControl ec && ec.EditingControlValueChanged) { ec.EditingControlValueChanged = false; return true; }
+            if (g.CurrentCell is IDataGridViewEditingCell cell && cell.EditingCellValueChanged) { cell.EditingCellValueChanged = false; return true; }
+            return false;
+        }
+        /// <summary>按钮编辑列（文字不可编辑时）各可见按钮在单元格里的位置；别的列为 null。</summary>
+        internal static List<Tuple<DevExpress.XtraEditors.Controls.EditorButton, Rectangle>> CellButtons(GridColumn c, Rectangle cell)
+        {
+            var be = c?.ColumnEdit as RepositoryItemButtonEdit;
+            if (be == null || be is RepositoryItemPopupBase || be.TextEditStyle == DevExpress.XtraEditors.Controls.TextEditStyles.Standard) return null;
+            var bs = be.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Where(b => b.Visible).ToList();
+            int w = cell.Width / Math.Max(1, bs.Count);
+            return bs.Select((b, i) => Tuple.Create(b, new Rectangle(cell.X + i * w, cell.Y, w, cell.Height))).ToList();
+        }
         protected virtual void OnRightClick(Point p) { }
         protected virtual void OnRowStyle(int row, DataGridViewCellStyle style) { }
         protected virtual void OnRowCellStyle(int row, GridColumn column, DataGridViewCellStyle style) { }
@@ -870,6 +885,19 @@ namespace DevExpress.XtraGrid.Views.Base
                     e.Handled = true;
                     return;
                 }
+            }
+            var btns = CellButtons(c, e.CellBounds);
+            if (btns != null)
+            {
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
+                foreach (var b in btns)
+                {
+                    var r = Rectangle.Inflate(b.Item2, -1, -2);
+                    ControlPaint.DrawButton(e.Graphics, r, b.Item1.Enabled ? ButtonState.Normal : ButtonState.Inactive);
+                    TextRenderer.DrawText(e.Graphics, b.Item1.Caption, e.CellStyle.Font, r, SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                }
+                e.Handled = true;
+                return;
             }
             if (CustomDrawCell == null) return;
             bool sel = (e.State & DataGridViewElementStates.Selected) != 0;
@@ -1162,11 +1190,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetListName(PropertyDescriptor[] listAccessors) => "";
         public void Reload()
         {
-            RaiseListChangedEvents = false;
-            Clear();
             IEnumerable<object> items = _source.Cast<object>();
             if (!string.IsNullOrEmpty(_filter)) items = Match(items.ToList(), _filter);
-            foreach (var o in SortItems(items)) Add(o);
+            var list = SortItems(items).ToList();
+            // 行与顺序都没变时不重置（表格重画就显示新值），免得打断表格正在做的编辑与换行
+            if (list.Count == Count && list.Select((o, i) => ReferenceEquals(o, this[i])).All(x => x)) return;
+            RaiseListChangedEvents = false;
+            Clear();
+            foreach (var o in list) Add(o);
             RaiseListChangedEvents = true;
             ResetBindings();
         }
@@ -1338,7 +1369,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex < 0) return;
             var me = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
             RowClick?.Invoke(this, new RowClickEventArgs(me, e.RowIndex));
-            if (e.ColumnIndex >= 0) RowCellClick?.Invoke(this, new RowCellClickEventArgs(me, e.RowIndex, ColumnOf(e.ColumnIndex), GetRowCellValue(e.RowIndex, ColumnOf(e.ColumnIndex))));
+            // 点开编辑器的单元格不发 RowCellClick（编辑器在按下时打开）；只读列或 Click 方式时才发
+            var g = GridControl.Grid;
+            if (e.ColumnIndex >= 0 && (OptionsBehavior.EditorShowMode == EditorShowMode.Click || g.ReadOnly || g.Columns[e.ColumnIndex].ReadOnly)) RowCellClick?.Invoke(this, new RowCellClickEventArgs(me, e.RowIndex, ColumnOf(e.ColumnIndex), GetRowCellValue(e.RowIndex, ColumnOf(e.ColumnIndex))));
         }
 
         /// <summary>右键：列头弹出列菜单，行上交给 PopupMenuShowing 的处理者。</summary>
