@@ -41,6 +41,22 @@ namespace DevExpress.XtraEditors
         public bool AllowMdiBar { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel => DevExpress.LookAndFeel.UserLookAndFeel.Default;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        /// <summary>窗体按当前皮肤上色，换皮肤时打开着的窗体随之改变。</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            ApplySkin(this, EventArgs.Empty);
+            LookAndFeel.StyleChanged += ApplySkin;
+            base.OnLoad(e);
+        }
+        protected override void Dispose(bool disposing) { LookAndFeel.StyleChanged -= ApplySkin; base.Dispose(disposing); }
+        Color _skinBack = SystemColors.Control;
+        void ApplySkin(object sender, EventArgs e)
+        {
+            // 设计时自定了底色的窗体保持原样
+            if (BackColor != _skinBack) return;
+            BackColor = _skinBack = LookAndFeel.BackColor;
+            ForeColor = LookAndFeel.ForeColor;
+        }
     }
 
     public class XtraUserControl : UserControl
@@ -76,6 +92,12 @@ namespace DevExpress.XtraEditors
         public ImageAlignToText ImageAlignToText { get; set; }
         public int LineVisible { get; set; }
         public string ToolTip { get => Dx.Tips.GetToolTip(this); set => Dx.Tips.SetToolTip(this, value); }
+        /// <summary>省略号模式：单行画出，超出部分截去（Label 在行高超出控件高度时什么都不画）。</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!AutoEllipsis) { base.OnPaint(e); return; }
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding);
+        }
     }
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 

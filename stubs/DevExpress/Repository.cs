@@ -122,17 +122,19 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description) : this(value, description, true) { }
         public RadioGroupItem(object value, string description, bool enabled) { Value = value; Description = description; Enabled = enabled; }
         public object Value { get; set; }
-        public string Description { get; set; }
+        string _description;
+        public string Description { get => _description; set { _description = value; Collection?.Changed?.Invoke(); } }
         public bool Enabled { get; set; } = true;
         public object Tag { get; set; }
+        internal RadioGroupItemCollection Collection;
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>
     {
         internal Action Changed;
-        public void AddRange(RadioGroupItem[] items) { foreach (var i in items) base.InsertItem(Count, i); Changed?.Invoke(); }
+        public void AddRange(RadioGroupItem[] items) { foreach (var i in items) { i.Collection = this; base.InsertItem(Count, i); } Changed?.Invoke(); }
         public int GetItemIndexByValue(object value) { for (int i = 0; i < Count; i++) if (DevExpress.XtraEditors.Dx.SameValue(this[i].Value, value)) return i; return -1; }
-        protected override void InsertItem(int i, RadioGroupItem o) { base.InsertItem(i, o); Changed?.Invoke(); }
+        protected override void InsertItem(int i, RadioGroupItem o) { o.Collection = this; base.InsertItem(i, o); Changed?.Invoke(); }
         protected override void RemoveItem(int i) { base.RemoveItem(i); Changed?.Invoke(); }
         protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(); }
     }

@@ -358,8 +358,30 @@ namespace DevExpress.LookAndFeel
         public bool UseWindowsXPTheme { get; set; }
         public ActiveLookAndFeelStyle ActiveStyle => ActiveLookAndFeelStyle.Skin;
         public string ActiveSkinName => SkinName;
-        public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; }
+        public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; StyleChanged?.Invoke(this, EventArgs.Empty); }
         public void SetDefaultStyle() { }
+        internal event EventHandler StyleChanged;
+
+        /// <summary>皮肤的底色：按皮肤名里的颜色词取一种平实的颜色，没有颜色词时用系统色。</summary>
+        internal Color BackColor
+        {
+            get
+            {
+                string n = (SkinName ?? "").ToLowerInvariant();
+                foreach (var k in SkinColors) if (n.Contains(k.Key)) return k.Value;
+                return SystemColors.Control;
+            }
+        }
+        internal Color ForeColor => BackColor.GetBrightness() < 0.4f ? Color.WhiteSmoke : SystemColors.ControlText;
+        static readonly Dictionary<string, Color> SkinColors = new Dictionary<string, Color>
+        {
+            { "black", Color.FromArgb(70, 70, 70) }, { "dark", Color.FromArgb(60, 60, 64) }, { "asphalt", Color.FromArgb(90, 90, 90) },
+            { "blue", Color.FromArgb(214, 226, 242) }, { "sky", Color.FromArgb(206, 226, 246) }, { "ocean", Color.FromArgb(196, 222, 232) }, { "seven", Color.FromArgb(222, 232, 245) },
+            { "green", Color.FromArgb(214, 236, 206) }, { "spring", Color.FromArgb(224, 240, 210) }, { "summer", Color.FromArgb(246, 238, 204) },
+            { "pink", Color.FromArgb(246, 218, 230) }, { "valentine", Color.FromArgb(248, 214, 222) }, { "lilian", Color.FromArgb(232, 222, 240) },
+            { "caramel", Color.FromArgb(236, 222, 196) }, { "coffee", Color.FromArgb(222, 206, 184) }, { "pumpkin", Color.FromArgb(250, 220, 180) }, { "money", Color.FromArgb(220, 228, 214) },
+            { "silver", Color.FromArgb(226, 228, 232) }, { "xmas", Color.FromArgb(210, 224, 240) }, { "contrast", Color.Black }
+        };
     }
 
     public class DefaultLookAndFeel : Component
