@@ -275,7 +275,7 @@ namespace DevExpress.XtraGrid.Columns
         public string ToolTip { get; set; }
         public bool Visible { get => _visible; set { _visible = value; if (value && _visibleIndex < 0) _visibleIndex = View?.Columns.Count(c => c.Visible && c != this) ?? 0; if (!value) _visibleIndex = -1; View?.SyncColumns(); } }
         public int VisibleIndex { get => _visibleIndex; set { _visibleIndex = value; _visible = value >= 0; View?.SyncColumns(); } }
-        public int Width { get => Col?.Width ?? _width; set { _width = value; if (Col != null) Col.Width = Math.Max(Col.MinimumWidth, value); } }
+        public int Width { get => Col?.Width ?? _width; set { _width = value; if (Col != null) { Col.Width = Math.Max(Col.MinimumWidth, value); Col.FillWeight = Math.Max(1, Math.Min(1000, value)); } } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
         public FixedStyle Fixed { get => _fixed; set { _fixed = value; View?.SyncColumns(); } }
