@@ -59,6 +59,22 @@ namespace LorbeTix
                 LoginInfo.ApiLicence = Garroren.Utility.Security.EncryptDES(query);
             }
             LoginInfo.RefreshTime = DateTime.Now;
+            if (LoginInfo.FilterWords == null)
+            {
+                LoginInfo.FilterWords = "";
+            }
+            // 保存店铺及授权会话，重启后仍可用
+            Garroren.BLL.Shop bllShop = new Garroren.BLL.Shop();
+            Garroren.Model.ShopInfo shop = bllShop.GetBy("TaoBao", LoginInfo.ShopIdent);
+            if (shop == null)
+            {
+                LoginInfo.ShopId = bllShop.Add(LoginInfo);
+            }
+            else
+            {
+                LoginInfo.ShopId = shop.ShopId;
+                bllShop.Update(LoginInfo);
+            }
             this.DialogResult = DialogResult.OK;
         }
 

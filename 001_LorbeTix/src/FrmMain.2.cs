@@ -972,6 +972,14 @@ namespace LorbeTix
                         LoadTradeList((barCmbTradeStatus.EditValue as CodeNameListItem).Code);
                     }
                 }
+                else if (loginInfo.IsQQBuy)
+                {
+                    if (CurrentShopType == ShopType.MultiQQBuy ||
+                        (CurrentShopType == ShopType.SingleQQBuy && UserService.CurrentShop != null && UserService.CurrentShop.ShopIdent == loginInfo.ShopIdent))
+                    {
+                        LoadTradeList((barCmbTradeStatus.EditValue as CodeNameListItem).Code);
+                    }
+                }
                 else if (ShopTypeInfo.IsKQ(loginInfo.ShopType))
                 {
                     if (CurrentShopType.Equals(ShopType.All) || CurrentShopType ==  ShopType.MultiCustomize

@@ -491,9 +491,9 @@ namespace LorbeTix
         /// </summary>
         public static void InitBalckBuyerList()
         {
-            // The collection is captured before the work item is queued, and the background loop
-            // walks that reference.
-            LoginInfoCollection logcollec = UserService.LoginUsers;
+            // A copy of the collection is taken before the work item is queued, so the background
+            // loop does not see the in-place sort that each read of LoginUsers does.
+            LoginInfo[] logcollec = UserService.LoginUsers.ToArray();
             ThreadPool.QueueUserWorkItem(state =>
             {
                 string back_shops;

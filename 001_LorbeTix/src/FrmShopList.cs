@@ -105,35 +105,97 @@ namespace LorbeTix
                 loginInfo = UserService.LoginUsers.Get(loginInfo.ShopType, loginInfo.ShopIdent) ?? loginInfo;
             }
 
-            Form frm;
             if (loginInfo.IsPaiPai)
             {
-                frm = new FrmDownPPOrder() { LoginInfo = loginInfo };
+                FrmDownPPOrder frm = new FrmDownPPOrder() { LoginInfo = loginInfo };
+                if (ShowDownloadDialog(frm))
+                {
+                    PPDownOrderApi api = new PPDownOrderApi() { LoginInfo = frm.LoginInfo, StartCreated = frm.StartCreated, EndCreated = frm.EndCreated, StatusList = frm.StatusList };
+                    api.DownloadStatusChanged += ShowDownloadStatus;
+                    api.DownloadComplete += DownloadFinished;
+                    api.DownloadError += ShowDownloadError;
+                    api.StartDownload();
+                }
             }
             else if (loginInfo.IsQQBuy)
             {
-                frm = new FrmDownQQBuyOrder() { LoginInfo = loginInfo };
+                FrmDownQQBuyOrder frm = new FrmDownQQBuyOrder() { LoginInfo = loginInfo };
+                if (ShowDownloadDialog(frm))
+                {
+                    QQBuyDownOrderApi api = new QQBuyDownOrderApi() { LoginInfo = frm.LoginInfo, StartCreated = frm.StartCreated, EndCreated = frm.EndCreated, StatusList = frm.StatusList };
+                    api.DownloadStatusChanged += ShowDownloadStatus;
+                    api.DownloadComplete += DownloadFinished;
+                    api.DownloadError += ShowDownloadError;
+                    api.StartDownload();
+                }
             }
             else if (loginInfo.IsTBFX)
             {
-                frm = new FrmDownFXOrder() { LoginInfo = loginInfo };
+                FrmDownFXOrder frm = new FrmDownFXOrder() { LoginInfo = loginInfo };
+                if (ShowDownloadDialog(frm))
+                {
+                    FXDownOrderApi api = new FXDownOrderApi() { LoginInfo = loginInfo, StartCreated = frm.StartCreated.Value, EndCreated = frm.EndCreated.Value, StatusList = frm.StatusList, PriceUse = frm.PriceUse };
+                    api.DownloadStatusChanged += ShowDownloadStatus;
+                    api.DownloadComplete += DownloadFinished;
+                    api.DownloadError += ShowDownloadError;
+                    api.StartDownload();
+                }
             }
             else if (ShopTypeInfo.IsKQ(loginInfo.ShopType))
             {
                 DownloadKQ(loginInfo);
-                return;
             }
             else
             {
-                // 淘宝订单下载窗口按当前店铺下载
-                UserService.CurrentShop = loginInfo;
-                frm = new FrmTBDownOrderApi();
+                // 淘宝订单在后台下载，从上次下载时间到现在
+                TBDownOrderApi api = new TBDownOrderApi() { LoginInfo = loginInfo, EndCreated = DateTime.Now, StartCreated = loginInfo.LastDownloadTrade };
+                api.DownloadStatusChanged += ShowDownloadStatus;
+                api.DownloadComplete += DownloadFinished;
+                api.DownloadError += ShowDownloadError;
+                api.StartDownload();
             }
+        }
+
+        /// <summary>
+        /// 显示下载条件窗口，确定时返回 true
+        /// </summary>
+        private static bool ShowDownloadDialog(Form frm)
+        {
             using (frm)
             {
                 frm.StartPosition = FormStartPosition.CenterScreen;
-                frm.ShowDialog();
+                return frm.ShowDialog() == DialogResult.OK;
             }
+        }
+
+        /// <summary>
+        /// 下载进度在主窗口的托盘提示中显示
+        /// </summary>
+        private void ShowDownloadStatus(DownloadEventArgs e)
+        {
+            FrmMain main = FrmMain.Instance;
+            if (main != null)
+            {
+                main.BeginInvoke(new MethodInvoker(() => main.ShowGarrorenBalloonTip(0, e.ShopInfo + "：" + e.DownloadStatus)));
+            }
+        }
+
+        private void ShowDownloadError(DownloadErrorEventArgs e)
+        {
+            LorbeTix.Helper.UIHelper.ShowMessage(FrmMain.Instance, e.DownloadStatus, "下载订单");
+        }
+
+        /// <summary>
+        /// 下载结束：刷新主窗口的订单列表，提示结果
+        /// </summary>
+        private void DownloadFinished(DownloadCompleteEventArgs e)
+        {
+            FrmMain main = FrmMain.Instance;
+            if (main != null)
+            {
+                main.BeginInvoke(new MethodInvoker(() => main.RefreshListWhenDownFinish(e.ShopInfo)));
+            }
+            LorbeTix.Helper.UIHelper.ShowMessage(main, e.DownloadStatus, "下载订单");
         }
 
         /// <summary>

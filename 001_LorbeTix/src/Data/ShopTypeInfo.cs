@@ -10,7 +10,7 @@ namespace LorbeTix.Data
         /// <summary>
         /// 只能导入订单的自定义店铺类型
         /// </summary>
-        public static readonly string[] AllCustomizedType = new string[] { "TaoBao", "PaiPai", "LaShou", "ManZuo", "24Quan" };
+        public static readonly string[] AllCustomizedType = new string[] { "TaoBao", "PaiPai", "QQBuy", "LaShou", "ManZuo", "24Quan" };
 
         public static bool IsTaoBao(string shopType)
         {

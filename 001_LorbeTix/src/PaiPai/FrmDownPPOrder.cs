@@ -36,7 +36,7 @@ namespace LorbeTix.PaiPai
 
         public DateTime? StartCreated { get; set; }
         public DateTime? EndCreated { get; set; }
-        public LorbeTix.Data.LoginInfo LoginInfo { private get; set; }
+        public LorbeTix.Data.LoginInfo LoginInfo { get; set; }
 
         public FrmDownPPOrder()
         {

@@ -52,7 +52,7 @@ namespace LorbeTix.PaiPai
 
         public DateTime? EndCreated { get; set; }
 
-        public LoginInfo LoginInfo { private get; set; }
+        public LoginInfo LoginInfo { get; set; }
 
         #endregion
 
