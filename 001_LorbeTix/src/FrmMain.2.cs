@@ -354,6 +354,10 @@ namespace LorbeTix
              {
                  list.AddRange(GetPPApiStatus(status));
              }
+             else if (CurrentShopType.Equals(ShopType.SingleQQBuy) || CurrentShopType.Equals(ShopType.MultiQQBuy))
+             {
+                 list.AddRange(GetQQApiStatus(status));
+             }
              return list;
          }
 
