@@ -354,6 +354,10 @@ namespace LorbeTix
              {
                  list.AddRange(GetPPApiStatus(status));
              }
+             else if (CurrentShopType.Equals(ShopType.SingleQQBuy) || CurrentShopType.Equals(ShopType.MultiQQBuy))
+             {
+                 list.AddRange(GetQQApiStatus(status));
+             }
              return list;
          }
 
@@ -968,6 +972,14 @@ namespace LorbeTix
                 {
                     if (CurrentShopType == ShopType.MultiPaiPai ||
                         (CurrentShopType == ShopType.SinglePaiPai && UserService.CurrentShop != null && UserService.CurrentShop.ShopIdent == loginInfo.ShopIdent))
+                    {
+                        LoadTradeList((barCmbTradeStatus.EditValue as CodeNameListItem).Code);
+                    }
+                }
+                else if (loginInfo.IsQQBuy)
+                {
+                    if (CurrentShopType == ShopType.MultiQQBuy ||
+                        (CurrentShopType == ShopType.SingleQQBuy && UserService.CurrentShop != null && UserService.CurrentShop.ShopIdent == loginInfo.ShopIdent))
                     {
                         LoadTradeList((barCmbTradeStatus.EditValue as CodeNameListItem).Code);
                     }
