@@ -525,6 +525,7 @@ namespace LorbeTix
         {
             if (tradelist != null && tradelist.Count > 0)
             {
+                DevExpress.Utils.WaitDialogForm wdf = null;
                 try
                 {
                     string fileName = DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
@@ -537,9 +538,8 @@ namespace LorbeTix
                     FHExcelHelper excelHelper = new FHExcelHelper(dic);
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
-                        // The wait dialog is closed only on success; if ExportExcel throws, the
-                        // catch below runs without closing it.
-                        DevExpress.Utils.WaitDialogForm wdf = new DevExpress.Utils.WaitDialogForm("正在导出发货单Excel...", "请稍候");
+                        // The wait dialog is closed on success, or by the catch below if ExportExcel throws.
+                        wdf = new DevExpress.Utils.WaitDialogForm("正在导出发货单Excel...", "请稍候");
                         excelHelper.ExportExcel(dlg.FileName);
                         UIHelper.ShowMessage("导出发货单Excel成功！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         wdf.Close();
@@ -548,6 +548,7 @@ namespace LorbeTix
                 }
                 catch (Exception ex)
                 {
+                    if (wdf != null) wdf.Close();
                     UIHelper.ShowMessage("导出发货单Excel失败！\r\n" + ex.Message, "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }

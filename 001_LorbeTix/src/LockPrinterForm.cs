@@ -28,8 +28,9 @@ namespace LorbeTix {
         UserKDForms userKDFormBll = new UserKDForms();
         private PageSettings _pageSetting = new PageSettings();
         bool isModify = false;
-        private Font fontCN = new Font("宋体", 10);
-        private Font fontEN = new Font("Arial",9);
+        // 字号换成毫米（打印时的世界单位），文字以轮廓画出（PrintHelper.FillString）
+        private Font fontCN = new Font("宋体", 10 * 25.4f / 72, FontStyle.Regular, GraphicsUnit.World);
+        private Font fontEN = new Font("Arial", 9 * 25.4f / 72, FontStyle.Regular, GraphicsUnit.World);
 
         /// <summary>
         /// Ruler range in millimetres, used for the test page ticks.
@@ -308,12 +309,12 @@ namespace LorbeTix {
                 // others 2 mm long.
                 if (i % 10 == 0) {
                     graphics.DrawLine(pen, new PointF(scaleTemp, start), new PointF(scaleTemp, start - tickHeight));
-                    graphics.DrawString(i.ToString(), fontEN, Brushes.Black, new PointF(scaleTemp, start), format);
+                    PrintHelper.FillString(graphics, i.ToString(), fontEN, Brushes.Black, new RectangleF(scaleTemp, start, 0, 0), format);
 
                     graphics.DrawLine(pen, new PointF(start, scaleTemp), new PointF(start + tickHeight, scaleTemp));
                     // The vertical axis puts its numbers to the right of the ticks and turns them
                     // with the vertical format.
-                    graphics.DrawString(i.ToString(), fontEN, Brushes.Black, new PointF(start + tickHeight, scaleTemp), rotatedFormat);
+                    PrintHelper.FillString(graphics, i.ToString(), fontEN, Brushes.Black, new RectangleF(start + tickHeight, scaleTemp, 0, 0), rotatedFormat);
                 } else if (i % 5 == 0) {
                     graphics.DrawLine(pen, new PointF(scaleTemp, start), new PointF(scaleTemp, start - tickHeightFive));
                     graphics.DrawLine(pen, new PointF(start, scaleTemp), new PointF(start + tickHeightFive, scaleTemp));
@@ -327,9 +328,9 @@ namespace LorbeTix {
 
             // The instruction block fills a 70 x 70 mm square starting 20 mm from the origin.
             RectangleF textRect = new Rectangle(20, 20, 70, 70);
-            graphics.DrawString(text, fontCN, Brushes.Black, textRect);
-            graphics.DrawString("横 向", fontCN, Brushes.Black, new PointF(start / 2, start + 5f), format);
-            graphics.DrawString("纵 向", fontCN, Brushes.Black, new PointF(start + 15, start / 2), rotatedFormat);
+            PrintHelper.FillString(graphics, text, fontCN, Brushes.Black, textRect, null);
+            PrintHelper.FillString(graphics, "横 向", fontCN, Brushes.Black, new RectangleF(start / 2, start + 5f, 0, 0), format);
+            PrintHelper.FillString(graphics, "纵 向", fontCN, Brushes.Black, new RectangleF(start + 15, start / 2, 0, 0), rotatedFormat);
             e.HasMorePages = false;        
         }
 

@@ -161,7 +161,8 @@ namespace LorbeTix.Biz
             }
             var g = e.Graphics;
             // libgdiplus (Mono) places text in pixels whatever the PageUnit, so the text below is
-            // drawn in mm through the world transform, with fonts sized in world units.
+            // drawn in mm through the world transform, with fonts sized in world units, as filled
+            // outlines (on the printer libgdiplus places text off the transform and clips it away).
             g.PageUnit = GraphicsUnit.Pixel;
             g.ScaleTransform(g.DpiX / 25.4f, g.DpiY / 25.4f);
             if (!TBApi.IsSubscribed && !TBApi.IsEraserWatermark)
@@ -170,7 +171,7 @@ namespace LorbeTix.Biz
                 // sfMark is static and created with Center alignment. Setting it to Near makes the
                 // watermark start at the point instead of centring on it.
                 sfMark.Alignment = StringAlignment.Near;
-                g.DrawString(GeneralHandler.Watermark, fontCN, Brushes.DimGray, new PointF(leftMargein + 13, topMargin + 5), sfMark);
+                PrintHelper.FillString(g, GeneralHandler.Watermark, fontCN, Brushes.DimGray, new RectangleF(leftMargein + 13, topMargin + 5, 0, 0), sfMark);
             }
             foreach (var item in _tpl.items)
             {
@@ -212,7 +213,7 @@ namespace LorbeTix.Biz
                                 x = x + width + interval;
                             }
                             width = (g.MeasureString(fieldData[i].ToString(), font).Width);
-                            g.DrawString(fieldData[i].ToString(), font, Brushes.Black, x + leftMargein, y + topMargin);
+                            PrintHelper.FillString(g, fieldData[i].ToString(), font, Brushes.Black, new RectangleF(x + leftMargein, y + topMargin, 0, 0), null);
                         }
                     }
                     else
@@ -221,9 +222,8 @@ namespace LorbeTix.Biz
                             GetZoomedNum(itemRect.Top) + topMargin,
                             GetZoomedNum(itemRect.Width),
                             GetZoomedNum(itemRect.Height));
-                        // The rectangle overload wraps and clips the text to the item's zoomed
-                        // area.
-                        g.DrawString(fieldData, font, Brushes.Black, rect, GetStringFormat(item));
+                        // The rectangle wraps the text within the item's zoomed area.
+                        PrintHelper.FillString(g, fieldData, font, Brushes.Black, rect, GetStringFormat(item));
                     }
                 }
             }

@@ -184,7 +184,7 @@ namespace LorbeTix.Controls
                 if (m_EMFStreams.Count == 0 || m_EMFStreams == null) { return; }
             }
             m_PageImage = new Metafile(m_EMFStreams[m_CurrentPageIndex]);
-            ev.Graphics.DrawImageUnscaledAndClipped(m_PageImage, ev.PageBounds);
+            ev.Graphics.DrawImage(m_PageImage, ev.PageBounds);
             m_CurrentPageIndex++;
             ev.HasMorePages = (m_CurrentPageIndex < m_EMFStreams.Count);
             // After the last page the streams are dropped and the document disposes itself, so one

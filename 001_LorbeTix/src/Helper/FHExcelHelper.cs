@@ -272,7 +272,8 @@ namespace LorbeTix.Helper
     private void CreateMergeCell(HSSFRow row, int column, int rowIndex, int firstColumn, int lastCoulumn, string value, HSSFCellStyle style)
     {
       cell = (HSSFCell)row.CreateCell(column);
-      sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, firstColumn, lastCoulumn));
+      // 单个单元格不合并（NPOI 2.7 不接受）
+      if (lastCoulumn > firstColumn) sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, firstColumn, lastCoulumn));
       cell.SetCellValue(value);
       if (style != null)
       {
@@ -337,8 +338,8 @@ namespace LorbeTix.Helper
             break;
           case 2:
             cell.SetCellValue("货品名称");
-            // 76800 is above Excel's 255-character column limit of 65280.
-            sheet.SetColumnWidth(j, 76800);
+            // The widest column Excel allows (255 characters; 76800 is above it).
+            sheet.SetColumnWidth(j, 255 * 256);
             break;
           case 3:
             cell.SetCellValue("数量");

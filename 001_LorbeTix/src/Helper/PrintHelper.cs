@@ -1,5 +1,7 @@
 using System;
 using System.Data.SQLite;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 
 
 
@@ -81,6 +83,30 @@ namespace LorbeTix.Helper
         {
             // Rounded to whole pixels, for example 100 mm at 96 dpi gives 377.95, so 378.
             return Convert.ToInt32(((double)mm / 25.4) * dpi);
+        }
+
+        /// <summary>
+        /// 以文字轮廓填充画出文字（layout 宽高为 0 时不换行）：libgdiplus 打印时文字不随页面单位与世界变换放置，轮廓则与线条一样
+        /// </summary>
+        /// <param name="font">字号为当前世界单位</param>
+        public static void FillString(Graphics g, string s, Font font, Brush brush, RectangleF layout, StringFormat format)
+        {
+            using (GraphicsPath path = new GraphicsPath())
+            using (Matrix m = new Matrix())
+            {
+                // 竖排的轮廓 libgdiplus 画成颠倒的字形：先横排，再绕起点顺时针转 90°
+                if (format != null && (format.FormatFlags & StringFormatFlags.DirectionVertical) != 0)
+                {
+                    format = new StringFormat(format);
+                    format.FormatFlags &= ~StringFormatFlags.DirectionVertical;
+                    m.Translate(layout.X + font.Size, layout.Y);
+                    m.Rotate(90);
+                    layout = RectangleF.Empty;
+                }
+                path.AddString(s, font.FontFamily, (int)font.Style, font.Size, layout, format);
+                path.Transform(m);
+                g.FillPath(brush, path);
+            }
         }
     }
 }
