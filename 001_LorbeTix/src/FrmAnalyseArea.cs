@@ -101,8 +101,8 @@ namespace LorbeTix
                 info.TradeMoney += dr["TotalCash"] == DBNull.Value ? 0 : Convert.ToDouble(dr["TotalCash"]);
 
 
-                // Missing buyer names all become "", which counts as one buyer per province.
-                string buyerName = dr["BuyerName"] == DBNull.Value ? "" : dr["BuyerName"].ToString();
+                // Missing buyer ids all become "", which counts as one buyer per province.
+                string buyerName = dr["BuyerIdent"] == DBNull.Value ? "" : dr["BuyerIdent"].ToString();
                 if (!info.TradeUserList.Contains(buyerName))
                 {
                     info.TradeUserList.Add(buyerName);

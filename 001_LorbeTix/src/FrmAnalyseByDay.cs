@@ -437,9 +437,9 @@ namespace LorbeTix
 
                 info.TradeOrders += 1;
                 info.TradeMoney += row["TotalCash"] == DBNull.Value ? 0d : Convert.ToDouble(row["TotalCash"]);
-                string iidentity = row["BuyerName"] == DBNull.Value ? "" : row["BuyerName"].ToString();
+                string iidentity = row["BuyerIdent"] == DBNull.Value ? "" : row["BuyerIdent"].ToString();
                 // A buyer counts once per day however many orders they place. Rows with a null
-                // BuyerName all count as one buyer under "".
+                // BuyerIdent all count as one buyer under "".
                 if (!info.TradeUserList.Contains(iidentity)) info.TradeUserList.Add(iidentity);
                 info.TradeCount += row["GoodsAmount"] == DBNull.Value ? 0 : Convert.ToInt32(row["GoodsAmount"]);
             }

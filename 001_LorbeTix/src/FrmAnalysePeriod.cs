@@ -63,7 +63,7 @@ namespace LorbeTix
                 DataRow row = result.Rows[hour];
                 row["订单数"] = (int)row["订单数"] + 1;
                 row["成交金额"] = (double)row["成交金额"] + (dr["TotalCash"] == DBNull.Value ? 0 : Convert.ToDouble(dr["TotalCash"]));
-                string buyerName = dr["BuyerName"] == DBNull.Value ? "" : dr["BuyerName"].ToString();
+                string buyerName = dr["BuyerIdent"] == DBNull.Value ? "" : dr["BuyerIdent"].ToString();
                 if (!buyers[hour].Contains(buyerName))
                 {
                     buyers[hour].Add(buyerName);

@@ -124,10 +124,8 @@ namespace Garroren.BLL
         /// <summary>
         /// 获取指定的子订单
         /// </summary>
-        [Obsolete("获取指定的子订单，现在用API获取订单，所以不用了。", true)]
         public OrderInfo GetBy(int tradeId, string originalName, string stockAttr)
         {
-            // The Obsolete error flag is true, so any call to this overload fails to compile.
             return dal.GetBy(tradeId, originalName, stockAttr);
         }
 

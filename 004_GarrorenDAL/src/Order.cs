@@ -570,13 +570,12 @@ namespace Garroren.DAL
             return model;
         }
         /// <summary>
-        /// 获取指定的子订单，现在用API获取订单，所以不用了。
+        /// 获取指定的子订单
         /// </summary>
         /// <param name="tradeId"></param>
         /// <param name="originalName"></param>
         /// <param name="stockAttr"></param>
         /// <returns></returns>
-        [Obsolete("获取指定的子订单，现在用API获取订单，所以不用了。", true)]
         public OrderInfo GetBy(int tradeId, string originalName, string stockAttr)
         {
             OrderInfo model = null;

@@ -25,8 +25,8 @@ namespace Garroren.Model
         /// </summary>
         MainTradeList = 1,
         /// <summary>
-        /// 拍拍交易列表
+        /// 拍拍交易列表，与交易列表是同一个列表
         /// </summary>
-        PaipaiMaster = 2
+        PaipaiMaster = MainTradeList
     }
 }

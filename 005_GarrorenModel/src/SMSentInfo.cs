@@ -32,9 +32,9 @@ namespace Garroren.Model
         public DateTime SendTime { get; set; }
 
         /// <summary>
-        /// 营销记录编号
+        /// 营销记录编号，非营销短信为 -1
         /// </summary>
-        public long GroupLogId { get; set; }
+        public long GroupLogId { get; set; } = -1;
 
         public string ShopType { get; set; }
 

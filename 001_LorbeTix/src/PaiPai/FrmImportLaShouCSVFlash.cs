@@ -314,7 +314,7 @@ namespace LorbeTix.PaiPai
 
                             // Upsert by trade number: an existing trade is overwritten with this
                             // row and keeps its id.
-                            TradeInfo tmodel = bllTrade.GetByTradeNo("TaoBao", model.TradeNo);
+                            TradeInfo tmodel = bllTrade.GetByTradeNo(model.ShopType, model.TradeNo);
                             if (tmodel == null)
                             {
                                 int newID = bllTrade.Add(model);

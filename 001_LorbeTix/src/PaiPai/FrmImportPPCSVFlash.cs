@@ -300,21 +300,21 @@ namespace LorbeTix.PaiPai
                                 string valTemp = valArr[idpos10];
                                 if (valTemp.Length == 0 || valTemp == "卖家承担运费")
                                 {
-                                    info.TotalPostFee = 0d;
+                                    info.PostFee = 0d;
                                 }
                                 else if (valTemp.Contains("包含服务费"))
                                 {
-                                    // Example: "10.00（包含服务费2.00）" gives TotalPostFee 10.00. The
+                                    // Example: "10.00（包含服务费2.00）" gives PostFee 10.00. The
                                     // text after "服务费" is "2.00）", and dropping its last character
                                     // gives CodFee 2.00. Without the full-width "（", IndexOf
                                     // returns -1, Substring throws, and the whole import stops.
-                                    info.TotalPostFee = Convert.ToDouble(valTemp.Substring(0,valTemp.IndexOf("（")));
+                                    info.PostFee = Convert.ToDouble(valTemp.Substring(0,valTemp.IndexOf("（")));
                                     valTemp = valTemp.Substring(valTemp.IndexOf("服务费") + 3);
                                     info.CodFee = Convert.ToDouble(valTemp.Substring(0,valTemp.Length-1));
                                 }
                                 else
                                 {
-                                    info.TotalPostFee = Convert.ToDouble(valTemp);
+                                    info.PostFee = Convert.ToDouble(valTemp);
                                 }
 
                                 info.PayFeePoint = 0;
@@ -385,7 +385,7 @@ namespace LorbeTix.PaiPai
                                 info.ReceiverAddress = addr;
                                 #endregion
 
-                                TradeInfo tmpTrade = bllTrade.GetByTradeNo("TaoBao", info.TradeNo);
+                                TradeInfo tmpTrade = bllTrade.GetByTradeNo(info.ShopType, info.TradeNo);
 
                                 if (tmpTrade == null)
                                 {
@@ -414,18 +414,19 @@ namespace LorbeTix.PaiPai
                                 orderInfo.Status = info.StateDesc;
                                 orderInfo.SellCode = String.Empty;
                                 orderInfo.TradeId = dictOrderNoId[info.TradeNo];
-                                OrderInfo tmpOrder = bllOrder.GetBy(orderInfo.TradeId, orderInfo.OrderNo);
+                                OrderInfo tmpOrder = bllOrder.GetBy(orderInfo.TradeId, orderInfo.OriginalName, orderInfo.StockAttr);
                                 if(tmpOrder == null)
                                 {
                                     bllOrder.Add(orderInfo);
                                 }else
                                 {
+                                    orderInfo.OrderId = tmpOrder.OrderId;
                                     bllOrder.Update(orderInfo);
                                 }
 
                                 // PrevFlag carries the current order's id and number to the
                                 // following line-item rows.
-                                PrevFlag[0] = info.TradeId.ToString();
+                                PrevFlag[0] = orderInfo.TradeId.ToString();
                                 PrevFlag[1] = info.TradeNo;
 
                                 orderCount++;
@@ -471,13 +472,14 @@ namespace LorbeTix.PaiPai
                                 // A line-item row before any main row leaves PrevFlag[0] as "", so
                                 // ToInt32 throws and the import stops.
                                 orderInfo.TradeId = Convert.ToInt32(PrevFlag[0].ToString());
-                                OrderInfo tmpOrder = bllOrder.GetBy(orderInfo.TradeId, orderInfo.OrderNo);
+                                OrderInfo tmpOrder = bllOrder.GetBy(orderInfo.TradeId, orderInfo.OriginalName, orderInfo.StockAttr);
                                 if (tmpOrder == null)
                                 {
                                     bllOrder.Add(orderInfo);
                                 }
                                 else
                                 {
+                                    orderInfo.OrderId = tmpOrder.OrderId;
                                     bllOrder.Update(orderInfo);
                                 }
 

@@ -295,7 +295,7 @@ namespace LorbeTix.PaiPai
                                 // with the current culture, and a bad value throws into the catch
                                 // below, which ends the whole order import.
                                 tradeInfo.GoodsMoney = values[totalPriceIndex].Length == 0 ? 0.00 : Convert.ToDouble(values[totalPriceIndex]);
-                                tradeInfo.TotalPostFee = values[postFeeIndex].Length == 0 ? 0.00 : Convert.ToDouble(values[postFeeIndex]);
+                                tradeInfo.PostFee = values[postFeeIndex].Length == 0 ? 0.00 : Convert.ToDouble(values[postFeeIndex]);
                                 // Parsed as an integer, so a value with a decimal point throws.
                                 tradeInfo.PayFeePoint = values[discountFeeIndex].Length == 0 ? 0 : Convert.ToInt32(values[discountFeeIndex]);
                                 tradeInfo.PayFeeTotal = values[payFeeIndex].Length == 0 ? 0.00 : Convert.ToDouble(values[payFeeIndex]);//补充
@@ -574,15 +574,16 @@ namespace LorbeTix.PaiPai
                             }
                             else if (orderInfo.TradeId != 0)
                             {
-                                // Items are matched by TradeId and order number, so updates
-                                // replace an existing item with that pair.
-                                OrderInfo info = orderBLL.GetBy(orderInfo.TradeId, orderInfo.OrderNo);
+                                // Items of one order share its order number, so they are matched
+                                // by TradeId, name and attributes; updates replace that item.
+                                OrderInfo info = orderBLL.GetBy(orderInfo.TradeId, orderInfo.OriginalName, orderInfo.StockAttr);
                                 if (info == null)
                                 {
                                     orderBLL.Add(orderInfo);
                                 }
                                 else
                                 {
+                                    orderInfo.OrderId = info.OrderId;
                                     orderBLL.Update(orderInfo);
                                 }
                             }

@@ -363,7 +363,7 @@ namespace LorbeTix.PaiPai
 
                             // A trade already stored under this trade number is updated instead of
                             // being added. Either way, its id is recorded for the order below.
-                            TradeInfo existTrade = bllTrade.GetByTradeNo("TaoBao", tradeInfo.TradeNo);
+                            TradeInfo existTrade = bllTrade.GetByTradeNo(tradeInfo.ShopType, tradeInfo.TradeNo);
                             if (existTrade == null)
                             {
                                 int tradeId = bllTrade.Add(tradeInfo);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Garroren.BLL;
 using Garroren.Model;
@@ -36,7 +37,7 @@ namespace LorbeTix.PaiPai
         public FrmSMSTemplateCenter()
         {
             InitializeComponent();
-            foreach (SMSType type in Enum.GetValues(typeof(SMSType)))
+            foreach (SMSType type in Enum.GetValues(typeof(SMSType)).Cast<SMSType>().Distinct())
             {
                 cmbType.Items.Add(new IdNameListItem((int)type, EnumsHelper.GetSMSTypeName(type)));
             }
