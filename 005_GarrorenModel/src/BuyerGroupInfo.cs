@@ -37,5 +37,13 @@ namespace Garroren.Model
         /// </summary>
         public byte GroupType { get; set; }
         #endregion Model
+
+        /// <summary>
+        /// 店铺类型的中文名
+        /// </summary>
+        public string ShopTypeText
+        {
+            get { return TradeInfo.GetShopTypeText(ShopType); }
+        }
     }
 }

@@ -35,6 +35,14 @@ namespace Garroren.Model
         #endregion Model
 
         /// <summary>
+        /// 店铺类型的中文名
+        /// </summary>
+        public string ShopTypeText
+        {
+            get { return TradeInfo.GetShopTypeText(ShopType); }
+        }
+
+        /// <summary>
         /// 复制一份（浅复制）
         /// </summary>
         public object Clone()

@@ -368,20 +368,25 @@ namespace Garroren.Model
         /// </summary>
         public string ShopTypeText
         {
-            get
+            get { return GetShopTypeText(ShopType); }
+        }
+
+        /// <summary>
+        /// 店铺类型的中文名（交易、短信、检查日志、买家分组的列表共用）
+        /// </summary>
+        public static string GetShopTypeText(string shopType)
+        {
+            switch ((shopType ?? "").ToUpper())
             {
-                switch ((ShopType ?? "").ToUpper())
-                {
-                    case "TAOBAO": return "淘宝";
-                    case "PAIPAI": return "拍拍";
-                    case "QQBUY": return "QQ网购";
-                    case "TBFX": return "淘宝分销";
-                    case "KQ": return "跨启";
-                    case "LASHOU": return "拉手";
-                    case "MANZUO": return "满座";
-                    case "24QUAN": return "24券";
-                    default: return ShopType;
-                }
+                case "TAOBAO": return "淘宝";
+                case "PAIPAI": return "拍拍";
+                case "QQBUY": return "QQ网购";
+                case "TBFX": return "淘宝分销";
+                case "KQ": return "跨启";
+                case "LASHOU": return "拉手";
+                case "MANZUO": return "满座";
+                case "24QUAN": return "24券";
+                default: return shopType;
             }
         }
 

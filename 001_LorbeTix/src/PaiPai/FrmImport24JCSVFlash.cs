@@ -352,7 +352,7 @@ namespace LorbeTix.PaiPai
 
 
 
-                                 var tradeEntity = bllTrade.GetByTradeNo("TaoBao", model.TradeNo);
+                                 var tradeEntity = bllTrade.GetByTradeNo(model.ShopType, model.TradeNo);
                                    if (tradeEntity == null)
                                     { 
                                         int tradeid = bllTrade.Add(model);

@@ -373,7 +373,7 @@ namespace LorbeTix.PaiPai
                                     odrInfo.BuyerEmail = string.Empty;
 
                                     odrInfo.GoodsMoney = tmpClms[ hdtmSellPrice ].Length == 0 ? 0 : Convert.ToDouble ( tmpClms[ hdtmSellPrice ] );
-                                    odrInfo.TotalPostFee = tmpClms[ hdtmPostFee ].Length == 0 ? 0 : Convert.ToDouble ( tmpClms[ hdtmPostFee ] );
+                                    odrInfo.PostFee = tmpClms[ hdtmPostFee ].Length == 0 ? 0 : Convert.ToDouble ( tmpClms[ hdtmPostFee ] );
                                     odrInfo.PayFeePoint = 0;
                                 }
                                 catch ( Exception ex )
@@ -443,7 +443,7 @@ namespace LorbeTix.PaiPai
                                 odrInfo.ConsignTime = wl.idxOrderFhTime == string.Empty ? DateTime.Now : Convert.ToDateTime ( wl.idxOrderFhTime );
 
 
-                                Garroren.Model.TradeInfo temInfo = tradeBLL.GetByTradeNo ( "TaoBao", odrInfo.TradeNo );       //duplicate check
+                                Garroren.Model.TradeInfo temInfo = tradeBLL.GetByTradeNo ( odrInfo.ShopType, odrInfo.TradeNo );       //duplicate check
 
                                 if ( temInfo == null )
                                 {
@@ -496,7 +496,7 @@ namespace LorbeTix.PaiPai
                             {
 
                                 // 788修改订单
-                                Garroren.Model.TradeInfo info = tradeBLL.GetByTradeNo ( "TaoBao", tmpClms[ hdOrderNo ].ToString () );    //获取已经有的订单信息
+                                Garroren.Model.TradeInfo info = tradeBLL.GetByTradeNo ( "TBFX", tmpClms[ hdOrderNo ].ToString () );    //获取已经有的订单信息
                                 Garroren.Model.OrderInfo odlInfo = new Garroren.Model.OrderInfo ();
 
                                 #region 订单逻辑
