@@ -29,11 +29,11 @@ namespace LorbeTix
         /// <summary>
         /// 中文字体
         /// </summary>
-        Font fontCN = new Font("宋体", 10);
+        Font fontCN = new Font("宋体", 10 * 25.4f / 72, FontStyle.Regular, GraphicsUnit.World);
         /// <summary>
         /// 英文字体
         /// </summary>
-        Font fontEN = new Font("Arial", 9);
+        Font fontEN = new Font("Arial", 9 * 25.4f / 72, FontStyle.Regular, GraphicsUnit.World);
         /// <summary>
         /// 最大刻度值（毫米），与纸张大小相关
         /// </summary>
@@ -272,10 +272,10 @@ namespace LorbeTix
                     // Horizontal ticks rise above y = h and their labels hang below it. Vertical
                     // ticks extend right of x = h.
                     g.DrawLine(blackpen, new PointF(i, h), new PointF(i, h - lessline)); //横向的刻度线
-                    g.DrawString(newi.ToString(), fontEN, Brushes.Black, new PointF(i, h), sfGreat);
+                    PrintHelper.FillString(g, newi.ToString(), fontEN, Brushes.Black, new RectangleF(i, h, 0, 0), sfGreat);
 
                     g.DrawLine(blackpen, new PointF(h, i), new PointF(h + lessline, i)); //纵向的刻度线
-                    g.DrawString(newi.ToString(), fontEN, Brushes.Black, new PointF(h + lessline, i), sfLess);
+                    PrintHelper.FillString(g, newi.ToString(), fontEN, Brushes.Black, new RectangleF(h + lessline, i, 0, 0), sfLess);
                 }
                 else if (newi % 5 == 0)
                 {
@@ -294,10 +294,10 @@ namespace LorbeTix
             // The note box is 70 x 70 mm at (20, 20), inside the area above and left of the
             // rulers.
             RectangleF rectf = new Rectangle(20, 20, 70, 70);
-            g.DrawString(remark, fontCN, Brushes.Black, rectf);
+            PrintHelper.FillString(g, remark, fontCN, Brushes.Black, rectf, null);
 
-            g.DrawString("横 向", fontCN, Brushes.Black, new PointF(h / 2, h + 5), sfGreat);
-            g.DrawString("纵 向", fontCN, Brushes.Black, new PointF(h + 15, h / 2), sfLess);
+            PrintHelper.FillString(g, "横 向", fontCN, Brushes.Black, new RectangleF(h / 2, h + 5, 0, 0), sfGreat);
+            PrintHelper.FillString(g, "纵 向", fontCN, Brushes.Black, new RectangleF(h + 15, h / 2, 0, 0), sfLess);
 
             e.HasMorePages = false;
         }
