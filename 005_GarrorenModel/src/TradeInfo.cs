@@ -372,7 +372,7 @@ namespace Garroren.Model
         }
 
         /// <summary>
-        /// 店铺类型的中文名（交易、短信、检查日志、买家分组的列表共用）
+        /// 店铺类型的中文名（交易、短信、检查日志、买家分组的列表与 ShopTypeInfo.ShopType2Cn 共用）
         /// </summary>
         public static string GetShopTypeText(string shopType)
         {

@@ -56,18 +56,7 @@ namespace LorbeTix.Data
         /// </summary>
         public static string ShopType2Cn(string shopType)
         {
-            switch ((shopType ?? "").ToUpper())
-            {
-                case "TAOBAO": return "淘宝";
-                case "PAIPAI": return "拍拍";
-                case "QQBUY": return "QQ网购";
-                case "TBFX": return "淘宝分销";
-                case "KQ": return "跨启";
-                case "LASHOU": return "拉手";
-                case "MANZUO": return "满座";
-                case "24QUAN": return "24券";
-                default: return shopType;
-            }
+            return Garroren.Model.TradeInfo.GetShopTypeText(shopType);
         }
     }
 }
