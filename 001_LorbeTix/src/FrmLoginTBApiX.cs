@@ -52,6 +52,11 @@ namespace LorbeTix
                 LoginInfo.ShopType = "TaoBao";
                 LoginInfo.ShopIdent = context.UserNick;
                 LoginInfo.ShopName = context.UserNick;
+                Top.Api.Domain.Shop tbShop = TBShopReptile.GetTaoBaoShopInfo(context.UserNick);
+                if (tbShop != null)
+                {
+                    LoginInfo.ShopName = tbShop.Title;
+                }
             }
             LoginInfo.TBApiContextInfo = context;
             if (query != null)

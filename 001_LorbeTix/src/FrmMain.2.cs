@@ -335,7 +335,7 @@ namespace LorbeTix
          }
 
          /// <summary>
-         /// The all-shops view combines Taobao and PaiPai states; any shop type not listed here
+         /// The all-shops view combines Taobao, PaiPai and QQBuy states; any shop type not listed here
          /// yields an empty list.
          /// </summary>
          private List<string> GetApiStatus(string status)
@@ -345,6 +345,7 @@ namespace LorbeTix
              {
                  list.AddRange(GetTBApiStatus(status));
                  list.AddRange(GetPPApiStatus(status));
+                 list.AddRange(GetQQApiStatus(status));
              }
              else if (CurrentShopType.Equals(ShopType.SingleTaoBao) || CurrentShopType.Equals(ShopType.MultiTaoBao))
              {

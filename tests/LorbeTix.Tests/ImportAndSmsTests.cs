@@ -12,7 +12,7 @@ using ZedGraph;
 
 namespace LorbeTix.Tests
 {
-    /// <summary>自定义导入淘宝、拍拍 CSV；短信发送日志和模板中心；列表筛选；按天分析的买家数。</summary>
+    /// <summary>自定义导入淘宝、拍拍、满座、拉手 CSV；短信发送日志和模板中心；列表筛选；按天分析的买家数。</summary>
     [Collection("Database")]
     public class ImportAndSmsTests
     {
@@ -71,6 +71,23 @@ namespace LorbeTix.Tests
             string orders = Csv("订单号", 25, new object[] { 0, "订单号" }, new object[] { 0, no, 2, "10001", 3, "李四", 4, "衬衫", 6, "40", 7, "1", 8, "100", 10, "8" }, new object[] { 0, "", 4, "袜子", 6, "30", 7, "2" });
             for (int i = 0; i < 2; i++) Import(new FrmImportPPCSVFlash(orders));
             AssertTwoItems("PaiPai", no, 8);
+        }
+
+        /// <summary>满座、拉手团购 CSV：实付为（单价 − 优惠）× 数量，拉手的邮编保留。</summary>
+        [Fact]
+        public void GroupBuyCsv_TotalIsPriceLessDiscountTimesAmount_LaShouKeepsZip()
+        {
+            string mz = "MZ" + DateTime.Now.Ticks, ls = "LS" + DateTime.Now.Ticks;
+            string mzFile = Path.GetTempFileName();
+            File.WriteAllLines(mzFile, new[] { "满座商品", "活动ID,收货人,电话,地址,邮编,收货地址,备注,数量,时间,订单号,快递单号",
+                "1,张三,13800000000,文三路1号,310000,张三，浙江省，杭州市,,2,2026-12-01 10:00:00," + mz + "," }, Encoding.GetEncoding("gb2312"));
+            Import(new FrmImprotMZCSVFlash(mzFile) { Price = 50, Discount = 5 });
+            string lsFile = Csv("买家", 12, new object[] { 0, "买家" }, new object[] { 0, "buyer1", 3, ls, 4, "2", 5, "购买时间:2026-12-01 10:00", 6, "收货人：王五",
+                7, "地址：北京市 北京市 朝阳区 建国路1号", 8, "联系电话：13900000000", 9, "邮编：100020" });
+            Import(new FrmImportLaShouCSVFlash(lsFile) { Price = 30, Discount = 5, ProductName = "拉手商品" });
+            Assert.Equal(90, new Trade().GetByTradeNo("ManZuo", mz).GoodsMoney);
+            TradeInfo trade = new Trade().GetByTradeNo("LaShou", ls);
+            Assert.Equal(new object[] { 50.0, "100020" }, new object[] { trade.GoodsMoney, trade.ReceiverZip });
         }
 
         /// <summary>发货通知等按订单发的短信（发送窗体不设营销记录编号）出现在发送日志的“订单通知”里。</summary>

@@ -285,10 +285,9 @@ namespace LorbeTix.PaiPai
                             model.ShopIdent = "";
                             //visible
                             model.Visible = true;
-                            //invoice_title| consign_time | receiver_zip | dlybill_no | dlycorp
+                            //invoice_title| consign_time | dlybill_no | dlycorp
                             model.InvoiceTitle = string.Empty;
                             model.ConsignTime = DateTime.Now;
-                            model.ReceiverZip = string.Empty;
                             model.DlyBillNo = string.Empty;
                             model.DlyCorp = string.Empty;
 

@@ -301,10 +301,7 @@ namespace LorbeTix.PaiPai
                                 }
                             }
 
-                            // The trade total is (Price + Discount) × amount, while the order's
-                            // unit price below is Price − Discount. For example, Price 20,
-                            // Discount 5 and amount 3 give GoodsMoney 75 and DealPrice 15.
-                            tradeInfo.GoodsMoney = (Price + Discount) * amount;
+                            tradeInfo.GoodsMoney = (Price - Discount) * amount;
                             string[] address = fieldValues[ixAddr].Split('，');
 
                             tradeInfo.TradeNo = fieldValues[ixId];

@@ -61,8 +61,8 @@ namespace LorbeTix.PaiPai
         /// </summary>
         public bool IsBuyerRate
         {
-            // True only for this exact state string. A null or any other state gives false.
-            get { return this.DealRateState == "DEAL_RATE_BUYER_NO_SELLER_NO"; }
+            // True when the state says the buyer has rated. A null state gives false.
+            get { return this.DealRateState != null && this.DealRateState.Contains("BUYER_DONE"); }
         }
 
         /// <summary>
@@ -70,8 +70,8 @@ namespace LorbeTix.PaiPai
         /// </summary>
         public bool IsSellerRate
         {
-            // True only for this exact state string. A null or any other state gives false.
-            get { return this.DealRateState == "DEAL_RATE_BUYER_DONE_SELLER_NO"; }
+            // True when the state says the seller has rated. A null state gives false.
+            get { return this.DealRateState != null && this.DealRateState.Contains("SELLER_DONE"); }
         }
     }
 
