@@ -406,6 +406,17 @@ namespace ShopServer
             { "sellerSearchItemList/itemList", "item" } };
 
         /// <summary>
+        /// 交易列表按评价状态查询的代码：101 卖家未评价
+        /// </summary>
+        private static readonly Dictionary<string, string> ppRateStates = new Dictionary<string, string> {
+            { "101", "DEAL_RATE_BUYER_NO_SELLER_NO,DEAL_RATE_BUYER_DONE_SELLER_NO" } };
+
+        /// <summary>
+        /// 商品列表查询的商品状态：1 在架，2 仓库中
+        /// </summary>
+        private static readonly Dictionary<string, string> ppItemStates = new Dictionary<string, string> { { "1", "IS_FOR_SALE" }, { "2", "IS_IN_STORE" } };
+
+        /// <summary>
         /// 路径为 /类别/接口名.xhtml，uin 与 accessToken 须对应一个卖家；答以接口名为根的 XML
         /// </summary>
         private static string PaiPai(string path, Dictionary<string, string> f)
@@ -415,6 +426,7 @@ namespace ShopServer
             JObject seller = Where(pp["sellers"], "uin", Get(f, "uin")).FirstOrDefault(s => (string)s["token"] == Get(f, "accessToken"));
             if (seller == null) return PaiPaiXml(api, PaiPaiError("1001", "accessToken 无效或已过期"));
             List<JObject> deals = Where(pp["deals"], "sellerUin", (string)seller["uin"]).ToList();
+            foreach (JObject d in deals) d["dealRateState"] = RateState(d);
             JObject deal = deals.FirstOrDefault(d => (string)d["dealCode"] == Get(f, "dealCode"));
             int pageIndex = Int(f, "pageIndex", 1), pageSize = Int(f, "pageSize", 20);
             JObject r = new JObject();
@@ -422,15 +434,17 @@ namespace ShopServer
             {
                 case "sellerSearchDealList":
                 case "getDealRefundInfoList":
-                    string time = Get(f, "timeType") == "UPDATE" ? "lastUpdateTime" : "createTime";
+                    string time = Get(f, "timeType") == "UPDATE" ? "lastUpdateTime" : "createTime", rate;
+                    if (!ppRateStates.TryGetValue(Get(f, "dealRateState"), out rate)) rate = Get(f, "dealRateState");
                     List<JObject> list = deals.Where(d => api == "getDealRefundInfoList"
                             ? d["itemList"].Any(i => i["refundState"] != null)
-                            : Is(d, "dealState", Get(f, "dealState")) && InRange(d, time, Get(f, "timeBegin"), Get(f, "timeEnd")))
+                            : Is(d, "dealState", Get(f, "dealState")) && Is(d, "dealRateState", rate) && InRange(d, time, Get(f, "timeBegin"), Get(f, "timeEnd")))
                         .OrderByDescending(d => (string)d["createTime"]).ToList();
                     r["pageIndex"] = pageIndex;
                     r["pageTotal"] = (list.Count + pageSize - 1) / pageSize;
                     r["countTotal"] = list.Count;
                     r["dealList"] = Page(list, pageIndex, pageSize);
+                    if (Get(f, "listItem") == "1") foreach (JObject d in r["dealList"]) d["itemListNew"] = d["itemList"].DeepClone();
                     break;
                 case "getDealDetail":
                     if (deal == null) return PaiPaiXml(api, PaiPaiError("2001", "交易不存在"));
@@ -469,7 +483,9 @@ namespace ShopServer
                     r = (JObject)seller["userInfo"].DeepClone();
                     break;
                 case "sellerSearchItemList":
-                    List<JObject> items = (seller["items"] ?? new JArray()).Children<JObject>().ToList();
+                    string itemState;
+                    ppItemStates.TryGetValue(Get(f, "itemState"), out itemState);
+                    List<JObject> items = (seller["items"] ?? new JArray()).Children<JObject>().Where(i => Is(i, "itemState", itemState)).ToList();
                     r["pageIndex"] = pageIndex;
                     r["countTotal"] = items.Count;
                     r["itemList"] = Page(items, pageIndex, pageSize);
@@ -480,6 +496,15 @@ namespace ShopServer
             r["errorCode"] = "0";
             r["errorMessage"] = "";
             return PaiPaiXml(api, r);
+        }
+
+        /// <summary>
+        /// 交易的评价状态：交易成功或卖家已评价的交易按买家的评价（数据中的 buyerEval）和卖家的评价（sellerEvalDeal 记下的 sellerEval）而定，其余不能评价
+        /// </summary>
+        private static string RateState(JObject deal)
+        {
+            if ((string)deal["dealState"] != "DS_DEAL_END_NORMAL" && deal["sellerEval"] == null) return "DEAL_RATE_NO_EVAL";
+            return "DEAL_RATE_BUYER_" + (deal["buyerEval"] != null ? "DONE" : "NO") + "_SELLER_" + (deal["sellerEval"] != null ? "DONE" : "NO");
         }
 
         private static JObject PaiPaiError(string code, string message)
