@@ -669,6 +669,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     col.Tag = c;
                     col.MinimumWidth = Math.Max(2, Math.Min(c.MinWidth, c.Width));
                     col.Width = Math.Max(col.MinimumWidth, c.Width);
+                    col.FillWeight = Math.Max(1, Math.Min(1000, c.Width));
                     col.SortMode = DataGridViewColumnSortMode.Programmatic;
                     col.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly || p == null && col.DataPropertyName != null || p != null && p.IsReadOnly
                         || CellButtons(c, Rectangle.Empty) != null || col is DataGridViewCheckBoxColumn && OptionsBehavior.EditorShowMode == EditorShowMode.Click;
@@ -718,7 +719,6 @@ namespace DevExpress.XtraGrid.Views.Base
             g.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             g.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            if (OptionsView.ColumnAutoWidth) foreach (var c in Columns.Where(c => c.Col != null)) c.Col.FillWeight = Math.Max(1, Math.Min(1000, c.Col.Width));
             g.CellBorderStyle = OptionsView.ShowHorzLines || OptionsView.ShowVertLines ? DataGridViewCellBorderStyle.Single : DataGridViewCellBorderStyle.None;
             if (IndicatorWidth > 0) g.RowHeadersWidth = IndicatorWidth;
             if (!Appearance.SelectedRow.ForeColor.IsEmpty) g.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
@@ -821,6 +821,9 @@ namespace DevExpress.XtraGrid.Views.Base
         void RaiseFocus()
         {
             int h = FocusedRowHandle;
+            // 焦点行即数据源在 GridControl 的 BindingContext 里的当前位置（数据源中的行号）
+            int i = GetDataSourceRowIndex(h);
+            if (i >= 0 && GridControl.BindingContext[DataSource] is CurrencyManager cm && cm.Position != i) cm.Position = i;
             if (h != _lastFocused) { int prev = _lastFocused; _lastFocused = h; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, h)); }
             var col = FocusedColumn;
             if (col != _lastColumn) { var prev = _lastColumn; _lastColumn = col; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, col)); }

@@ -55,5 +55,36 @@ namespace LorbeTix.Tests
                 Assert.Null(trades[1].DlyBillNo);
             }
         }
+
+        [Fact]
+        public void OrderList_CurrentOrderFollowsTheFocusedRow()
+        {
+            // 买家账号倒着起名：按买家账号排序后屏幕上的行序与数据源相反
+            List<TradeInfo> trades = Enumerable.Range(0, 3).Select(i => new TradeInfo { TradeNo = "F" + i, ShopType = "TaoBao", ShopIdent = "grid_shop", BuyerIdent = "b" + (2 - i), State = "WAIT_SELLER_SEND_GOODS" }).ToList();
+            using (Form form = new Form { Width = 900, Height = 500 })
+            using (UCPaiPaiDataList list = new UCPaiPaiDataList { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(list);
+                form.Show();
+                list.TradeList = trades;
+                DataGridView grid = ((Control)list.GetType().GetField("gcOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Controls.OfType<DataGridView>().Single();
+                Application.DoEvents();
+                Action<int> click = row =>
+                {
+                    System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns["BuyerIdent"].Index, row, false);
+                    MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+                    Call(grid, "OnMouseDown", e);
+                    Call(grid, "OnMouseUp", e);
+                    Call(grid, "OnMouseClick", e);
+                };
+
+                click(-1);
+                click(0);
+                Assert.Same(trades[2], list.SelectedCurrentRowTrade());
+                click(2);
+                Assert.Same(trades[0], list.SelectedCurrentRowTrade());
+                Assert.Equal(new[] { trades[0] }, list.GetSelectedTrades());
+            }
+        }
     }
 }
