@@ -193,6 +193,37 @@ namespace LorbeTix.Tests
             Assert.Empty(rate());
         }
 
+        /// <summary>拍拍批量好评：FrmTBTradeRate 找出卖家未评的已完成交易及其商品标题，评过的一笔再找不到。</summary>
+        [Fact]
+        public void PaiPai_FindsUnratedFinishedDeals_RatedDealLeaves()
+        {
+            UserService.CurrentShop = Login("PaiPai", "10001", "UIN=10001|||SPID=|||SECKEY=|||TOKEN=pp-token-1");
+            using (PaiPai.FrmTBTradeRate frm = new PaiPai.FrmTBTradeRate())
+            using (new DialogCloser())
+            {
+                frm.Show();
+                DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Field(frm, "gridControl1");
+                Func<List<PaiPai.MyPPTrade>> find = () =>
+                {
+                    grid.DataSource = null;
+                    frm.GetType().GetMethod("btnDownload_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
+                    for (DateTime until = DateTime.Now.AddSeconds(30); DateTime.Now < until && grid.DataSource == null; Thread.Sleep(20)) Application.DoEvents();
+                    return ((List<PaiPai.MyPPTrade>)grid.DataSource).OrderBy(t => t.DealCode).ToList();
+                };
+
+                List<PaiPai.MyPPTrade> deals = find();
+                Assert.Equal(new[] { "10001-20130101-0003 牛仔裤 蓝色", "10001-20130101-0004 棉麻衬衫 白色" }, deals.Select(t => t.DealCode + " " + t.Title));
+                using (PaiPai.FrmTBTradeRateSetting rate = new PaiPai.FrmTBTradeRateSetting { LoginInfor = UserService.CurrentShop,
+                    PPtradeList = deals.Take(1).ToList(), SuccessPPtradeList = new List<PaiPai.MyPPTrade>() })
+                {
+                    rate.Show();
+                    ((MemoEdit)Field(rate, "txtContent")).Text = "好评";
+                    rate.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rate, new object[] { rate, EventArgs.Empty });
+                }
+                Assert.Equal(new[] { "10001-20130101-0004" }, find().Select(t => t.DealCode));
+            }
+        }
+
         [Fact]
         public void Sms_SendsThroughEnterpriseAccount()
         {
