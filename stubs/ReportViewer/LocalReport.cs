@@ -221,34 +221,12 @@ namespace Microsoft.Reporting.WinForms
         }
     }
 
-    /// <summary>Writes a page outline as an enhanced metafile: black filled polygons in 1/Dpi inch units.</summary>
+    /// <summary>Writes a page outline as an enhanced metafile: a black filled path in 1/Dpi inch units.</summary>
     internal static class EmfWriter
     {
         public static void Write(Stream stream, GraphicsPath page, SizeF inches)
         {
             int dpi = LocalReport.Dpi, w = (int)(inches.Width * dpi), h = (int)(inches.Height * dpi);
-            // One polygon per page: the contours are chained through their start points and the chain is walked
-            // back at the end, so the joins enclose nothing and the even-odd fill keeps the glyphs' holes.
-            List<PointF> points = new List<PointF>(), starts = new List<PointF>();
-            if (page.PointCount > 0)
-            {
-                page.Flatten(null, 0.5f);
-                PointF[] pts = page.PathPoints;
-                byte[] types = page.PathTypes;
-                for (int i = 0; i < pts.Length; i++)
-                {
-                    if ((types[i] & 7) == 0)
-                    {
-                        if (starts.Count > 0) points.Add(starts[starts.Count - 1]);
-                        starts.Add(pts[i]);
-                    }
-                    points.Add(pts[i]);
-                }
-                points.Add(starts[starts.Count - 1]);
-                for (int i = starts.Count - 2; i >= 0; i--) points.Add(starts[i]);
-            }
-            List<int> counts = new List<int>();
-            if (points.Count > 0) counts.Add(points.Count);
             MemoryStream body = new MemoryStream();
             BinaryWriter bw = new BinaryWriter(body);
             int records = 0;
@@ -256,17 +234,21 @@ namespace Microsoft.Reporting.WinForms
             rec(19, new[] { 1 });                       // EMR_SETPOLYFILLMODE: ALTERNATE
             rec(37, new[] { unchecked((int)0x80000004) }); // EMR_SELECTOBJECT: BLACK_BRUSH
             rec(37, new[] { unchecked((int)0x80000008) }); // EMR_SELECTOBJECT: NULL_PEN
-            if (counts.Count > 0)
+            if (page.PointCount > 0)
             {
-                bw.Write(91);                            // EMR_POLYPOLYGON16
-                int size = 32 + counts.Count * 4 + points.Count * 4;
-                bw.Write(size + (size % 4));
-                bw.Write(0); bw.Write(0); bw.Write(w); bw.Write(h);
-                bw.Write(counts.Count); bw.Write(points.Count);
-                foreach (int c in counts) bw.Write(c);
-                foreach (PointF p in points) { bw.Write((short)Math.Round(p.X)); bw.Write((short)Math.Round(p.Y)); }
-                if (size % 4 != 0) bw.Write((short)0);
-                records++;
+                // One path of all the contours, each its own closed figure, so that nothing joins them and the
+                // even-odd fill keeps the glyphs' holes.
+                rec(59, new int[0]);                    // EMR_BEGINPATH
+                page.Flatten(null, 0.5f);
+                PointF[] pts = page.PathPoints;
+                byte[] types = page.PathTypes;
+                for (int i = 0; i < pts.Length; i++)
+                {
+                    rec((types[i] & 7) == 0 ? 27 : 54, new[] { (int)Math.Round(pts[i].X), (int)Math.Round(pts[i].Y) }); // EMR_MOVETOEX / EMR_LINETO
+                    if (i + 1 == pts.Length || (types[i + 1] & 7) == 0) rec(61, new int[0]); // EMR_CLOSEFIGURE
+                }
+                rec(60, new int[0]);                    // EMR_ENDPATH
+                rec(62, new[] { 0, 0, w, h });          // EMR_FILLPATH
             }
             rec(14, new[] { 0, 16, 20 });               // EMR_EOF
             bw.Flush();
