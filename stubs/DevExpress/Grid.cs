@@ -27,6 +27,7 @@ namespace DevExpress.Utils.Drawing
     public class ObjectInfoArgs
     {
         internal DataGridViewCellPaintingEventArgs Paint;
+        internal GridColumn Column;
         public Rectangle Bounds { get; set; }
         public GraphicsCache Cache { get; set; }
     }
@@ -38,7 +39,7 @@ namespace DevExpress.Utils.Drawing
     }
     public class ObjectPainter
     {
-        public virtual void DrawObject(ObjectInfoArgs e) => e.Paint?.Paint(e.Paint.ClipBounds, DataGridViewPaintParts.All);
+        public virtual void DrawObject(ObjectInfoArgs e) { if (e.Paint != null && !AutoFilterRow.PaintHeader(e.Paint, e.Column)) e.Paint.Paint(e.Paint.ClipBounds, DataGridViewPaintParts.All); }
     }
 }
 
@@ -300,7 +301,7 @@ namespace DevExpress.XtraGrid.Columns
         }
         public ColumnFilterInfo FilterInfo { get => _filter; set { _filter = value ?? ColumnFilterInfo.Empty; View?.ApplyFilter(); } }
         public void ClearFilter() => FilterInfo = ColumnFilterInfo.Empty;
-        internal void FilterInfoSilently() => _filter = ColumnFilterInfo.Empty;
+        internal void FilterInfoSilently(ColumnFilterInfo f = null) => _filter = f ?? ColumnFilterInfo.Empty;
         public bool ReadOnly => OptionsColumn.ReadOnly;
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
         public object Tag { get; set; }
@@ -742,6 +743,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (_hooked == g) return;
             _hooked = g;
+            new AutoFilterRow(this, g);
             g.CurrentCellChanged += (s, e) => RaiseFocus();
             g.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, FocusedRowHandle));
             g.CellFormatting += OnCellFormatting;
@@ -865,10 +867,12 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
                     var r = e.CellBounds;
+                    r.Height -= e.CellStyle.Padding.Bottom;
                     e.Graphics.DrawImage(img, new Rectangle(r.X + 3, r.Y + (r.Height - Math.Min(16, img.Height)) / 2, Math.Min(16, img.Width), Math.Min(16, img.Height)));
                     TextRenderer.DrawText(e.Graphics, c.CaptionText, e.CellStyle.Font, new Rectangle(r.X + 22, r.Y, r.Width - 24, r.Height), e.CellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                     e.Handled = true;
                 }
+                else AutoFilterRow.PaintHeader(e, c);
                 return;
             }
             if (e.RowIndex >= 0 && e.ColumnIndex == -1) { if (OnCustomDrawIndicator(e)) e.Handled = true; return; }
@@ -944,7 +948,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public string ActiveFilterString
         {
             get => string.Join(" AND ", Columns.Select(c => c.FilterInfo.FilterString).Concat(new[] { _viewFilter }).Where(f => !string.IsNullOrEmpty(f)).Select(f => "(" + f + ")"));
-            set { _viewFilter = value; foreach (var c in Columns) c.FilterInfoSilently(); ApplyFilter(); }
+            set { foreach (var c in Columns) c.FilterInfoSilently(); _viewFilter = AutoFilterRow.TakeColumnFilters(this, value); ApplyFilter(); }
         }
         public bool ActiveFilterEnabled { get; set; } = true;
         public void ClearColumnsFilter() => ActiveFilterString = null;
@@ -1451,7 +1455,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected override bool OnCustomDrawHeader(DataGridViewCellPaintingEventArgs e, GridColumn column)
         {
             if (CustomDrawColumnHeader == null) return false;
-            var a = new ColumnHeaderCustomDrawEventArgs { Column = column, Info = new ObjectInfoArgs { Paint = e, Bounds = e.CellBounds }, Painter = new ObjectPainter(), Bounds = e.CellBounds, Cache = new GraphicsCache(e.Graphics), Appearance = new AppearanceObject { Font = e.CellStyle.Font } };
+            var b = new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width, e.CellBounds.Height - e.CellStyle.Padding.Bottom);
+            var a = new ColumnHeaderCustomDrawEventArgs { Column = column, Info = new ObjectInfoArgs { Paint = e, Bounds = b, Column = column }, Painter = new ObjectPainter(), Bounds = b, Cache = new GraphicsCache(e.Graphics), Appearance = new AppearanceObject { Font = e.CellStyle.Font } };
             a.Info.Cache = a.Cache;
             CustomDrawColumnHeader(this, a);
             return a.Handled;
