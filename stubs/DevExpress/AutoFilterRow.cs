@@ -32,9 +32,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             _view = view; _grid = grid; _header = grid.ColumnHeadersHeight;
             EventHandler later = (s, e) => { if (!_pending && grid.IsHandleCreated) { _pending = true; grid.BeginInvoke((Action)Place); } };
-            grid.HandleCreated += later; grid.Layout += (s, e) => later(s, e); grid.Scroll += (s, e) => later(s, e);
+            grid.HandleCreated += later; grid.Resize += later; grid.Scroll += (s, e) => later(s, e);
             grid.ColumnWidthChanged += (s, e) => later(s, e); grid.ColumnDisplayIndexChanged += (s, e) => later(s, e);
-            grid.ColumnStateChanged += (s, e) => later(s, e); grid.ColumnAdded += (s, e) => later(s, e); grid.RowHeadersWidthChanged += later;
+            grid.ColumnStateChanged += (s, e) => { if (e.StateChanged == DataGridViewElementStates.Visible) later(s, e); }; grid.ColumnAdded += (s, e) => later(s, e); grid.RowHeadersWidthChanged += later;
             view.ColumnFilterChanged += (s, e) => ShowValues();
             // 输入时过滤后的行重排，当前单元格不进入编辑（否则编辑框夺走输入焦点）
             grid.CellBeginEdit += (s, e) => { if (_typing) e.Cancel = true; };
@@ -43,7 +43,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void Place()
         {
             _pending = false;
-            if (!_view.IsDefaultView || _view.GridControl.Grid != _grid) { foreach (var b in _boxes.Values) b.Visible = false; return; }
+            if (_grid.IsDisposed || !_view.IsDefaultView || _view.GridControl.Grid != _grid) { foreach (var b in _boxes.Values) b.Visible = false; return; }
             bool show = _view.OptionsView.ShowAutoFilterRow && _grid.ColumnHeadersVisible;
             if (_grid.ColumnHeadersHeight != _header + (show ? RowHeight : 0))
             {
@@ -59,7 +59,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 TextBox b;
                 if (!_boxes.TryGetValue(c, out b)) _boxes[c] = b = NewBox(c);
                 var r = c.Col?.DataGridView == _grid && c.Col.Visible ? _grid.GetColumnDisplayRectangle(c.Col.Index, true) : Rectangle.Empty;
-                if (r.Width > 1) b.SetBounds(r.X, _header, r.Width - 1, RowHeight);
+                var bounds = new Rectangle(r.X, _header, r.Width - 1, RowHeight);
+                if (r.Width > 1 && b.Bounds != bounds) b.Bounds = bounds;
                 b.Visible = r.Width > 1;
             }
         }
