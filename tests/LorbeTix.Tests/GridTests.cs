@@ -14,9 +14,26 @@ namespace LorbeTix.Tests
     [Collection("Database")]
     public class GridTests
     {
-        private static void Call(Control c, string method, EventArgs e)
+        /// <summary>把订单列表放进一个显示出来的窗体，返回替身表格里的 DataGridView。</summary>
+        private static DataGridView Show(Form form, UCPaiPaiDataList list, List<TradeInfo> trades)
         {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
+            form.Controls.Add(list);
+            form.Show();
+            list.TradeList = trades;
+            DataGridView grid = ((Control)list.GetType().GetField("gcOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Controls.OfType<DataGridView>().Single();
+            Application.DoEvents();
+            return grid;
+        }
+
+        /// <summary>用户在某列某行（-1 为列头）的格子中间点一下。</summary>
+        private static void Click(DataGridView grid, string column, int row)
+        {
+            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns[column].Index, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+            }
         }
 
         [Fact]
@@ -28,18 +45,10 @@ namespace LorbeTix.Tests
             using (Form form = new Form { Width = 900, Height = 500 })
             using (UCPaiPaiDataList list = new UCPaiPaiDataList { Dock = DockStyle.Fill })
             {
-                form.Controls.Add(list);
-                form.Show();
-                list.TradeList = trades;
-                DataGridView grid = ((Control)list.GetType().GetField("gcOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Controls.OfType<DataGridView>().Single();
-                Application.DoEvents();
+                DataGridView grid = Show(form, list, trades);
 
                 // 点第一行的“选择”格：勾上一次
-                System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns["colIsSelected"].Index, 0, false);
-                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-                Call(grid, "OnMouseDown", click);
-                Call(grid, "OnMouseUp", click);
-                Call(grid, "OnMouseClick", click);
+                Click(grid, "colIsSelected", 0);
                 Assert.True(trades[0].IsSelected);
 
                 // 快递单号格在编辑中、用户没改：刷新不把它当作修改（不再无休止地刷新）
@@ -64,24 +73,12 @@ namespace LorbeTix.Tests
             using (Form form = new Form { Width = 900, Height = 500 })
             using (UCPaiPaiDataList list = new UCPaiPaiDataList { Dock = DockStyle.Fill })
             {
-                form.Controls.Add(list);
-                form.Show();
-                list.TradeList = trades;
-                DataGridView grid = ((Control)list.GetType().GetField("gcOrder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list)).Controls.OfType<DataGridView>().Single();
-                Application.DoEvents();
-                Action<int> click = row =>
-                {
-                    System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(grid.Columns["BuyerIdent"].Index, row, false);
-                    MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
-                    Call(grid, "OnMouseDown", e);
-                    Call(grid, "OnMouseUp", e);
-                    Call(grid, "OnMouseClick", e);
-                };
+                DataGridView grid = Show(form, list, trades);
 
-                click(-1);
-                click(0);
+                Click(grid, "BuyerIdent", -1);
+                Click(grid, "BuyerIdent", 0);
                 Assert.Same(trades[2], list.SelectedCurrentRowTrade());
-                click(2);
+                Click(grid, "BuyerIdent", 2);
                 Assert.Same(trades[0], list.SelectedCurrentRowTrade());
                 Assert.Equal(new[] { trades[0] }, list.GetSelectedTrades());
             }
