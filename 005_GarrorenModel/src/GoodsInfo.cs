@@ -34,6 +34,23 @@ namespace Garroren.Model
         #endregion Model
 
         /// <summary>
+        /// 状态的中文名：0 在线出售，1 库存中，2 定时出售
+        /// </summary>
+        public string StateText
+        {
+            get
+            {
+                switch (State)
+                {
+                    case 0: return "在线出售";
+                    case 1: return "库存中";
+                    case 2: return "定时出售";
+                    default: return "";
+                }
+            }
+        }
+
+        /// <summary>
         /// 是否选中（界面勾选用，不保存）
         /// </summary>
         public bool IsSelected { get; set; }

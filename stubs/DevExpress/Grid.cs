@@ -823,9 +823,14 @@ namespace DevExpress.XtraGrid.Views.Base
         void RaiseFocus()
         {
             int h = FocusedRowHandle;
-            // 焦点行即数据源在 GridControl 的 BindingContext 里的当前位置（数据源中的行号）
+            // 焦点行即数据源在 GridControl 的 BindingContext 里的当前位置（数据源中的行号）；
+            // 不通知改动的列表（List<>）在表格之外删减、重装后，当前位置可能已越界：先刷新再设
             int i = GetDataSourceRowIndex(h);
-            if (i >= 0 && GridControl.BindingContext[DataSource] is CurrencyManager cm && cm.Position != i) cm.Position = i;
+            if (_source != null && GridControl.BindingContext[DataSource] is CurrencyManager cm)
+            {
+                if (cm.Position >= cm.Count) cm.Refresh();
+                if (i >= 0 && cm.Position != i) cm.Position = i;
+            }
             if (h != _lastFocused) { int prev = _lastFocused; _lastFocused = h; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, h)); }
             var col = FocusedColumn;
             if (col != _lastColumn) { var prev = _lastColumn; _lastColumn = col; FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, col)); }
@@ -935,13 +940,16 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (raise) StartSorting?.Invoke(this, EventArgs.Empty);
                 var keys = SortInfo.Where(s => s.Column != null && !string.IsNullOrEmpty(s.Column.FieldName) && s.SortOrder != ColumnSortOrder.None).ToList();
-                if (_dataView != null)
+                KeepScroll(() =>
                 {
-                    var cols = _dataView.Table.Columns;
-                    try { _dataView.Sort = string.Join(", ", keys.Where(k => cols.Contains(k.Column.FieldName)).Select(k => "[" + k.Column.FieldName + "]" + (k.SortOrder == ColumnSortOrder.Descending ? " DESC" : ""))); }
-                    catch (Exception ex) when (ex is IndexOutOfRangeException || ex is ArgumentException) { }
-                }
-                else _rows?.Sort(keys.Select(k => Tuple.Create(k.Column.FieldName, k.SortOrder == ColumnSortOrder.Descending)).ToList());
+                    if (_dataView != null)
+                    {
+                        var cols = _dataView.Table.Columns;
+                        try { _dataView.Sort = string.Join(", ", keys.Where(k => cols.Contains(k.Column.FieldName)).Select(k => "[" + k.Column.FieldName + "]" + (k.SortOrder == ColumnSortOrder.Descending ? " DESC" : ""))); }
+                        catch (Exception ex) when (ex is IndexOutOfRangeException || ex is ArgumentException) { }
+                    }
+                    else _rows?.Sort(keys.Select(k => Tuple.Create(k.Column.FieldName, k.SortOrder == ColumnSortOrder.Descending)).ToList());
+                });
                 if (G != null) foreach (var c in Columns.Where(c => c.Col != null)) c.Col.HeaderCell.SortGlyphDirection = c.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : c.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                 if (raise) { AfterDataChange(); EndSorting?.Invoke(this, EventArgs.Empty); }
             }
@@ -959,9 +967,25 @@ namespace DevExpress.XtraGrid.Views.Base
         void ApplyFilter(bool refresh)
         {
             string f = ActiveFilterEnabled ? ActiveFilterString : "";
-            if (_dataView != null) { try { _dataView.RowFilter = f; } catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException || ex is ArgumentException) { } }
-            else _rows?.Filter(f);
+            KeepScroll(() =>
+            {
+                if (_dataView != null) { try { _dataView.RowFilter = f; } catch (Exception ex) when (ex is EvaluateException || ex is SyntaxErrorException || ex is ArgumentException) { } }
+                else _rows?.Filter(f);
+            });
             if (refresh) AfterDataChange();
+        }
+        /// <summary>行重排（排序、过滤）后表格会把首列设为当前列并滚过去：还原当前列与横向滚动位置。</summary>
+        void KeepScroll(Action change)
+        {
+            var g = G;
+            int x = g?.HorizontalScrollingOffset ?? 0;
+            var col = g?.CurrentCell?.OwningColumn;
+            change();
+            if (g == null) return;
+            var cell = g.CurrentCell;
+            if (col != null && col.DataGridView == g && col.Visible && cell != null && cell.ColumnIndex != col.Index)
+                try { g.CurrentCell = g.Rows[cell.RowIndex].Cells[col.Index]; } catch (InvalidOperationException) { }
+            if (g.HorizontalScrollingOffset != x) try { g.HorizontalScrollingOffset = x; } catch (ArgumentOutOfRangeException) { }
         }
         #endregion
 

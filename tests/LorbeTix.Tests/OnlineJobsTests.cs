@@ -193,7 +193,9 @@ namespace LorbeTix.Tests
             Assert.Empty(rate());
         }
 
-        /// <summary>拍拍批量好评：FrmTBTradeRate 找出卖家未评的已完成交易及其商品标题，评过的一笔再找不到。</summary>
+        /// <summary>
+        /// 拍拍批量好评：FrmTBTradeRate 找出卖家未评的已完成交易及其商品标题；评了焦点所在的第二笔，再找（表格仍绑着原列表）只剩另一笔，且可点选。
+        /// </summary>
         [Fact]
         public void PaiPai_FindsUnratedFinishedDeals_RatedDealLeaves()
         {
@@ -203,24 +205,30 @@ namespace LorbeTix.Tests
             {
                 frm.Show();
                 DevExpress.XtraGrid.GridControl grid = (DevExpress.XtraGrid.GridControl)Field(frm, "gridControl1");
+                DevExpress.XtraGrid.Views.Grid.GridView view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
                 Func<List<PaiPai.MyPPTrade>> find = () =>
                 {
-                    grid.DataSource = null;
                     frm.GetType().GetMethod("btnDownload_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { frm, EventArgs.Empty });
-                    for (DateTime until = DateTime.Now.AddSeconds(30); DateTime.Now < until && grid.DataSource == null; Thread.Sleep(20)) Application.DoEvents();
-                    return ((List<PaiPai.MyPPTrade>)grid.DataSource).OrderBy(t => t.DealCode).ToList();
+                    Thread worker = (Thread)Field(frm, "_threadDownload");
+                    for (DateTime until = DateTime.Now.AddSeconds(30); DateTime.Now < until && worker.IsAlive; Thread.Sleep(20)) Application.DoEvents();
+                    return (List<PaiPai.MyPPTrade>)grid.DataSource;
                 };
 
-                List<PaiPai.MyPPTrade> deals = find();
-                Assert.Equal(new[] { "10001-20130101-0003 牛仔裤 蓝色", "10001-20130101-0004 棉麻衬衫 白色" }, deals.Select(t => t.DealCode + " " + t.Title));
+                List<PaiPai.MyPPTrade> deals = find().ToList();
+                Assert.Equal(new[] { "10001-20130101-0003 牛仔裤 蓝色", "10001-20130101-0004 棉麻衬衫 白色" }, deals.Select(t => t.DealCode + " " + t.Title).OrderBy(t => t));
+                view.FocusedRowHandle = 1;
+                PaiPai.MyPPTrade second = (PaiPai.MyPPTrade)view.GetFocusedRow();
                 using (PaiPai.FrmTBTradeRateSetting rate = new PaiPai.FrmTBTradeRateSetting { LoginInfor = UserService.CurrentShop,
-                    PPtradeList = deals.Take(1).ToList(), SuccessPPtradeList = new List<PaiPai.MyPPTrade>() })
+                    PPtradeList = new List<PaiPai.MyPPTrade> { second }, SuccessPPtradeList = new List<PaiPai.MyPPTrade>() })
                 {
                     rate.Show();
                     ((MemoEdit)Field(rate, "txtContent")).Text = "好评";
                     rate.GetType().GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rate, new object[] { rate, EventArgs.Empty });
                 }
-                Assert.Equal(new[] { "10001-20130101-0004" }, find().Select(t => t.DealCode));
+                Assert.Equal(deals.Where(t => t != second).Select(t => t.DealCode), find().Select(t => t.DealCode));
+                // 点余下的那笔：焦点行即数据源的当前位置
+                view.FocusedRowHandle = 0;
+                Assert.Equal(0, grid.BindingContext[grid.DataSource].Position);
             }
         }
 

@@ -841,9 +841,9 @@ namespace LorbeTix.PaiPai
                     foreach (MyPPTrade entity in frmRateSettting.SuccessPPtradeList)
                     {
                         MyPPTrade entity1 = entity;
-                        // Successful PaiPai ratings are matched back to the grid by BuyerUin. Each
-                        // success entry removes the first grid row with that buyer.
-                        MyPPTrade sourceTrade1 = source.Find(o => o.BuyerUin == entity1.BuyerUin);
+                        // Successful PaiPai ratings are matched back to the grid by DealCode and
+                        // removed from the bound list.
+                        MyPPTrade sourceTrade1 = source.Find(o => o.DealCode == entity1.DealCode);
                         if (sourceTrade1 != null)
                             source.Remove(sourceTrade1);
 
