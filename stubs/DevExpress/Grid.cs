@@ -974,7 +974,7 @@ namespace DevExpress.XtraGrid.Views.Base
             });
             if (refresh) AfterDataChange();
         }
-        /// <summary>行重排（排序、过滤）后表格会把首列设为当前列并滚过去：还原当前列与横向滚动位置。</summary>
+        /// <summary>行重排（排序、过滤）时表格把当前单元格滚到眼前（没有时设在首列）：还原当前列与横向滚动位置。</summary>
         void KeepScroll(Action change)
         {
             var g = G;
@@ -985,7 +985,17 @@ namespace DevExpress.XtraGrid.Views.Base
             var cell = g.CurrentCell;
             if (col != null && col.DataGridView == g && col.Visible && cell != null && cell.ColumnIndex != col.Index)
                 try { g.CurrentCell = g.Rows[cell.RowIndex].Cells[col.Index]; } catch (InvalidOperationException) { }
-            if (g.HorizontalScrollingOffset != x) try { g.HorizontalScrollingOffset = x; } catch (ArgumentOutOfRangeException) { }
+            if (g.HorizontalScrollingOffset != x) ScrollTo(g, x);
+        }
+        static readonly System.Reflection.PropertyInfo HScrollBar = typeof(DataGridView).GetProperty("HorizontalScrollBar", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        static readonly System.Reflection.MethodInfo OnScrollBar = typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        /// <summary>横向滚到 x：Mono 的 DataGridView 不理会 HorizontalScrollingOffset 的设置，只跟着横向滚动条的 Scroll 事件（如同用户拖动）。</summary>
+        static void ScrollTo(DataGridView g, int x)
+        {
+            var bar = (ScrollBar)HScrollBar.GetValue(g);
+            if (!bar.Visible) return;
+            bar.Value = Math.Max(bar.Minimum, Math.Min(x, bar.Maximum - bar.LargeChange + 1));
+            OnScrollBar.Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value) });
         }
         #endregion
 
