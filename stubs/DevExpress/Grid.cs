@@ -824,9 +824,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             int h = FocusedRowHandle;
             // 焦点行即数据源在 GridControl 的 BindingContext 里的当前位置（数据源中的行号）；
-            // 不通知改动的列表（List<>）在表格之外删减、重装后，当前位置可能已越界：先刷新再设
+            // 不通知改动的列表（List<>）在表格之外删减、重装后，当前位置可能已越界：先刷新再设；数据源置空时没有当前位置
             int i = GetDataSourceRowIndex(h);
-            if (_source != null && GridControl.BindingContext[DataSource] is CurrencyManager cm)
+            if (_source != null && DataSource != null && GridControl.BindingContext[DataSource] is CurrencyManager cm)
             {
                 if (cm.Position >= cm.Count) cm.Refresh();
                 if (i >= 0 && cm.Position != i) cm.Position = i;
@@ -996,6 +996,11 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!bar.Visible) return;
             bar.Value = Math.Max(bar.Minimum, Math.Min(x, bar.Maximum - bar.LargeChange + 1));
             OnScrollBar.Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value) });
+            // 滚动不挪开着的编辑器：当前格已不在眼前时关掉它，仍在眼前时在它那里重开
+            var c = g.CurrentCell;
+            if (c == null || !g.IsCurrentCellInEditMode || !g.EndEdit()) return;
+            var r = g.GetCellDisplayRectangle(c.ColumnIndex, c.RowIndex, false);
+            if (r.Width > 0 && g.ClientRectangle.Contains(r.Location)) g.BeginEdit(false);
         }
         #endregion
 

@@ -81,6 +81,13 @@ namespace LorbeTix.Tests
                 Click(grid, "BuyerIdent", 2);
                 Assert.Same(trades[0], list.SelectedCurrentRowTrade());
                 Assert.Equal(new[] { trades[0] }, list.GetSelectedTrades());
+
+                // 点店铺树：同一个列表控件换装另一批订单
+                List<TradeInfo> others = Enumerable.Range(0, 2).Select(i => new TradeInfo { TradeNo = "H" + i, ShopType = "TaoBao", ShopIdent = "grid_shop", BuyerIdent = "c" + i, State = "WAIT_SELLER_SEND_GOODS" }).ToList();
+                list.TradeList = others;
+                Application.DoEvents();
+                Assert.Equal(others, grid.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).Cast<TradeInfo>().OrderBy(t => t.TradeNo));
+                Assert.Contains(list.SelectedCurrentRowTrade(), others);
             }
         }
     }
