@@ -27,7 +27,7 @@ namespace LorbeTix
         private bool _genPrintNo = false;
         private ShopInfo _shopInfo = null;
         /// <summary>
-        /// Counts renderings per buyer key for the life of the form; the count picks the stub label
+        /// Counts renderings per buyer key within one pass over the buyer rows; the count picks the stub label
         /// ① to ④.
         /// </summary>
         Dictionary<string, int> _stubCount = new Dictionary<string, int>();
@@ -159,8 +159,13 @@ namespace LorbeTix
         /// </summary>
         void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
-            // Each call consumes the next buyer row. _buyerIndex is reset only by SetUIData, so
-            // calls must match buyer rows one to one and in order.
+            // Each call consumes the next buyer row. _buyerIndex is reset by SetUIData and when a
+            // new rendering starts over the buyer rows, so calls must match them in order.
+            if (_buyerIndex >= _data.DeliveryBuyers.Count)
+            {
+                _buyerIndex = 0;
+                _stubCount.Clear();
+            }
             string buyerId = _data.DeliveryBuyers[_buyerIndex].BuyerId;
             string shipAddr = _data.DeliveryBuyers[_buyerIndex].ShipAddr;
             string shipName = _data.DeliveryBuyers[_buyerIndex].ShipName;
