@@ -141,7 +141,7 @@ namespace LorbeTix.Biz
             string sign = FormsAuthentication.HashPasswordForStoringInConfigFile(key + saasParams + ts + secret, "md5").ToUpper();
 
             string saasStr2 = string.Format("saas_appkey={0}&saas_params={1}&saas_ts={2}&saas_sign={3}",
-                key, HttpUtility.HtmlEncode(saasParams), ts, sign);
+                key, HttpUtility.UrlEncode(saasParams), ts, sign);
             string url = string.Format("http://{0}.cloud.example/login?{1}", shop.SellerId, saasStr2);
 
             return url;
