@@ -235,8 +235,18 @@ namespace LorbeTix.Biz
                     if (rsp.IsError)
                     {
                         Logger.Warn("下载订单出错,重试下载，ErrorMsg：" + rsp.ErrCode + rsp.ErrMsg+rsp.SubErrCode+rsp.SubErrMsg);
-                        // An error response retries the same page straight away. These retries are
-                        // not counted in _error_count; only exceptions are.
+                        // An error response retries the same page after a 2 s pause. These retries
+                        // count in _error_count just as exceptions do.
+                        _error_count += 1;
+                        if (_error_count > MAX_ERROR_TIMES)
+                        {
+                            if (DownloadError != null)
+                            {
+                                DownloadError(new DownloadErrorEventArgs(LoginInfo, "下载出错：" + rsp.ErrCode + rsp.ErrMsg + "|" + rsp.SubErrCode + rsp.SubErrMsg));
+                            }
+                            return;
+                        }
+                        Thread.Sleep(2000);
                         continue;
                     }
                     else
@@ -619,7 +629,8 @@ namespace LorbeTix.Biz
                 // they commit together in one transaction.
                 using (SQLiteWriteLock lck = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
-                    SQLiteTransaction trans = DbAccess.GetOleDbTransaction();
+                    using (SQLiteTransaction trans = DbAccess.GetOleDbTransaction())
+                    {
                     if (bNew)
                     {
                         // A new record gets the seller flag 200 + SupplierFlag, or 206 when
@@ -655,6 +666,7 @@ namespace LorbeTix.Biz
                         this.SaveOrder(trade, item, _ttrade.TradeId, trans);
                     }
                     trans.Commit();
+                    }
                 }
             }
             catch (Exception ex)
