@@ -101,8 +101,10 @@ namespace LorbeTix.Biz
             try
             {
                 using(Stream stream = UserService.CurrentShop.http.GetStream(url)){
-                    var img = Image.FromStream(stream, true, true);
-                    return img;
+                    using (var img = Image.FromStream(stream, true, true))
+                    {
+                        return new Bitmap(img);
+                    }
                 }
                 
             }
@@ -164,7 +166,7 @@ namespace LorbeTix.Biz
 
                     String folder = "";
                     String filepath = "";
-                    string ext = System.IO.Path.GetExtension(url);
+                    string ext = System.IO.Path.GetExtension(url.Split('?', '#')[0]);
                     GoodsPicInfo info = _dal.GetByGoodsPicUrl(url);
                     if (info == null)
                     {
