@@ -167,7 +167,7 @@ namespace LorbeTix.Biz
 
             // This first request has no pageNo or pageSize, and its response body is parsed as a
             // plain number, the total count. If the body does not parse, TryParse sets
-            // _totalResults to 0, and the saver then waits and skips while the count stays 0.
+            // _totalResults to 0, and the saver still saves any trades that are queued.
             string url = string.Format("{0}api/trades?{1}", _KQSerURL, row1);
             try
             {
@@ -206,10 +206,8 @@ namespace LorbeTix.Biz
             int errorTimes = 0;
             while (downloadNextPage)
             {
-                // The error counter is reset at the top of every iteration. A failing page is
-                // therefore retried after each 2-second sleep, and the MAX_ERROR_TIMES limit is
-                // reached only if the reset does not happen first.
-                errorTimes = 0;
+                // The error counter is reset only after a page has been parsed. A failing page is
+                // retried after each 2-second sleep until the MAX_ERROR_TIMES limit is passed.
                 Dictionary<string, string> paramDic = new Dictionary<string, string>() { { "beginTime", StartCreated.ToString("yyyy-MM-dd HH:mm:ss") }
                                                                                                         , { "endTime", EndCreated.ToString("yyyy-MM-dd HH:mm:ss") }
                                                                                                         ,{"status",status}
@@ -284,11 +282,13 @@ namespace LorbeTix.Biz
 
                             pageNo++;
                             downloadNextPage = true;
+                            errorTimes = 0;
                         }
                     }
                     catch (Exception e)
                     {
                         Logger.Error(String.Format("解析出错:{0}，内容：{1}", e.Message, response));
+                        throw;
                     }
                 }
                 catch (Exception e)
@@ -300,14 +300,14 @@ namespace LorbeTix.Biz
                     }
                     if (++errorTimes > this.MAX_ERROR_TIMES)
                     {
-                        // The loop breaks only when a DownloadError handler is attached. With no
-                        // handler, paging continues past the error limit.
+                        // The loop breaks once the error limit is passed. An attached
+                        // DownloadError handler is told first.
                         if (this.DownloadError != null)
                         {
                             this.DownloadError(new DownloadErrorEventArgs(this.LoginInfo, "下载出错：" + e.Message));
-                            errorTimes = 0;
-                            break;
                         }
+                        errorTimes = 0;
+                        break;
                     }
                     else
                     {
@@ -363,9 +363,9 @@ namespace LorbeTix.Biz
                         break;
                     }
 
-                    // While the count is 0 or the queue is empty, the saver polls every 1.5
+                    // While the queue is empty, the saver polls every 1.5
                     // seconds and reports that it is waiting.
-                    if (this._totalResults == 0 || this._tradeList.Count == 0)
+                    if (this._tradeList.Count == 0)
                     {
                         //等待并跳过
                         if (this.DownloadStatusChanged != null)
@@ -546,7 +546,8 @@ namespace LorbeTix.Biz
                 // order are committed together in one transaction.
                 using (SQLiteWriteLock lock1 = Garroren.BLL.DbAccess.GetSQLiteWriteLock_MainDB())
                 {
-                    SQLiteTransaction tran = Garroren.BLL.DbAccess.GetOleDbTransaction();
+                    using (SQLiteTransaction tran = Garroren.BLL.DbAccess.GetOleDbTransaction())
+                    {
 
                     int tradeId;
                     if (isNewTrade)
@@ -592,6 +593,7 @@ namespace LorbeTix.Biz
                     this.SaveOrder(trade, myTrade.TradeId, tran);
 
                     tran.Commit();
+                    }
                 }
             }
             catch (Exception e)
