@@ -285,13 +285,13 @@ namespace LorbeTix.Biz
                         // LoadXml throws on a non-XML reply, such as an error page. The catch
                         // turns that into false.
                         xmlDoc.LoadXml(xml);
-                        // The file is saved before the node lookup below. If that lookup throws,
-                        // the file still exists even though the method returns false.
+                        // The file is saved before the node lookup below.
                         xmlDoc.Save(path);
                         // The path "areas/cover_remark" is relative to the document element. The
-                        // indexer reads the 101st match, so fewer than 101 matches throws, and the
-                        // catch then returns false.
-                        var str     = xmlDoc.DocumentElement.SelectNodes("areas/cover_remark")[100].InnerText;
+                        // indexer reads the 101st match, which is null when there are fewer than
+                        // 101 matches, so str is then null.
+                        var node    = xmlDoc.DocumentElement.SelectNodes("areas/cover_remark")[100];
+                        var str     = node != null ? node.InnerText : null;
                     }
                 }
                 httpWebResponse.Close();
