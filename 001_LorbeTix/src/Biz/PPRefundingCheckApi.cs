@@ -237,6 +237,14 @@ namespace LorbeTix.Biz
                         DownLoadOrders(pageNo + 1);
                     }
                 }
+                else
+                {
+                    Logger.Error(string.Format("Refund list request returned an error on page {0}, try {1}: {2}", pageNo, tryTimes, response.Body));
+                    if (tryTimes < MAX_TRY_TIMES)
+                    {
+                        DownLoadOrders(pageNo, tryTimes + 1);
+                    }
+                }
             }
             catch (Exception ex)
             {
