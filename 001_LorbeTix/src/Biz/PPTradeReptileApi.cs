@@ -62,12 +62,13 @@ namespace LorbeTix.Biz
         }
 
         /// <summary>
-        /// Checks one window starting at the saved TodayTime, saves its end, then recurses for the
-        /// next window; each pass adds a stack frame.
+        /// Checks one window starting at the saved TodayTime, saves its end, then loops to the
+        /// next window.
         /// </summary>
         private void CheckOrdersToday()
         {
             _isProcessingToday = true;
+        nextWindow:
             string strTime = IniAccess.GetString(_configFile, "Check_Order", "TodayTime"
                 , DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"));
 
@@ -103,21 +104,19 @@ namespace LorbeTix.Biz
                 IniAccess.WriteString(_configFile, "Check_Order", "TodayTime"
                     , end.ToString("yyyy-MM-dd HH:mm:ss"));
                 Thread.Sleep(5000);
-                CheckOrdersToday();
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.ToString());
-            }
-            finally
-            {
                 _isProcessingToday = false;
+                return;
             }
+            goto nextWindow;
         }
 
         /// <summary>
         /// Fetches one page of deals updated in the window and recurses while more remain; an API
-        /// error silently ends paging without throwing.
+        /// error throws so the window is not recorded as done.
         /// </summary>
         private void CheckOrders(DateTime startTime, DateTime endTime, long pageNo)
         {
@@ -155,6 +154,10 @@ namespace LorbeTix.Biz
                     CheckOrders(startTime, endTime, (pageNo + 1));
                 }
             }
+            else
+            {
+                throw new Exception(string.Format("API DealListGetRequest 调用出错，返回为：{0}", dealListGetResponse.Body));
+            }
         }
 
         /// <summary>
@@ -182,10 +185,10 @@ namespace LorbeTix.Biz
                 end = DateTime.Parse(strTimeArr[1]);
             }
             DateTime start = end.AddHours(-2);
-            // Returns before the try, so _isProcessingOther stays true and later
-            // RunCheckOrdersPast calls do nothing.
+            // Clears the busy flag and stops once the walk is more than 7 days back.
             if (end <= DateTime.Now.AddDays(-7))
             {
+                _isProcessingOther = false;
                 return;
             }
             else
@@ -342,10 +345,9 @@ namespace LorbeTix.Biz
                         {
                             // Any in-progress refund state marks the trade refunding, but only a
                             // change of state writes to the order.
+                            isRefunding = true;
                             if (orderMy.RefundState != orderTBItem.RefundState)
                             {
-                                isRefunding = true;
-
                                 // The log entry is written only when the refund first appears;
                                 // moves between refund states just update the order.
                                 if (String.IsNullOrEmpty(orderMy.RefundState))
