@@ -54,9 +54,8 @@ namespace LorbeTix.Biz
         {
             get
             {
-                // Loaded once for the date of the first read, then kept for the life of the
-                // process.
-                if (_todaySaasStatInfo == null)
+                // Loaded for the current date, and loaded again when the date changes.
+                if (_todaySaasStatInfo == null || _todaySaasStatInfo.Date != DateTime.Today.ToString("yyyy-MM-dd"))
                 {
                     _todaySaasStatInfo = GetStat(DateTime.Today);
                 }
