@@ -241,13 +241,12 @@ namespace LorbeTix.Biz
                     else
                         response = TBApi.TopXmlClient.Execute<TradesSoldGetResponse>(req, LoginInfo.SessionKey);
 
-                    // An error response retries the same page right away, with no delay and no
-                    // count toward errorTimes; only thrown exceptions count toward
-                    // MAX_ERROR_TIMES.
+                    // An error response is thrown so it counts toward errorTimes and
+                    // MAX_ERROR_TIMES like any other exception.
                     if (response.IsError)
                     {
                         Logger.Warn("下载订单出错,重试下载，ErrorMsg：" + response.ErrCode + response.ErrMsg + response.SubErrCode + response.SubErrMsg);
-                        continue;
+                        throw new Exception(response.ErrCode + response.ErrMsg + "|" + response.SubErrCode + response.SubErrMsg);
                     }
                     else
                     {
@@ -865,7 +864,7 @@ namespace LorbeTix.Biz
                         foreach (var item in list)
                         {
                             bool isFind = false;
-                            if (trade.PromotionDetails.Count > 0)
+                            if (trade.PromotionDetails != null && trade.PromotionDetails.Count > 0)
                             {
                                 foreach (var promotion in trade.PromotionDetails)
                                 {
