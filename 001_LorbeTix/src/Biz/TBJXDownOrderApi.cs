@@ -220,6 +220,15 @@ namespace LorbeTix.Biz {
                     Top.Api.Response.FenxiaoDealerRequisitionorderGetResponse res2 = TBApi.TopXmlClient.Execute<Top.Api.Response.FenxiaoDealerRequisitionorderGetResponse>(req2, this.LoginInfo.SessionKey);
                     if (res2.IsError) {
                         Logger.Warn("下载订单出错,重试下载，ErrorMsg：" + res2.ErrCode + res2.ErrMsg + res2.SubErrCode + res2.SubErrMsg);
+                        errTimes++;
+                        if (errTimes > MAX_ERROR_TIMES) {
+                            if (DownloadError != null) {
+                                DownloadError(new DownloadErrorEventArgs(LoginInfo, "下载出错：" + res2.ErrCode + res2.ErrMsg + "|" + res2.SubErrCode + res2.SubErrMsg));
+                            }
+                            errTimes = 0;
+                            break;
+                        }
+                        Thread.Sleep(2000);
                         // Re-requests the same page, because pageNo is left unchanged.
                         continue; //  尝试重试
                     }
@@ -397,7 +406,7 @@ namespace LorbeTix.Biz {
                 double itemTotalMoney = 0;
                 double totalDiscountFee = 0; //总交易优惠
                 foreach (Top.Api.Domain.DealerOrderDetail order in trade.DealerOrderDetails) {
-                    if (order.IsDeleted) {
+                    if (!order.IsDeleted) {
                         if (order.ProductId > 0) {
                             order.ProductTitle = GetOriginalName(order.ProductId.ToString()) == "" ? order.ProductTitle : GetOriginalName(order.ProductId.ToString());
                         }
@@ -450,7 +459,7 @@ namespace LorbeTix.Biz {
                 // so they are committed together. An exception before Commit leaves none of them
                 // committed.
                 using (Garroren.Utility.SQLiteWriteLock slock = Garroren.BLL.DbAccess.GetSQLiteWriteLock_MainDB()) {
-                    System.Data.SQLite.SQLiteTransaction oleDbTran = Garroren.BLL.DbAccess.GetOleDbTransaction();
+                    using (System.Data.SQLite.SQLiteTransaction oleDbTran = Garroren.BLL.DbAccess.GetOleDbTransaction()) {
                     if (isNew) { //新增
                         t.SellerFlag = flag;
                         // New orders that are already shipped or finished get shipped status
@@ -478,6 +487,7 @@ namespace LorbeTix.Biz {
                         SaveOrder(trade, o, t.TradeId,oleDbTran);
                     }
                     oleDbTran.Commit();
+                    }
 
                 }
             } catch (Exception ex) {
