@@ -135,7 +135,7 @@ namespace LorbeTix.Biz
                 RefundsReceiveGetResponse response = TBApi.TopXmlClient.Execute(request, LoginInfo.SessionKey);
                 if (!response.IsError)
                 {
-                    List<Refund> refunds = response.Refunds;
+                    List<Refund> refunds = response.Refunds ?? new List<Refund>();
                     foreach (var refund in refunds)
                     {
                         string tradeNo = refund.Tid.ToString();
@@ -194,11 +194,15 @@ namespace LorbeTix.Biz
                         DownLoadOrders(startModified, endModified, status, pageNo + 1);
                     }
                 }
+                else
+                {
+                    throw new Exception("DownLoadOrders.RefundsReceiveGetRequest:" + string.Format("{0} {1} {2} {3}", response.ErrCode, response.ErrMsg, response.SubErrCode, response.SubErrMsg));
+                }
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.ToString());
-                DownLoadOrders(startModified, endModified, status, pageNo);
+                throw;
             }
         }
 
@@ -206,6 +210,7 @@ namespace LorbeTix.Biz
         {
             try
             {
+            checkNext:
                 _isGetNewRefund = false;
                 _isProcessingToday = true;
 
@@ -242,7 +247,7 @@ namespace LorbeTix.Biz
                     }
                 }
 
-                CheckRefundingToday();
+                goto checkNext;
             }
             catch (Exception ex)
             {
