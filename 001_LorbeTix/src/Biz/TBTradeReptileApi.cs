@@ -139,43 +139,46 @@ namespace LorbeTix.Biz
         {
             _isProcessingToday = true;
 
-            // TodayTime holds the end of the last checked window; a value from an earlier day is
-            // reset to midnight today.
-            string time = IniAccess.GetString(_configFile, "Check_Order", "TodayTime", System.DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"));
-            DateTime startTime = DateTime.Parse(time);
-            if (startTime.Date != DateTime.Today)
-            {
-                startTime = DateTime.Today;
-            }
-
-            DateTime lastCheckTime = startTime;
-            DateTime endTime;
-            // Windows are at most one hour; when less than ten minutes have passed since the last
-            // check, it waits ten minutes first.
-            if (lastCheckTime.AddHours(1) > DateTime.Now)
-            {
-                if (lastCheckTime.AddMinutes(10) > DateTime.Now)
-                {
-                    Thread.Sleep(600000);
-                }
-                endTime = DateTime.Now;
-            }
-            else
-            {
-                endTime = lastCheckTime.AddHours(1);
-            }
             try
             {
-                CheckOrders(lastCheckTime, endTime, 1);
+                // Each window is followed by the next one, so the pass keeps running until an
+                // exception ends it.
+                while (true)
+                {
+                    // TodayTime holds the end of the last checked window; a value from an earlier day is
+                    // reset to midnight today.
+                    string time = IniAccess.GetString(_configFile, "Check_Order", "TodayTime", System.DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"));
+                    DateTime startTime = DateTime.Parse(time);
+                    if (startTime.Date != DateTime.Today)
+                    {
+                        startTime = DateTime.Today;
+                    }
 
-                // The window end is saved only after CheckOrders succeeds, so a failed window is
-                // retried from the same start next time.
-                IniAccess.WriteString(_configFile, "Check_Order", "TodayTime", endTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                    DateTime lastCheckTime = startTime;
+                    DateTime endTime;
+                    // Windows are at most one hour; when less than ten minutes have passed since the last
+                    // check, it waits ten minutes first.
+                    if (lastCheckTime.AddHours(1) > DateTime.Now)
+                    {
+                        if (lastCheckTime.AddMinutes(10) > DateTime.Now)
+                        {
+                            Thread.Sleep(600000);
+                        }
+                        endTime = DateTime.Now;
+                    }
+                    else
+                    {
+                        endTime = lastCheckTime.AddHours(1);
+                    }
 
-                Thread.Sleep(5000);
-                // Each window calls the next one, so the pass keeps running until an exception
-                // ends it, and call depth grows with every window.
-                CheckOrdersToday();  //递归调用，查询下一次的订单;        
+                    CheckOrders(lastCheckTime, endTime, 1);
+
+                    // The window end is saved only after CheckOrders succeeds, so a failed window is
+                    // retried from the same start next time.
+                    IniAccess.WriteString(_configFile, "Check_Order", "TodayTime", endTime.ToString("yyyy-MM-dd HH:mm:ss"));
+
+                    Thread.Sleep(5000);
+                }
             }
             catch (Exception ex)
             {
@@ -224,6 +227,7 @@ namespace LorbeTix.Biz
             DateTime checkTime = endTime.AddDays(_pastDays);
             if (checkTime <= DateTime.Today)
             {
+                _isProcessingOther = false;
                 return;
             }
 
@@ -266,9 +270,13 @@ namespace LorbeTix.Biz
             request.UseHasNext = true;
             
             TradesSoldIncrementGetResponse response = TBApi.IsUseRDS ? TBApi.RDSXmlClient.Execute(request, LoginInfo.SessionKey) : TBApi.TopXmlClient.Execute(request, LoginInfo.SessionKey);
-            // An error response is dropped silently, and the caller still records the window as
-            // checked.
-            if (!response.IsError)
+            // An error response is raised as an exception, so the caller does not record the
+            // window as checked.
+            if (response.IsError)
+            {
+                throw new Exception("CheckOrders.TradesSoldIncrementGetRequest:" + String.Format("{0} {1} {2} {3}", response.ErrCode, response.ErrMsg, response.SubErrCode, response.SubErrMsg));
+            }
+            else
             {
                 List<Trade> trades = response.Trades;
                 if (trades != null)
@@ -424,10 +432,9 @@ namespace LorbeTix.Biz
                         {
                             // A refund in progress is logged only when the item had no refund
                             // state before; changes between refund stages just update the state.
+                            setRefundStatus = true;
                             if (orderInfo.RefundState != item.RefundStatus)
                             {
-                                setRefundStatus = true;
-
                                 if (String.IsNullOrEmpty(orderInfo.RefundState))
                                 {
                                     string checkDesc = String.Format("订单 {0}，商品 {1} 属性 {2} 退款中，打印快递单状态 {3}，打印发货单状态 {4}。",
@@ -484,8 +491,8 @@ namespace LorbeTix.Biz
                     FrmMain.Instance.RefreshTradeByCheck(tradeInfo, false);
                 }
 
-                // The trade refund flag is 1 while any item is in a newly changed refund state;
-                // when none changed in this check, it is cleared back to 0.
+                // The trade refund flag is 1 while any item has a refund in progress; when none
+                // has, it is cleared back to 0.
                 if (setRefundStatus)
                 {
                     if (tradeInfo.RefundStatus == 0)
