@@ -52,9 +52,14 @@ namespace LorbeTix.Biz
 
                     // Login counting, trade checks and token renewal run on a background thread so
                     // the first read of LoginUsers does not wait on marketplace calls.
+                    LoginInfoCollection startupShops = new LoginInfoCollection();
+                    foreach (LoginInfo startupShop in _loginUsers)
+                    {
+                        startupShops.Add(startupShop);
+                    }
                     ThreadStart threadStart = new ThreadStart(() =>
                                                           {
-                                                              InitLoginShops(_loginUsers);
+                                                              InitLoginShops(startupShops);
                                                           });
                     Thread thread = new Thread(threadStart);
                     thread.IsBackground = true;
