@@ -81,7 +81,7 @@ namespace LorbeTix.Controls
             string fhPrinterName = LorbeTix.Helper.UIHelper.GetConfigByKey("printer.fh");
             // Without the "printer.fh" key this returns null, which the constructor turns into an
             // error.
-            if (fhPrinterName.Length > 0)
+            if (!string.IsNullOrEmpty(fhPrinterName))
             {
                 PrinterSettings.PrinterName = fhPrinterName;
                 _pageSetting.PrinterSettings.PrinterName = fhPrinterName;
@@ -126,6 +126,7 @@ namespace LorbeTix.Controls
                 warningMessage = String.Empty;
                 return emfDevice;
             }
+            warningMessage = "未设置发货打印机！";
             return null;
         }
 
