@@ -251,7 +251,7 @@ namespace LorbeTix.Controls
             //显示字符串,如果Content不为空则显示Content,否则显示Caption
             if(string.IsNullOrEmpty(Content))
             {
-                str = Caption;
+                str = Caption ?? string.Empty;
             }
             else
             {
