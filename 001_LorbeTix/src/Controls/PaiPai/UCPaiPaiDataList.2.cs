@@ -48,8 +48,8 @@ namespace LorbeTix.Controls.PaiPai
             {
                 if (listSelectTrade.Count > 0)
                 {
-                    // e.Value is dereferenced without a null check.
-                    string value = e.Value.ToString();
+                    // A cleared cell gives a null value, read as "".
+                    string value = e.Value == null ? "" : e.Value.ToString();
                     string tag = "";
                     int flag = 2;
                     _CheckRowMianDan(gvOrder.GetRow(e.RowHandle) as TradeInfo, out tag);
@@ -60,7 +60,7 @@ namespace LorbeTix.Controls.PaiPai
                     if (listSelectTrade.Count > 1)
                     {
                         if (UIHelper.ShowMessage("是否将所有选中的订单指定面单更改为：\r\n                "
-                    + (string.IsNullOrEmpty(e.Value.ToString()) ? "【未指定】" : "【" + e.Value.ToString() + "】") + "\r\n请注意如果选中订单状态为【已打印】订单也会修改！\r\n"
+                    + (string.IsNullOrEmpty(value) ? "【未指定】" : "【" + value + "】") + "\r\n请注意如果选中订单状态为【已打印】订单也会修改！\r\n"
                     , "面单列自动填充", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                         {
                             for (int i = 0; i < listSelectTrade.Count; i++)
@@ -90,7 +90,7 @@ namespace LorbeTix.Controls.PaiPai
                     int flag = 2;
                     SetTipErrorInfo(e.RowHandle, colDlyBillNo, tag, flag);
 
-                    string txt = TextHelper.StringToDBC(e.Value.ToString());
+                    string txt = TextHelper.StringToDBC(e.Value == null ? "" : e.Value.ToString());
                     if (!string.IsNullOrEmpty(txt))
                     {
                         txt = txt.Trim();
@@ -101,8 +101,8 @@ namespace LorbeTix.Controls.PaiPai
                     {
                         // txt is already half-width, so this second conversion repeats the first
                         // one.
-                        listSelectTrade[0].DlyBillNo = TextHelper.StringToDBC(txt);
-                        tradeBll.Update(listSelectTrade);
+                        row.DlyBillNo = TextHelper.StringToDBC(txt);
+                        tradeBll.Update(row);
                         gvOrder.InvalidateRowIndicator(e.RowHandle);
                         // DoEvents lets the row indicator repaint before returning.
                         Application.DoEvents();
@@ -141,9 +141,13 @@ namespace LorbeTix.Controls.PaiPai
                     }
                     //快递单号联想
                     FrmDlyBillNoRemaind remaind = new FrmDlyBillNoRemaind(thinkNo);
-                    // Cancelling the dialog ends the handler without saving the selection.
+                    // Cancelling the dialog saves only the edited row and ends the handler.
                     if (remaind.ShowDialog() == DialogResult.Cancel)
                     {
+                        if (row != null)
+                        {
+                            tradeBll.Update(row);
+                        }
                         return;
                     }
                     //存在当前行
