@@ -85,6 +85,7 @@ namespace LorbeTix.Controls.PaiPai
 
                 // This runs after binding because the validation reads row handles and the row
                 // count from the grid's new data.
+                this._totalRowCount = -1;
                 CheckRowErrors();
                 _listTradeColumns.FitColumnsByConfig();
                 _listOrderColumns.FitColumnsByConfig();
@@ -237,8 +238,10 @@ namespace LorbeTix.Controls.PaiPai
 
         private void gvOrder_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
+            bool tipLocked = false;
             try
             {
+                if (!(tipLocked = Monitor.TryEnter(this._tipErrorInfo))) return;
                 // _tipErrorInfo is keyed by row handle and then by column Name, so marks follow
                 // the visual row position, not the TradeInfo object. Any exception is only logged,
                 // so a bad image index or a concurrent change to the dictionary never breaks
@@ -262,6 +265,10 @@ namespace LorbeTix.Controls.PaiPai
             catch (System.Exception ex)
             {
                 Logger.Error("gvOrder_CustomDrawCell:" + ex.ToString());
+            }
+            finally
+            {
+                if (tipLocked) Monitor.Exit(this._tipErrorInfo);
             }
         }
 
@@ -291,21 +298,29 @@ namespace LorbeTix.Controls.PaiPai
         private void gvOrder_CustomDrawRowIndicator(object sender, RowIndicatorCustomDrawEventArgs e)
         {
             //当前行，数据不完整，增加！ICON图标
-            if (e.RowHandle > -1 && this._tipErrorInfo.ContainsKey(e.RowHandle))
+            if (!Monitor.TryEnter(this._tipErrorInfo)) return;
+            try
             {
-                Dictionary<string, ErrorInfo> errorInfos = this._tipErrorInfo[e.RowHandle];
-                // A row whose only mark is on the waybill form column gets no warning icon in the
-                // indicator; that mark still shows in its own cell.
-                if (errorInfos.Count == 1 && errorInfos.ContainsKey(colDlyForm.Name))
+                if (e.RowHandle > -1 && this._tipErrorInfo.ContainsKey(e.RowHandle))
                 {
-                    return;
-                }
+                    Dictionary<string, ErrorInfo> errorInfos = this._tipErrorInfo[e.RowHandle];
+                    // A row whose only mark is on the waybill form column gets no warning icon in the
+                    // indicator; that mark still shows in its own cell.
+                    if (errorInfos.Count == 1 && errorInfos.ContainsKey(colDlyForm.Name))
+                    {
+                        return;
+                    }
 
-                Rectangle r = e.Bounds;
-                Rectangle imgRect = new Rectangle(r.X + 2, r.Y + (r.Height - 12) / 2, 12, 12);
-                e.Painter.DrawObject(e.Info);
-                e.Graphics.DrawImage(global::LorbeTix.Properties.Resources.Warning, imgRect);
-                e.Handled = true;
+                    Rectangle r = e.Bounds;
+                    Rectangle imgRect = new Rectangle(r.X + 2, r.Y + (r.Height - 12) / 2, 12, 12);
+                    e.Painter.DrawObject(e.Info);
+                    e.Graphics.DrawImage(global::LorbeTix.Properties.Resources.Warning, imgRect);
+                    e.Handled = true;
+                }
+            }
+            finally
+            {
+                Monitor.Exit(this._tipErrorInfo);
             }
         }
 
@@ -377,14 +392,15 @@ namespace LorbeTix.Controls.PaiPai
             if (t_CheckRowErrors != null)
             {
                 t_CheckRowErrors.Abort();
+                t_CheckRowErrors.Join();
+                lock (_tipErrorInfo) _tipErrorInfo.Clear();
                 t_CheckRowErrors = null;
             }
 
             ThreadStart threadStart = delegate()
             {
-                // The lock serialises the clear-and-rebuild of _tipErrorInfo, but the paint and
-                // tooltip handlers read the dictionary without taking it, so they may see it
-                // part-built while this runs.
+                // The lock serialises the clear-and-rebuild of _tipErrorInfo; the paint and
+                // tooltip handlers take it too and skip the marks while this runs.
                 lock (_tipErrorInfo)
                 {
                     #region 清空Tip信息
@@ -547,6 +563,8 @@ namespace LorbeTix.Controls.PaiPai
         {
             // An empty message clears that column's mark, and the row entry is removed once it has
             // no marks left, so ContainsKey(rowHandle) means the row has at least one problem.
+            // Edits on the UI thread take the same lock as the background validation pass.
+            lock (_tipErrorInfo)
             if (msg != "")
             {
                 if (!_tipErrorInfo.ContainsKey(rowHandle))
@@ -592,7 +610,8 @@ namespace LorbeTix.Controls.PaiPai
             //示例：检查当前位置处的cell
             GridHitInfo gridHitInfo = view.CalcHitInfo(e.ControlMousePosition);
             int imgIndex = -1;
-            if (gridHitInfo.RowHandle >= 0)
+            if (gridHitInfo.RowHandle >= 0 && Monitor.TryEnter(this._tipErrorInfo))
+            try
             {
                 // The tooltip object key combines hit type and row handle, so the tooltip is
                 // rebuilt when the cursor moves to another row or from the indicator into a cell.
@@ -670,6 +689,10 @@ namespace LorbeTix.Controls.PaiPai
                         }
                     }
                 }
+            }
+            finally
+            {
+                Monitor.Exit(this._tipErrorInfo);
             }
 
             if (info != null)
