@@ -196,6 +196,12 @@ namespace LorbeTix.Controls.PaiPai
             _reachableListIden = newIden;
             lblReachablePopup.Text = string.Format("双击行选中。 地址：{0} {1} {2} {3} ", tradeInfo.ReceiverState, tradeInfo.ReceiverCity, tradeInfo.ReceiverDistrict, tradeInfo.ReceiverAddress);
             LoginInfo seller = Biz.UserService.LoginUsers.Get(tradeInfo.ShopType, tradeInfo.ShopIdent);
+            if (seller == null)
+            {
+                _reachableListIden = null;
+                gcReachablePopup.DataSource = null;
+                return;
+            }
             long regionId = LorbeTix.Biz.TBDownOrderApi.GetRegionId(seller.ShopState, seller.ShopCity, seller.ShopDistrict);
             Reachable reachableBll = new Reachable();
             // Reliability rows for the seller's region paired with the recipient's region.
