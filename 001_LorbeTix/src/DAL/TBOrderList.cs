@@ -432,6 +432,7 @@ namespace LorbeTix.DAL
             catch (Exception ex)
             {
                 Logger.Error(ex.ToString());
+                throw ex;
             }
         }
 
@@ -558,6 +559,7 @@ namespace LorbeTix.DAL
             catch (Exception ex)
             {
                 Logger.Error(ex.ToString());
+                throw ex;
             }
         }
         /// <summary>
