@@ -61,31 +61,24 @@ namespace LorbeTix.Data
         /// <returns></returns>
         public List<string> SearchBlackWords(string content)
         {
-            // Walks one node per character and returns each found word once, in the order first
+            // Walks the tree from each start character and returns each found word once, in the order first
             // found, e.g. with "ab" in the tree, "xabyab" gives ["ab"]. Null content throws.
             List<string> retval = new List<string>();
             char[] chs = content.ToCharArray();
             BlackWordsNode node = this.root;
             for (int i = 0; i < chs.Length; i++)
             {
-                if (node.NextNode.ContainsKey(chs[i]))
+                node = this.root;
+                for (int j = i; j < chs.Length && node.NextNode.ContainsKey(chs[j]); j++)
                 {
-                    node = node.NextNode[chs[i]];
-                }
-                else if (root.NextNode.ContainsKey(chs[i]))
-                {                    
-                    node = root.NextNode[chs[i]];
-                }
-                else
-                {
-                    node = root;
-                }              
+                    node = node.NextNode[chs[j]];
 
-                if (node.IsWord)
-                {
-                    if (!retval.Contains(node.Word))
+                    if (node.IsWord)
                     {
-                        retval.Add(node.Word);
+                        if (!retval.Contains(node.Word))
+                        {
+                            retval.Add(node.Word);
+                        }
                     }
                 }
             }
