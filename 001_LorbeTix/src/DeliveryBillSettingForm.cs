@@ -24,6 +24,10 @@ namespace LorbeTix
         Garroren.Model.DeliveryBillSettingInfo deliveryBillSettingInfo = null;
 
         LorbeTix.Data.LoginInfo loginInfo = null;
+        /// <summary>
+        /// Custom slip files backed up to ".tmp" in this dialog session; a later copy keeps the first backup.
+        /// </summary>
+        List<string> backupFiles = new List<string>();
 
 		/// <summary>
 		/// 构造函数
@@ -147,10 +151,11 @@ namespace LorbeTix
                     string otherShopXMLFileName = LorbeTix.Biz.ReportConfig.GetCustomizeShipReportFile(this.loginInfo);
                     try
                     {
-                        if (File.Exists(xmlFileName))
+                        if (File.Exists(xmlFileName) && !backupFiles.Contains(xmlFileName))
                         {
                             string tmpFileName = xmlFileName + ".tmp";
                             File.Copy(xmlFileName, tmpFileName, true);
+                            backupFiles.Add(xmlFileName);
                         }
                         // A failure in either copy is only logged, and the dialog goes on loading
                         // the remaining settings.
