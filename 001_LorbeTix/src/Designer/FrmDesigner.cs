@@ -542,7 +542,7 @@ namespace LorbeTix.Designer
                     string destBackPic = Path.Combine(SysConfig.WebRootPath, "bpic\\" + Path.GetFileName(this.dlyDesigner.BackPictureFile));
                     // A file already in bpic with the same name is left as is, and the template
                     // then points at that file.
-                    if (!File.Exists(destBackPic))
+                    if (File.Exists(this.dlyDesigner.BackPictureFile) && !File.Exists(destBackPic))
                     {
                         File.Copy(this.dlyDesigner.BackPictureFile, destBackPic, true);
                     }
