@@ -52,6 +52,8 @@ namespace LorbeTix.Designer
         public string FontFamily { get; set; }
         public TextAlign Align { get; set; }
 
+        private readonly HashSet<string> _touchedItems = new HashSet<string>();
+
         private void pictureEdit_Click(object sender, EventArgs e)
         {
             var pictureEdit = sender as DevExpress.XtraEditors.PictureEdit;
@@ -61,6 +63,7 @@ namespace LorbeTix.Designer
                 // on, so both must use the same color or every click reads as "off".
                 var isSelected = pictureEdit.Properties.Appearance.BackColor == System.Drawing.Color.Orange;
                 var isChecked = !isSelected;
+                _touchedItems.Add(pictureEdit.Name);
                 // This dispatches on the control's Name string, so renaming a picture box in the
                 // designer silently drops its case.
                 switch (pictureEdit.Name)
@@ -179,12 +182,16 @@ namespace LorbeTix.Designer
                 {
                     labelItem.Height = Convert.ToInt32(txtHeight.Value);
                 }
-                // Unlike the boxes above, the style flags and alignment are written to every item
-                // whatever the selection count.
-                labelItem.IsBold = IsBold;
-                labelItem.IsItalic = IsItalic;
-                labelItem.IsUnderLine = IsUnderLine;
-                labelItem.Align = Align;
+                // Like the boxes above, a style flag or the alignment is written only once its
+                // button has been clicked.
+                if (_touchedItems.Contains("picBold"))
+                    labelItem.IsBold = IsBold;
+                if (_touchedItems.Contains("picItalic"))
+                    labelItem.IsItalic = IsItalic;
+                if (_touchedItems.Contains("picUnderLine"))
+                    labelItem.IsUnderLine = IsUnderLine;
+                if (_touchedItems.Contains("picLeft") || _touchedItems.Contains("picCenter") || _touchedItems.Contains("picRight"))
+                    labelItem.Align = Align;
             }
             // Setting DialogResult closes a dialog shown with ShowDialog. Cancel just closes it,
             // so the caller sees Cancel.
