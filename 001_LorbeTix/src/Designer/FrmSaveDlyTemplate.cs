@@ -82,9 +82,10 @@ namespace LorbeTix.Designer
             {
                 // The "Sys_" prefix is cut before showing the name, since OK rejects any name that
                 // starts with it.
-                if (InputTemplateName.StartsWith("Sys_", StringComparison.OrdinalIgnoreCase)) { InputTemplateName = InputTemplateName.Substring(4); }
+                string shownName = InputTemplateName;
+                if (shownName.StartsWith("Sys_", StringComparison.OrdinalIgnoreCase)) { shownName = shownName.Substring(4); }
 
-                txtName.Text = InputTemplateName;
+                txtName.Text = shownName;
 
                 //查看模式时，文本框不能修改
                 if (_actionType == ActionType.View)
@@ -120,8 +121,8 @@ namespace LorbeTix.Designer
             else
             {
                 // The scan runs for a new template or a renamed one, so saving an unchanged name
-                // over its own file asks nothing.
-                if (_actionType == ActionType.Add || InputTemplateName != txtName.Text)
+                // over its own file asks nothing. View saves no file, so it never scans.
+                if (_actionType == ActionType.Add || (_actionType != ActionType.View && InputTemplateName != txtName.Text))
                 {
                     string templateFilePhysicalDir = SysConfig.TemplateFilePath;
                     DirectoryInfo templateFileDirInfo = new DirectoryInfo(templateFilePhysicalDir);
