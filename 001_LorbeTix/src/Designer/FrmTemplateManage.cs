@@ -236,7 +236,24 @@ namespace LorbeTix.Designer
                 dlg.FileName = "淘打快递单模板备份";
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    ZipFiles(templateList, dlg.FileName);
+                    try
+                    {
+                        ZipFiles(templateList, dlg.FileName);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Error(ex.ToString());
+                        try
+                        {
+                            File.Delete(dlg.FileName);
+                        }
+                        catch (Exception delEx)
+                        {
+                            Logger.Error(delEx.ToString());
+                        }
+                        UIHelper.ShowMessage(string.Format("导出快递单模板时出错：\r\n{0}", ex.Message), "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     // The backup is written before this question is asked. Declining only skips
                     // opening Explorer with the file selected.
