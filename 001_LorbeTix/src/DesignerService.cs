@@ -46,7 +46,7 @@ namespace LorbeTix
                 // StringBuilder and not a string.
                 StringBuilder cmdLine = new StringBuilder(1000);
 
-                cmdLine.Append(Path.Combine(Application.StartupPath, "FXDesigner.exe"));
+                cmdLine.Append('"').Append(Path.Combine(Application.StartupPath, "FXDesigner.exe")).Append('"');
 
                 NativeHelper.STARTUPINFO si = new NativeHelper.STARTUPINFO();
                 NativeHelper.PROCESS_INFORMATION pi = new NativeHelper.PROCESS_INFORMATION();
