@@ -68,11 +68,11 @@ namespace LorbeTix
 
         private void Search()
         {
-            // Both bounds are cut to midnight and written as "yyyy-MM-dd 00:00:00" for the filter
-            // text.
+            // The start is cut to midnight and the end is written as the last second of its day
+            // ("yyyy-MM-dd 23:59:59") for the filter text.
             String sql = string.Format("[CreateTime] BETWEEN '{0}' AND '{1}'",
               this.dtFromDate.DateTime.Date.ToString("yyyy-MM-dd HH:mm:ss"),
-                this.dtToDate.DateTime.Date.ToString("yyyy-MM-dd HH:mm:ss"));
+                this.dtToDate.DateTime.Date.ToString("yyyy-MM-dd 23:59:59"));
 
             Garroren.BLL.TradeHistory BLL = new Garroren.BLL.TradeHistory();
             DataTable dt = BLL.GetTradeHistroyDataTable(_shopIdent, _shopType, sql);
