@@ -263,8 +263,7 @@ namespace LorbeTix
         private void DoDelivery(object objDlyInfoList)
         {
             // This flag makes FormClosing refuse to close the window. It is cleared before the SMS
-            // step, so the window can be closed while the SMS prompts and dialogs are still
-            // showing.
+            // step, whose prompts and dialogs run on the UI thread.
             _isProcessing = true;
             _dlySuccCount = 0;
             _dlyFailCount = 0;
@@ -359,7 +358,14 @@ namespace LorbeTix
                 Invoke(new ThreadStart(delegate { proBarDly.PerformStep(); }));
                 // Each order is saved whether it passed or failed. ShipStatus is 1 for shipped and
                 // 3 for failed.
-                _bllTrade.Update(tradeInfo);
+                try
+                {
+                    _bllTrade.Update(tradeInfo);
+                }
+                catch (Exception ex)
+                {
+                    WriteLog("订单 " + tradeInfo.TradeNo + " " + ex.Message);
+                }
             }
 
             SetOrderStatusText("全部订单发货并校验完成");
@@ -368,6 +374,7 @@ namespace LorbeTix
             _isProcessing = false;
 
             // 发货成功后发送短信
+            Invoke(new ThreadStart(delegate {
             if (checkSendMessage.Checked)
             {
                 //判断签名是否正确
@@ -404,8 +411,8 @@ namespace LorbeTix
                         UIHelper.ShowMessage("获取短信数量失败，请联系技术支持！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    // An inactive account shows the activation dialog but does not return, so
-                    // sending continues with the smsInfo already fetched.
+                    // An inactive account shows the activation dialog; only an activation that
+                    // succeeds goes on to sending.
                     if (!smsInfo.IsActive)
                     {
                         UIHelper.ShowMessage("您的短信账号尚未激活，请立即激活！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -415,6 +422,10 @@ namespace LorbeTix
                         {
                             //刷新短信数
                             FrmMain.Instance.GetSMSNum();
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     else if (!string.IsNullOrEmpty(errorMsg))
@@ -446,6 +457,7 @@ namespace LorbeTix
 
             }
 
+            }));
             #endregion
         }
 
