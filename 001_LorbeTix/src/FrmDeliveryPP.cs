@@ -406,7 +406,15 @@ namespace LorbeTix
                 #region 监测当前订单状态
                 this.SetOrderStatusText(string.Format("订单【{0}】正在校验发货状态...", tradeInfo.TradeNo));
                 string statusDesc = "";
-                Deal dealTmp = PPTradeReptileApi.GetTradeFullInfo(LoginInfo, tradeInfo.TradeNo, false);
+                Deal dealTmp = null;
+                try
+                {
+                    dealTmp = PPTradeReptileApi.GetTradeFullInfo(LoginInfo, tradeInfo.TradeNo, false);
+                }
+                catch (Exception ex)
+                {
+                    this.WriteLog("订单 " + tradeInfo.TradeNo + " " + ex.Message);
+                }
                 if (dealTmp != null)
                 {
                     // Success is decided by the order state re-read from the platform, not by the
@@ -453,7 +461,14 @@ namespace LorbeTix
                 base.Invoke(singleThreadHandler);
 
                 //更新订单状态为已发货
-                _bllTrade.Update(tradeInfo);
+                try
+                {
+                    _bllTrade.Update(tradeInfo);
+                }
+                catch (Exception ex)
+                {
+                    this.WriteLog("订单 " + tradeInfo.TradeNo + " " + ex.Message);
+                }
             }
 
             this.SetOrderStatusText("全部订单发货并校验完成");
@@ -475,6 +490,9 @@ namespace LorbeTix
             this._isProcessing = false;
 
             #region 短信发送
+            // Dialogs and message boxes run on the UI thread.
+            ThreadStart smsHandler = delegate()
+            {
             if (checkSendMessage.Checked)
             {
                 // Returning here or below skips only the SMS step. Shipments, trade updates and
@@ -514,8 +532,8 @@ namespace LorbeTix
                         return;
                     }
 
-                    // After the activation dialog, processing goes on to the balance check rather
-                    // than returning.
+                    // After an activation that succeeds, processing goes on to the balance check;
+                    // otherwise it returns.
                     if (!smsPassport.IsActive)
                     {
                         UIHelper.ShowMessage("您的短信账号尚未激活，请立即激活！", "提示", MessageBoxButtons.OK,
@@ -527,6 +545,10 @@ namespace LorbeTix
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             FrmMain.Instance.GetSMSNum();
+                        }
+                        else
+                        {
+                            return;
                         }
                     }
                     else if (!string.IsNullOrEmpty(error))
@@ -556,6 +578,8 @@ namespace LorbeTix
                 }
                 #endregion
             }
+            };
+            base.Invoke(smsHandler);
         }
 
         #endregion 核心处理函数
