@@ -459,18 +459,25 @@ namespace LorbeTix
 
                 // The marketplace is asked for the shipping record so the result can be confirmed
                 // independently of the resend response.
-                LogisticsOrdersGetRequest req = new LogisticsOrdersGetRequest();
-                req.Fields = "order_code,out_sid,company_name";
-                req.Tid = long.Parse(trade.TradeNo);
-
-                LogisticsOrdersGetResponse rsp = TBApi.TopXmlClient.Execute(req, LoginInfo.SessionKey);
-
-                if (!rsp.IsError && rsp.Shippings.Count > 0)
+                try
                 {
-                    dlyBillNo = rsp.Shippings[0].OutSid ?? "";
-                    string dlyCorpCode = rsp.Shippings[0].CompanyName;
+                    LogisticsOrdersGetRequest req = new LogisticsOrdersGetRequest();
+                    req.Fields = "order_code,out_sid,company_name";
+                    req.Tid = long.Parse(trade.TradeNo);
 
-                    trade.CodId = rsp.Shippings[0].OrderCode ?? "";
+                    LogisticsOrdersGetResponse rsp = TBApi.TopXmlClient.Execute(req, LoginInfo.SessionKey);
+
+                    if (!rsp.IsError && rsp.Shippings != null && rsp.Shippings.Count > 0)
+                    {
+                        dlyBillNo = rsp.Shippings[0].OutSid ?? "";
+                        string dlyCorpCode = rsp.Shippings[0].CompanyName;
+
+                        trade.CodId = rsp.Shippings[0].OrderCode ?? "";
+                    }
+                }
+                catch (Exception ex)
+                {
+                    WriteLog("订单" + trade.TradeNo + " " + ex.Message + " 校验发货状态失败");
                 }
 
                 // A matching bill number marks the order successful even when Dly2TB returned
@@ -519,16 +526,24 @@ namespace LorbeTix
 
                 // Only orders that reached the check are saved. The three early `continue` paths
                 // above skip this call.
-                _bllTrade.Update(trade);
+                try
+                {
+                    _bllTrade.Update(trade);
+                }
+                catch (Exception ex)
+                {
+                    WriteLog("订单" + trade.TradeNo + " " + ex.Message);
+                }
             }
 
             //处理结束
             SetOrderStatusText("全部订单修改物流公司和运单号并校验完成");
             WriteLog("结束批量发货");
-            // The flag is cleared before the SMS step, so the window can be closed while the SMS
-            // prompts are still showing. Those prompts run from this background thread.
+            // The flag is cleared before the SMS step. Its prompts and dialogs run on the UI
+            // thread.
             _isProcessing = false;
             //短信发送
+            Invoke(new ThreadStart(delegate {
             if (checkSendMessage.Checked)
             {
                 // `temp` was loaded in btnOK_Click only when the checkbox was ticked. The checkbox
@@ -563,6 +578,8 @@ namespace LorbeTix
                         frm.StartPosition = FormStartPosition.CenterScreen;
                         if (frm.ShowDialog() == DialogResult.OK)
                             FrmMain.Instance.GetSMSNum();
+                        else
+                            return;
                     }
                     else if (!string.IsNullOrEmpty(error))
                     {
@@ -585,6 +602,7 @@ namespace LorbeTix
                     frms.ShowDialog();
                 }
             }
+            }));
 
         }
 
