@@ -57,17 +57,18 @@ namespace LorbeTix
 
                 Rules bll = new Rules();
 
-                Version appVersion = new Version(Application.ProductVersion);
                 string connPass = Security.DecryptDES("<ENCRYPTED_OLD_DB_PASSPHRASE>");
 
                 string connString = string.Format("Data Source={0};PassWord={1};useUnicode=true;characterEncoding=UTF-8;", dbFilePath, connPass);
-                //V2.5.0.5之前的版本数据库未设置密码
-                if (appVersion < new Version("2.5.0.5"))
-                {
-                    connString = string.Format("Data Source={0};useUnicode=true;characterEncoding=UTF-8;", dbFilePath);
-                }
-
+                // GetList logs a failed read and returns null, so a null list means the password
+                // did not open the file.
                 List<RulesInfo> rules = bll.GetList(connString);
+                if (rules == null)
+                {
+                    //V2.5.0.5之前的版本数据库未设置密码
+                    connString = string.Format("Data Source={0};useUnicode=true;characterEncoding=UTF-8;", dbFilePath);
+                    rules = bll.GetList(connString);
+                }
                 if (rules == null || rules.Count == 0)
                 {
                     SetStatusText("未检索到可导入的省市区默认快递规则。");
@@ -131,12 +132,21 @@ namespace LorbeTix
             catch (Exception ex)
             {
                 // Any exception stops the loop at the failing rule and reports only its message.
-                this.Invoke((ThreadStart)delegate()
+                try
                 {
-                    UIHelper.ShowMessage(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.btnOK.Enabled = true;
-                    this.btnClose.Enabled = true;
-                });
+                    this.Invoke((ThreadStart)delegate()
+                    {
+                        UIHelper.ShowMessage(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.btnOK.Enabled = true;
+                        this.btnClose.Enabled = true;
+                    });
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
