@@ -40,7 +40,7 @@ namespace LorbeTix
         private System.Text.Encoding enc = System.Text.Encoding.GetEncoding("gb2312");
         private char[] separator = new char[] { ',' };
         /// <summary>
-        /// Removes one quote at each end of a field. Fields are split on every comma before this,
+        /// Removes one quote at each end of a field. Fields are split on commas outside quotes before this,
         /// and doubled quotes are collapsed afterwards.
         /// </summary>
         private Regex regA = new Regex("^\"|\"$", RegexOptions.None);
@@ -55,6 +55,7 @@ namespace LorbeTix
         private int orderCount = 0;
         private int detailCount = 0;
         private int closeCount = 0;
+        private int finishReported = 0;
         /// <summary>
         /// Order page info keyed by order number, filled on demand and kept for the life of the
         /// form.
@@ -319,11 +320,13 @@ namespace LorbeTix
             // The order and detail imports run on two background threads at the same time. Each
             // one ends by calling ImportFinish, and only the call made after both flags are clear
             // reports completion.
+            orderImporting = _orderFile.Length > 0;
             new Thread(threadOrder).Start(_orderFile);
 
             //开始导子订单
             if (OrderStatus != "DROP")
             {
+                detailImporting = _detailFile.Length > 0;
                 ParameterizedThreadStart threadDetail = new ParameterizedThreadStart(ImportDetail);
                 new Thread(threadDetail).Start(_detailFile);
             }
@@ -409,7 +412,7 @@ namespace LorbeTix
                         foreach (string content in lineList)
                         {
                             OrderItemInfo itemInfo = new OrderItemInfo();
-                            string[] items = content.Split(separator);
+                            string[] items = SplitCsvLine(content);
                             for (int i = 0; i < items.Length; i++)
                             {
                                 string field = items[i];
@@ -671,7 +674,7 @@ namespace LorbeTix
                             // stored.
                             info.Visible = true;
 
-                            string[] items = content.Split(separator);
+                            string[] items = SplitCsvLine(content);
                             for (int i = 0; i < items.Length; i++)
                             {
                                 string field = items[i];
@@ -1058,7 +1061,7 @@ namespace LorbeTix
         {
             ThreadStart threadAction = null;
             //完成
-            if (!IsImporting)
+            if (!IsImporting && Interlocked.Exchange(ref finishReported, 1) == 0)
             {
                 if (IsDownload)
                 {
@@ -1129,6 +1132,27 @@ namespace LorbeTix
                 // flags are already clear.
                 this.DialogResult = DialogResult.OK;
             }
+        }
+
+        private string[] SplitCsvLine(string line)
+        {
+            List<string> fields = new List<string>();
+            bool inQuotes = false;
+            int start = 0;
+            for (int i = 0; i < line.Length; i++)
+            {
+                if (line[i] == '"')
+                {
+                    inQuotes = !inQuotes;
+                }
+                else if (line[i] == ',' && !inQuotes)
+                {
+                    fields.Add(line.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            fields.Add(line.Substring(start));
+            return fields.ToArray();
         }
 
         /// <summary>
