@@ -52,6 +52,7 @@ namespace LorbeTix
 
         bool orderImporting = false; //是否正在导入订单
         bool detailImporting = false;//是否正在导入宝贝
+        int finishReported = 0;//是否已提示完成
 
         /// <summary>
         /// Both CSV exports are read as GB2312, for the header check and for the import.
@@ -345,12 +346,14 @@ namespace LorbeTix
             // Orders and items are read on two separate threads. Each one touches controls only
             // through Invoke, and whichever ends last shows the summary.
             ParameterizedThreadStart pts = new ParameterizedThreadStart(ImportOrders);
+            orderImporting = _orderFile.Length > 0;
             new Thread(pts).Start(_orderFile);
             // For "DROP" no item thread starts, so detailImporting stays false and the order
             // thread alone triggers the summary.
             if (OrderStatus != "DROP")
             {
                 pts = new ParameterizedThreadStart(ImportDetail);
+                detailImporting = _detailFile.Length > 0;
                 new Thread(pts).Start(_detailFile);
             }
         }
@@ -438,7 +441,7 @@ namespace LorbeTix
                         {
                             OrderItemInfo itemInfo = new OrderItemInfo();
 
-                            string[] cells = lineContent.Split(separator);
+                            string[] cells = SplitCsvLine(lineContent);
                             for (int i = 0; i < cells.Length; i++)
                             {
                                 string tempStr = cells[i];
@@ -694,7 +697,7 @@ namespace LorbeTix
                             TBOrderInfo orderInfo = new TBOrderInfo();
                             orderInfo.Visible = true;
 
-                            string[] cells = lineContent.Split(separator);
+                            string[] cells = SplitCsvLine(lineContent);
 
                             //去掉双引号
                             for (int i = 0; i < cells.Length; i++)
@@ -1049,7 +1052,7 @@ namespace LorbeTix
             // Both threads call this method. Only the call made when neither flag is set anymore
             // shows the summary and sets DialogResult, which closes the dialog; FormClosing lets
             // it through because nothing is importing.
-            if (!IsImporting)
+            if (!IsImporting && Interlocked.Exchange(ref finishReported, 1) == 0)
             {
                 ThreadStart ts;
                 ts = delegate
@@ -1107,6 +1110,34 @@ namespace LorbeTix
             {
                 return orderImporting || detailImporting;
             }
+        }
+
+        /// <summary>
+        /// 按逗号拆分CSV行，双引号内的逗号不拆分，引号保留
+        /// </summary>
+        private string[] SplitCsvLine(string line)
+        {
+            List<string> cellList = new List<string>();
+            StringBuilder sb = new StringBuilder();
+            bool inQuotes = false;
+            foreach (char c in line)
+            {
+                if (c == '"')
+                {
+                    inQuotes = !inQuotes;
+                }
+                if (c == separator[0] && !inQuotes)
+                {
+                    cellList.Add(sb.ToString());
+                    sb.Length = 0;
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            cellList.Add(sb.ToString());
+            return cellList.ToArray();
         }
 
         /// <summary>
