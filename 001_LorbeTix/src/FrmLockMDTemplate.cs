@@ -438,9 +438,9 @@ namespace LorbeTix
             {
                 return;
             }
-            // Compares against the placeholder's display text, so this text and the text added in
+            // Compares against the placeholder's value, so this value and the value added in
             // the Load handler must stay the same.
-            if (this.gvBandPrinter.FocusedColumn == this.DlyCorpId && e.Value.ToString() == "点击选择发货物流")
+            if (this.gvBandPrinter.FocusedColumn == this.DlyCorpId && Convert.ToString(e.Value) == "-1")
             {
                 e.ErrorText = "请选择一个物流公司。";
                 e.Valid = false;
