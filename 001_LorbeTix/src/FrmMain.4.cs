@@ -184,7 +184,7 @@ namespace LorbeTix
                     filter = string.IsNullOrEmpty(strWhere) ? null : string.Format("1 = 1 and {0}", strWhere);
                     if (status.Equals("ALLSearch") && !string.IsNullOrEmpty(strFilter))
                     {
-                        filter = string.Format("{0} And {1}", filter, strFilter);
+                        filter = string.IsNullOrEmpty(filter) ? strFilter : string.Format("{0} And {1}", filter, strFilter);
                     }
                     tradeList = tradeBll.GetModelList(filter);
                 }
