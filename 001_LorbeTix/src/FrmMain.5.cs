@@ -481,6 +481,10 @@ namespace LorbeTix
                         frmRE = (FrmRegEnterpriseByMobile)form;
                         frmRE.Focus();
                         frmRE.Activate();
+                        if (frmRE.Visible)
+                        {
+                            return;
+                        }
                         break;
                     }
                 }
@@ -489,7 +493,7 @@ namespace LorbeTix
                 {
                     frmRE = new FrmRegEnterpriseByMobile();
                 }
-                // The using block disposes the dialog when it closes, so a reused open instance is
+                // The using block disposes the dialog when it closes, so a reused hidden instance is
                 // disposed as well and is created again on the next call.
                 using (FrmRegEnterpriseByMobile frm = frmRE)
                 {
