@@ -717,6 +717,7 @@ namespace LorbeTix
             // Sets the flag first so the label print handler treats this run as "print and ship";
             // sender and e are not used there.
             barButtondeliveryPrinter_ItemClick(null, null);
+            kdandfhflag = false;
         }
 
         /// <summary>
