@@ -31,7 +31,7 @@ namespace LorbeTix
             this.lblGroupName.Text = BuyerGroupEntity.GroupName;
             //订单和买家会员取买家所属店铺(订单有可能与买家会员的发送旺旺不一致)
             ShopInfo shop = UserService.LoginUsers.Get(BuyerGroupEntity.ShopType, BuyerGroupEntity.ShopIdent);
-            this.lblShopName.Text = shop.ToString();
+            this.lblShopName.Text = shop == null ? "" : shop.ToString();
 
             int selectedCount = BuyerList.Count;
 
