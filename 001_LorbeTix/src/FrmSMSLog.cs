@@ -125,6 +125,7 @@ namespace LorbeTix {
                     if (isSendSucess) {
                         List<SMSentInfo> _items = gcSMSLog.DataSource as List<SMSentInfo>;
                         foreach (SMSentInfo info in listSendInfo) {
+                            if (!Helper.TextHelper.ValidateMobileSMS(info.RecMobile)) continue;
                             List<SMSentTradeInfo> listInfo = smSentTradeBll.GetBy(info.SendId);
                             int keyVal = info.SendId;
                             // Clone so the original log row stays as it was. The copy is stored as
@@ -205,6 +206,7 @@ namespace LorbeTix {
             // The count and the ad lookup run off the UI thread so the form loads without waiting.
             // The panel stays hidden unless more than 500 orders are unshipped.
             System.Threading.ThreadStart action = new System.Threading.ThreadStart(() => {
+                try {
                 SaasStat saasStatBll = new SaasStat();
                 long tradesCount = saasStatBll.GetNoSendTradesCount();
                 if (tradesCount > 500) {
@@ -225,6 +227,9 @@ namespace LorbeTix {
                         this.lnkFeiChangFH.Text = this.lnkFeiChangFH.Text.Replace("*TradeCount*", tradesCount.ToString());
                         this.pnlFeiChangFH.Visible = true;
                     }));
+                }
+                } catch (Exception) {
+                    // The form may already be closed or the lookup may fail; the panel then stays hidden.
                 }
             });
 
