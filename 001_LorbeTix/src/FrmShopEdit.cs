@@ -159,7 +159,7 @@ namespace LorbeTix
                         }
                         else
                         {
-                            if (item.Code.Equals(ShopInfo.ShopType, StringComparison.OrdinalIgnoreCase))
+                            if (item.Code.Equals(ShopInfo != null ? ShopInfo.ShopType : ShopType, StringComparison.OrdinalIgnoreCase))
                             {
                                 cmbShopType.SelectedItem = item;
                                 break;
