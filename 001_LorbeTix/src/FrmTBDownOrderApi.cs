@@ -381,10 +381,17 @@ namespace LorbeTix
                 req.Type = this.OrderType;
                 req.Status = status;
                 TradesSoldGetResponse response = TBApi.TopXmlClient.Execute(req, UserService.CurrentShop.SessionKey);
+                if (response.IsError)
+                {
+                    throw new Exception(response.ErrMsg);
+                }
 
                 lock (_tradeList)
                 {
-                    _tradeList.AddRange(response.Trades);
+                    if (response.Trades != null)
+                    {
+                        _tradeList.AddRange(response.Trades);
+                    }
                 }
 
                 //每一步只累计一次总下载数
@@ -597,7 +604,7 @@ namespace LorbeTix
                     {
                         remark += string.Format("卖家调价:{0}", trade.AdjustFee);//订单价格变动小于0就是优惠，大于0就是手续费或者物流费等，一般为正数
                     }
-                    foreach (PromotionDetail pd in trade.PromotionDetails)
+                    foreach (PromotionDetail pd in trade.PromotionDetails ?? new List<PromotionDetail>())
                     {
                         if (remark.Length > 0)
                         {
