@@ -281,9 +281,16 @@ namespace LorbeTix
                 reqTradesSoldGet.Type = this.OrderType;
 				reqTradesSoldGet.Status = status;
 				Top.Api.Response.TradesSoldGetResponse response = TBApi.TopXmlClient.Execute<Top.Api.Response.TradesSoldGetResponse>(reqTradesSoldGet, UserService.CurrentShop.SessionKey);
+				if (response.IsError)
+				{
+					throw new Exception(response.ErrMsg);
+				}
 				lock (this._tradeList)
 				{
-					this._tradeList.AddRange(response.Trades);
+					if (response.Trades != null)
+					{
+						this._tradeList.AddRange(response.Trades);
+					}
 				}
                 // Only the first page of each status adds TotalResults, so the total is counted
                 // once per step. _lastStep starts at 0 and _step at 1, which makes the very first
@@ -421,8 +428,8 @@ namespace LorbeTix
                     {
                         _bllOrder.DeleteByTradeId(trade1.TradeId);
                         _bllTrade.Delete(trade1.TradeId);
-                        return;
                     }
+                    return;
                 }
 				if (trade1 == null)
 				{
@@ -445,6 +452,10 @@ namespace LorbeTix
 				    var rspTradeFullinfoGet = TBApi.TopXmlClient.Execute(_reqTradeFullinfoGet, UserService.CurrentShop.SessionKey);
                 
 				    var fulledTrade = rspTradeFullinfoGet.Trade;
+				    if (fulledTrade == null)
+				    {
+				        throw new Exception(rspTradeFullinfoGet.ErrMsg);
+				    }
 				    trade = fulledTrade;
                 }
 				trade1.Visible = true;
