@@ -444,7 +444,7 @@ namespace LorbeTix.Helper
             string str = "";
             // Needs at least 12 characters. The first 11 are the base, and index 11 is the check
             // digit. For example, 123456789021 gives 123456789012.
-            string str1 = (Convert.ToUInt64(no.Substring(0, 11)) - 1).ToString();
+            string str1 = (Convert.ToUInt64(no.Substring(0, 11)) - 1).ToString().PadLeft(11, '0');
             str += str1;
             str += n5(str1.Substring(str1.Length - 2), no.Substring(11, 1), str1.Substring(str1.Length - 3, 1));
             return str;
