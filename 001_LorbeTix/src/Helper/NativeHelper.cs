@@ -145,7 +145,7 @@ namespace LorbeTix.Helper
             public Int32 cb;
             public String lpReserved;
             public String lpDesktop;
-            public Int32 lpTitle;
+            public String lpTitle;
             public Int32 dwX;
             public Int32 dwY;
             public Int32 dwXSize;
@@ -157,9 +157,9 @@ namespace LorbeTix.Helper
             /// <summary>
             /// Takes effect only when dwFlags includes the show-window flag.
             /// </summary>
-            public Int32 wShowWindow;
-            public Int32 cbReserved2;
-            public Byte lpReserved2;
+            public Int16 wShowWindow;
+            public Int16 cbReserved2;
+            public IntPtr lpReserved2;
             public IntPtr hStdInput;
             public IntPtr hStdOutput;
             public IntPtr hStdError;
