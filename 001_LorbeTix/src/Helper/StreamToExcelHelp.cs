@@ -6,8 +6,8 @@ using Garroren.Model;
 namespace LorbeTix.Helper
 {
   /// <summary>
-  /// Writes rules as CSV with no quoting, so a comma inside a field moves the following values into
-  /// the next columns.
+  /// Writes rules as CSV, quoting any field that contains a comma, quote or line break so values
+  /// stay in their own columns.
   /// </summary>
   public static class StreamToExcelHelp
   {
@@ -26,7 +26,7 @@ namespace LorbeTix.Helper
       string strCsvHeader = "";//表头
       string strCsvData = "";//数据
       string SignStr = ",";
-      // Any write error is swallowed; the caller gets a partial file and no exception.
+      // Any write error is passed on to the caller after the streams are closed.
       try
       {
         //写表头
@@ -36,8 +36,8 @@ namespace LorbeTix.Helper
         //写数据
         for (int i = 0; i < list.Count; i++)
         {
-          strCsvData = list[i].ProvinceName + SignStr + list[i].CityName + SignStr + list[i].AreaName + SignStr
-            + list[i].SurfaceName + SignStr + list[i].Priority + SignStr + list[i].NoSendAdd + SignStr + list[i].DeleteStatus;
+          strCsvData = CsvField(list[i].ProvinceName) + SignStr + CsvField(list[i].CityName) + SignStr + CsvField(list[i].AreaName) + SignStr
+            + CsvField(list[i].SurfaceName) + SignStr + CsvField(list[i].Priority) + SignStr + CsvField(list[i].NoSendAdd) + SignStr + CsvField(list[i].DeleteStatus);
           stw.WriteLine(strCsvData);
         }
         stw.Close();
@@ -45,6 +45,7 @@ namespace LorbeTix.Helper
       }
       catch
       {
+        throw;
       }
       finally
       {
@@ -53,6 +54,16 @@ namespace LorbeTix.Helper
         stw.Close();
         str.Close();
       }
+    }
+
+    private static string CsvField(object value)
+    {
+      string s = value == null ? "" : value.ToString();
+      if (s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
+      {
+        return "\"" + s.Replace("\"", "\"\"") + "\"";
+      }
+      return s;
     }
   }
 }
