@@ -247,7 +247,7 @@ namespace LorbeTix.Helper
             if (control != null && control.InvokeRequired)
             {
                 ShowMessageDelegate decl = new ShowMessageDelegate(ShowMessage);
-                control.Invoke(decl, new object[] { control, message, title });
+                result = (DialogResult)control.Invoke(decl, new object[] { control, message, title });
             }
             else//线程安全
             {
@@ -268,7 +268,7 @@ namespace LorbeTix.Helper
             if (control != null && control.InvokeRequired)
             {
                 ShowMessageFullDelegate decl = new ShowMessageFullDelegate(ShowMessage);
-                control.Invoke(decl, new object[] { control, message, title, buttons, icon });
+                result = (DialogResult)control.Invoke(decl, new object[] { control, message, title, buttons, icon });
             }
             else//线程安全
             {
@@ -1121,15 +1121,13 @@ namespace LorbeTix.Helper
                     deliveryItemRow.OrderNo = deliveryBillRow.OrderNo;
                     deliveryItemRow.ProductBn = order.SellCode ?? "";
                     deliveryItemRow.ProductName = order.ItemName;
-                    // StockAttr must not be null when MerchandiseAtt is on, because Trim is called
-                    // on it before the empty check.
-                    deliveryItemRow.ProductProps = !shippingSet.MerchandiseAtt ? "" : ((string.IsNullOrEmpty(order.StockAttr.Trim()) ? "" : ("〖" + order.StockAttr.Trim() + "〗")));
+                    // A null StockAttr is treated as empty when MerchandiseAtt is on.
+                    deliveryItemRow.ProductProps = !shippingSet.MerchandiseAtt ? "" : ((string.IsNullOrEmpty((order.StockAttr ?? "").Trim()) ? "" : ("〖" + (order.StockAttr ?? "").Trim() + "〗")));
                     deliveryItemRow.BuyNum = order.DealCount;
                     deliveryItemRow.ProductPrice = (decimal)order.DealPrice;
                     // The buyer remark goes only on the first item of each trade (OrderIndex 0),
-                    // so it is printed once per slip. BuyerRemark must not be null here when
-                    // BuyerMessage is on, because Trim is called on it.
-                    deliveryItemRow.BuyerMemo = !shippingSet.BuyerMessage ? "" : ((OrderIndex == 0) ? (string.IsNullOrEmpty(trade.BuyerRemark.Trim()) ? "" : "\r\n□" + trade.BuyerRemark.Trim()) : "");
+                    // so it is printed once per slip. A null BuyerRemark is treated as empty.
+                    deliveryItemRow.BuyerMemo = !shippingSet.BuyerMessage ? "" : ((OrderIndex == 0) ? (string.IsNullOrEmpty((trade.BuyerRemark ?? "").Trim()) ? "" : "\r\n□" + (trade.BuyerRemark ?? "").Trim()) : "");
 
                     //邮费
                     deliveryItemRow.FreightFee = trade.PostFee == 0 ? 0 : (decimal)(trade.PostFee);//整笔交易的，每条子订单都取整笔交易的邮费
