@@ -501,6 +501,11 @@ namespace LorbeTix
                     ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(System.IO.Path.Combine(folderName, fileName));
                     WriteZipOutputStream(s, entry, km.TemplateFileName);
 
+                    if (string.IsNullOrEmpty(km.image))
+                    {
+                        continue;
+                    }
+
                     // Changes km.image on the template object itself. A leading separator must be
                     // removed, because Path.Combine drops WebRootPath when its second part is
                     // rooted: "/bpic/a.jpg" becomes "bpic\a.jpg".
