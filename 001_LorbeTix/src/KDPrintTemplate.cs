@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Garroren.Utility;
@@ -216,7 +217,7 @@ namespace LorbeTix
                 string[] strs = str.Split(':');
                 if (strs != null && strs.Length == 4)
                 {
-                    r = new System.Drawing.RectangleF(Convert.ToSingle(strs[0]), Convert.ToSingle(strs[1]), Convert.ToSingle(strs[2]), Convert.ToSingle(strs[3]));
+                    r = new System.Drawing.RectangleF(Convert.ToSingle(strs[0], CultureInfo.InvariantCulture), Convert.ToSingle(strs[1], CultureInfo.InvariantCulture), Convert.ToSingle(strs[2], CultureInfo.InvariantCulture), Convert.ToSingle(strs[3], CultureInfo.InvariantCulture));
                 }
             }
             return Rectangle.Round(r);
