@@ -371,6 +371,10 @@ namespace LorbeTix {
                 UIHelper.ShowMessage("请选择打印机！", "提示");
                 return;
             }
+            if (string.IsNullOrEmpty(this.txtWidth.Text.Trim()) || string.IsNullOrEmpty(this.txtHeight.Text.Trim())) {
+                UIHelper.ShowMessage("请输入纸张大小！", "提示");
+                return;
+            }
             float width = Convert.ToSingle(this.txtWidth.Text.Trim());
             float height = Convert.ToSingle(this.txtHeight.Text.Trim());
             string printName = this.cmbPrinter.SelectedItem.ToString();
