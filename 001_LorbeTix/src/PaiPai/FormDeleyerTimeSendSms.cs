@@ -172,21 +172,27 @@ namespace LorbeTix.PaiPai
             Invoke(method);
 
             WriteLog("延长收货时间开始");
+            List<TradeInfo> extended = new List<TradeInfo>();
             //延长交易收货时间
             for (int i = 0; i < _tradeList.Count; i++)
             {
                 TradeInfo trade = (TradeInfo)_tradeList[i];
                 string buyername = trade.BuyerName;
 
-                // Any shop type other than "TaoBao" goes to PaiPai. Both calls return a result
-                // that is ignored here, so per-trade outcomes exist only in the log file.
+                // Any shop type other than "TaoBao" goes to PaiPai. Only trades whose call
+                // succeeds are kept for the SMS phase; details are in the log file.
+                bool ok;
                 if (trade.ShopType.Equals("TaoBao"))
                 {
-                    UpdateTaoTradeReceivetime(trade.TradeNo,_days);
+                    ok = UpdateTaoTradeReceivetime(trade.TradeNo,_days);
                 }
                 else
                 {
-                    UpdatePaiPaiTradeReceivetime(trade.ShopIdent, _days, trade.TradeNo);
+                    ok = UpdatePaiPaiTradeReceivetime(trade.ShopIdent, _days, trade.TradeNo);
+                }
+                if (ok)
+                {
+                    extended.Add(trade);
                 }
                 method = new Senddelegage(() =>
                 {
@@ -199,8 +205,8 @@ namespace LorbeTix.PaiPai
                 _currentIndex++;
                 
             }
-            // The dialog becomes closable between the extension phase and SMS setup.
-            isFinished = true;
+            // Only trades whose receipt time was extended get an SMS.
+            _tradeList = extended;
             WriteLog("延长收货时间结束");
             method = new Senddelegage(() =>
             {
@@ -212,6 +218,8 @@ namespace LorbeTix.PaiPai
             //批量发短信
             method = new Senddelegage(() =>
             {
+                // The dialog becomes closable here, on the UI thread, before SMS setup.
+                isFinished = true;
                 SendMessage();
             });
             // SendMessage runs on the UI thread. Its own Invoke calls therefore execute inline,
