@@ -191,19 +191,25 @@ namespace LorbeTix.PaiPai
             // thread with Invoke.
             this.Invoke(cunrrentMethod);
             WriteLog("延长收货时间开始");
+            List<TradeInfo> delayedList = new List<TradeInfo>();
             for (int i = 0; i < _tradeList.Count; i++)
             {
                 TradeInfo _trade = _tradeList[i];
                 string receivername = _trade.BuyerName;
-                // Any shop type other than "TaoBao" takes the PaiPai path. The result is ignored:
-                // a failed trade is only logged, and progress still advances.
+                // Any shop type other than "TaoBao" takes the PaiPai path. A failed trade is only
+                // logged and progress still advances, but it is left out of the SMS phase.
+                bool delayed;
                 if (_trade.ShopType.Equals("TaoBao"))
                 {
-                    UpdateTaoTradeReceivetime(_trade.TradeNo, _days);
+                    delayed = UpdateTaoTradeReceivetime(_trade.TradeNo, _days);
                 }
                 else
                 {
-                    UpdatePaiPaiTradeReceivetime(_trade.ShopIdent, _days, _trade.TradeNo);
+                    delayed = UpdatePaiPaiTradeReceivetime(_trade.ShopIdent, _days, _trade.TradeNo);
+                }
+                if (delayed)
+                {
+                    delayedList.Add(_trade);
                 }
                 cunrrentMethod = delegate
                 {
@@ -215,9 +221,8 @@ namespace LorbeTix.PaiPai
                 this.Invoke(cunrrentMethod);
                 _currentIndex++;
             }
-            // The delay phase is complete here, so the form may close if no messages are to be
-            // sent.
-            isFinished = true;
+            // Only trades whose receipt time was extended get an SMS.
+            _tradeList = delayedList;
             WriteLog("延长收货时间结束");
             cunrrentMethod = delegate
             {
@@ -227,6 +232,10 @@ namespace LorbeTix.PaiPai
             this.Invoke(cunrrentMethod);
             cunrrentMethod = delegate
             {
+                // The delay phase is complete here, so the form may close if no messages are to be
+                // sent. This is set on the UI thread, so no close can come before the Invoke calls
+                // above have run.
+                isFinished = true;
                 SendMessage();
             };
             // SendMessage runs on the UI thread, so the balance and activation dialogs in initSms
@@ -320,11 +329,15 @@ namespace LorbeTix.PaiPai
                 else if (!info.IsActive)
                 {
                     UIHelper.ShowMessage("您的短信账号尚未激活，请立即激活！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    // An inactive account gets the activation dialog and then falls through to the
-                    // balance check, whatever the dialog returns.
+                    // An inactive account gets the activation dialog. Only an activation that
+                    // succeeds goes on to the balance check; otherwise nothing is sent.
                     if (new FrmValidateSMSCode(Biz.GeneralHandler.SMSPassportInfo) { StartPosition = FormStartPosition.CenterScreen }.ShowDialog() == DialogResult.OK)
                     {
                         FrmMain.Instance.GetSMSNum();
+                    }
+                    else
+                    {
+                        return false;
                     }
                 }
                 else if (!string.IsNullOrEmpty(msg))
@@ -450,7 +463,7 @@ namespace LorbeTix.PaiPai
                             {
                                 isRetry = false;
                             }
-                            else
+                            else if (shopInfo != null)
                             {
                                 if (shopSMSCount.ContainsKey(shopInfo.ShopId))
                                 {
