@@ -111,7 +111,7 @@ namespace LorbeTix.PaiPai
             finally
             {
                 SetBtnEnable(true);
-                _isDownloading = false;
+                _isDownloading = !dpShoplist.Enabled;
             }
 
         }
@@ -173,6 +173,7 @@ namespace LorbeTix.PaiPai
                 });
 
                 Thread threadListOnsale = new Thread(threadStart) { IsBackground = true };
+                this.StartOrEndDownload(true);
                 threadListOnsale.Start();
             }
             else
@@ -204,6 +205,7 @@ namespace LorbeTix.PaiPai
                         this.StartOrEndDownload(false);
                     });
                     Thread threaddownlist = new Thread(threadStart) { IsBackground = true };
+                    this.StartOrEndDownload(true);
                     threaddownlist.Start();
                 }
             }
@@ -224,6 +226,7 @@ namespace LorbeTix.PaiPai
                 return;
             }
             bool isStart = (bool)objIsStart;
+            _isDownloading = isStart;
             try
             {
                 // The shop switch and download button are locked while a worker runs, so loginInfo
@@ -830,9 +833,11 @@ namespace LorbeTix.PaiPai
                             }
                         }
                     }
-                    gvFilter.RefreshData();
+                    this.Invoke(new MethodInvoker(gvFilter.RefreshData));
                     this.SetBtnEnable(true);
+                    _isSavingShortName = false;
                 });
+                _isSavingShortName = true;
                 Thread thread = new Thread(threadStart) { IsBackground = true };
                 thread.Start();
             }
