@@ -42,7 +42,7 @@ namespace LorbeTix.PaiPai
         System.Collections.Generic.List<RegionInfo> citylist = new System.Collections.Generic.List<RegionInfo>();
 
         readonly string[] strZXSCity="北京,天津,上海,重庆".Split(new char[]{','});
-        readonly string[] strZZQCity = "内蒙古自治区,宁夏回族自治区,新疆维吾尔自治区,西藏自治区,广西壮族自治区 ".Split(new char[] { ',' });
+        readonly string[] strZZQCity = "内蒙古自治区,宁夏回族自治区,新疆维吾尔自治区,西藏自治区,广西壮族自治区".Split(new char[] { ',' });
         readonly string[] strProvince = ("河南省,河北省,山西省,山东省,湖南省,湖北省,四川省,青海省,吉林省,辽宁省,黑龙江省,广东省," +
         "浙江省,福建省,甘肃省,江西省,陕西省,海南省,江苏省,安徽省,云南省,贵州省,台湾省,香港省,澳门省,台湾省,台湾,香港,澳门").Split(new char[]{','});
 
@@ -261,7 +261,7 @@ namespace LorbeTix.PaiPai
                         foreach (var str in lineList)
                         {
                             var model = new Garroren.Model.TradeInfo();
-                            string[] strArr = str.Split(separator);
+                            string[] strArr = Regex.Split(str, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                             for (int i = 0; i < strArr.Length; i++)
                             {
                                 string strTemp = strArr[i];
@@ -285,7 +285,7 @@ namespace LorbeTix.PaiPai
                             // The unit price is Price minus Discount, times the row quantity. For
                             // example, 30 - 5 with quantity 2 gives 50. Fee, refund and total
                             // below all copy this figure.
-                            model.GoodsMoney = (Price - Discount) * Convert.ToDouble(strArr[GoodsAmount]);
+                            model.GoodsMoney = (Price - Discount) * (strArr[GoodsAmount].Length == 0 ? 0 : Convert.ToDouble(strArr[GoodsAmount]));
                             model.TotalPostFee = 0;
                             model.PayFeePoint = 0;
                             model.PayFeeTotal = model.GoodsMoney;
