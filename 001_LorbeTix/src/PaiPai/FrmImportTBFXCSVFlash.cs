@@ -77,7 +77,7 @@ namespace LorbeTix.PaiPai
             //直辖市
             string ZXSCity = "北京,天津,上海,重庆";
             //自治区
-            string ZZQCity = "内蒙古自治区,宁夏回族自治区,新疆维吾尔自治区,西藏自治区,广西壮族自治区 ";
+            string ZZQCity = "内蒙古自治区,宁夏回族自治区,新疆维吾尔自治区,西藏自治区,广西壮族自治区";
             //省份
             string Province = "河南省,河北省,山西省,山东省,湖南省,湖北省,四川省,青海省,吉林省,辽宁省,黑龙江省,广东省,浙江省,福建省,甘肃省,江西省,陕西省,海南省,江苏省,安徽省,云南省,贵州省,台湾省,香港省,澳门省,台湾省,台湾,香港,澳门";
 
@@ -554,7 +554,7 @@ namespace LorbeTix.PaiPai
                                 }
                                 catch ( Exception ex )
                                 {
-                                    ShowError ( ex );
+                                    UIHelper.ShowMessage ( ex.StackTrace );
                                 }
                                 #endregion
                             }
