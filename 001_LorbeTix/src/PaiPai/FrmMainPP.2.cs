@@ -834,6 +834,8 @@ namespace LorbeTix.PaiPai
             {
                 ThreadStart ts = () =>
                  {
+                     try
+                     {
                      var templateList = GetTemplateList();
                      // With no templates nothing is zipped or logged and the flag stays false.
                      if (templateList.Count > 0)
@@ -845,6 +847,8 @@ namespace LorbeTix.PaiPai
                          UpdateTemplateLog(templateList);
                          IsTemplateSended = true;
                      }
+                     }
+                     catch { }
                  };
                 Thread th = new Thread(ts);
                 th.IsBackground = true;
@@ -859,6 +863,8 @@ namespace LorbeTix.PaiPai
                 {
                     ThreadStart ts = () =>
                          {
+                             try
+                             {
                              string ruleDate = IniAccess.GetString(SysConfig.FXConfigFile, "Rules", "RuleDate", "");
                              var filePath = GetTempPath();
                              filePath += "\\Rules" + Guid.NewGuid() + ".xsl";
@@ -891,6 +897,8 @@ namespace LorbeTix.PaiPai
                                      IniAccess.WriteString(SysConfig.FXConfigFile, "Rules", "RuleDate", DateTime.Now.ToShortDateString());
                                  }
                              }
+                             }
+                             catch { }
 
                          };
                     Thread th = new Thread(ts);
