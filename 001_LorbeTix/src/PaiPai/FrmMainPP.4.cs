@@ -135,6 +135,7 @@ namespace LorbeTix.PaiPai
                 else
                 {
                     this.flag = true;
+                    this.kdandfhflag = false;
                 }
                 Dictionary<string, List<TradeInfo>> infoByLogisticsCompany = new Dictionary<string, List<TradeInfo>>();
                 bool isChecked = true;
