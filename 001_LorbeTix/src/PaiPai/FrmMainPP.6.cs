@@ -499,11 +499,17 @@ namespace LorbeTix.PaiPai
                     if (saveFrm.ShowDialog(this) == DialogResult.OK)
                     {
                         WaitDialogForm fWait = new WaitDialogForm("正在导出发货单Excel...", "请稍候");
-                        excelHelper.ExportExcel(saveFrm.FileName);
-                        UIHelper.ShowMessage("导出发货单Excel成功！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        // The wait form is closed only on success. On an exception it stays open.
-                        fWait.Close();
-                        fWait.Dispose();
+                        try
+                        {
+                            excelHelper.ExportExcel(saveFrm.FileName);
+                            UIHelper.ShowMessage("导出发货单Excel成功！", "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
+                        finally
+                        {
+                            // The wait form is closed whether the export succeeds or throws.
+                            fWait.Close();
+                            fWait.Dispose();
+                        }
                     }
                 }
                 catch (Exception ex)
