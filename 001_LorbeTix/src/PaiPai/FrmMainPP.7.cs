@@ -387,6 +387,7 @@ namespace LorbeTix.PaiPai
             string logFile = ReadTemplateLog();
 
             string[] logArray = logFile.Split(new char[] { '|' });//log文件
+            int oldLength = logFile.Length;
 
             foreach (KDPrintTemplate k in list)
             {
@@ -403,6 +404,7 @@ namespace LorbeTix.PaiPai
                     logFile += k.image + "*" + DateTime.Now.ToShortDateString() + "|";
                 }
             }
+            WriteTemplateLog(string.Join("|", logArray) + logFile.Substring(oldLength));
         }
 
         private void UpdateTemplateLogoTime(ref string[] TemplatLogArray, string Image, DateTime NewTime)
@@ -436,12 +438,14 @@ namespace LorbeTix.PaiPai
         /// <returns></returns>
         private bool isPostTemplate(string[] logarray, string fileName, DateTime updatetime)
         {
+            bool found = false;
             foreach (string log in logarray)//遍例log数据
             {
                 if (!log.Contains(fileName))
                 {
-                    return true;
+                    continue;
                 }
+                found = true;
                 string[] templatelog = log.Split(new char[] { '*' });
                 DateTime logtime = Convert.ToDateTime(templatelog[1].ToString());
                 // The file's last write time is compared against the logged date.
@@ -450,7 +454,7 @@ namespace LorbeTix.PaiPai
                     return true;
                 }
             }
-            return false;
+            return !found;
         }
         #endregion
         #region 填写发货通知单状态
