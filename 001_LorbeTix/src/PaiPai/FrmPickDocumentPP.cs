@@ -328,7 +328,7 @@ namespace LorbeTix.PaiPai
                                     // GetAttributeList changes the stored list in place, or builds
                                     // a new one when none exists. The assignment stores that
                                     // result back on the item.
-                                    this.merchandiseList[key].AttributeList = this.GetAttributeList(key, info.StockAttr, dataInfo.PrintNo, result, dataInfo.BuyerIdent, dataInfo.BuyerRemark, info.DealCount,info.SellCode);
+                                    this.merchandiseList[key].AttributeList = this.GetAttributeList(key, info.StockAttr, dataInfo.PrintNo, result, dataInfo.BuyerIdent, dataInfo.BuyerRemark, info.DealCount, info.SellCode ?? "");
                                 }
                             }
                         }
@@ -619,7 +619,7 @@ namespace LorbeTix.PaiPai
             DialogResult dialogResult = frmBnAndPostion.ShowDialog();
             if (dialogResult == DialogResult.OK)
             {
-                merchandiseList.Clear();
+                merchandiseList = new Dictionary<string, Merchandise>();
 
 
 
