@@ -115,6 +115,10 @@ namespace LorbeTix.PaiPai
                     int currentIndex = 0;
                     // TextChanged keeps this value no larger than the bin count.
                     int num = Convert.ToInt32(txtNum.Text);
+                    if (num < 1)
+                    {
+                        num = _orderPrintInfo.Count;
+                    }
                     List<DataTable> tableList = new List<DataTable>();
                     List<TradeInfo> data = new List<TradeInfo>();
                     DataTable dt = null;
@@ -260,14 +264,14 @@ namespace LorbeTix.PaiPai
         private void txtNum_KeyPress(object sender, KeyPressEventArgs e)
         {
             DevExpress.XtraEditors.TextEdit txt = sender as DevExpress.XtraEditors.TextEdit;
-            // A leading zero is never kept. Another '0' is ignored, and any other key replaces the
-            // text.
+            // A leading zero is never kept. Another '0' is ignored, and any other digit replaces
+            // the text.
             if (txt.Text.StartsWith("0") && e.KeyChar == '0')
             {
                 e.Handled = true;
                 return;
             }
-            if (txt.Text.StartsWith("0") && e.KeyChar != '0')
+            if (txt.Text.StartsWith("0") && e.KeyChar >= '1' && e.KeyChar <= '9')
             {
                 e.Handled = true;
                 txt.Text = e.KeyChar.ToString();
@@ -307,6 +311,7 @@ namespace LorbeTix.PaiPai
             // All per-batch state is reset first, since these fields are shared between calls.
             merchandiseList.Clear();
             expressNum.Clear();
+            calcMerchandiseNum.Clear();
             printNum.Remove(0, printNum.Length);
             if (boxHs != null)
             {
@@ -377,16 +382,17 @@ namespace LorbeTix.PaiPai
                                     }
                                     // The returned list replaces AttributeList, so that new
                                     // attribute entries are kept.
-                                    merchandiseList[key].AttributeList = GetAttributeList(key, orderItem.StockAttr, item.PrintNo, isResult, item.BuyerIdent, item.BuyerRemark, item.SellerRemark, orderItem.DealCount, orderItem.SellCode);
+                                    merchandiseList[key].AttributeList = GetAttributeList(key, orderItem.StockAttr, item.PrintNo, isResult, item.BuyerIdent, item.BuyerRemark, item.SellerRemark, orderItem.DealCount, orderItem.SellCode ?? "");
                                 }
                             }
                         }
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                merchandiseList = null;
+                Logger.Error(ex.Message, ex);
+                merchandiseList.Clear();
             }
             return isResult;
         }
@@ -441,7 +447,7 @@ namespace LorbeTix.PaiPai
                         {
                             for (int i = 0; i < boxnumArry.Length; i++)
                             {
-                                if (boxnumArry[i].Contains(GetBoxNum(printnum) + "]*"))
+                                if (boxnumArry[i].Contains("[" + GetBoxNum(printnum) + "]*"))
                                 {
                                     isExit = true;
                                     int count = Convert.ToInt32(boxnumArry[i].Split(new string[] { "*" }, StringSplitOptions.None)[1]);
