@@ -191,7 +191,7 @@ namespace LorbeTix.PaiPai
                         #endregion
                         // A retry rebuilds the same batch. Shop counts were already added on the
                         // first attempt, so they are not added again.
-                        if (!isRetry)
+                        if (!isRetry && shopInfomodel != null)
                         {
                             if (shopSMSCount.ContainsKey(shopInfomodel.ShopId))
                             {
