@@ -152,7 +152,7 @@ namespace LorbeTix.PaiPai
 			{
 				this.Text = "新增店铺及寄件人信息";
 
-				this.txtAccount.Properties.ReadOnly = true;
+				this.txtAccount.Properties.ReadOnly = false;
 				this.cmbShopType.Properties.ReadOnly = false;
 			}
 			// This falls back to the first platform when nothing matched or nothing was selected.
@@ -174,7 +174,8 @@ namespace LorbeTix.PaiPai
 				this.lblAccount.Visible = false;
 			}
             // The loaded blacklist text is kept so Save can tell whether it changed.
-            _oldBlackBuyers = UIHelper.GetConfig(string.Format("{0}{1}", ShopInfo.ShopIdent, GeneralHandler.BackShopKey),ShopInfo);
+            if (ShopInfo != null)
+                _oldBlackBuyers = UIHelper.GetConfig(string.Format("{0}{1}", ShopInfo.ShopIdent, GeneralHandler.BackShopKey),ShopInfo);
             memoEditBackList.Text = _oldBlackBuyers;
 		}
 
