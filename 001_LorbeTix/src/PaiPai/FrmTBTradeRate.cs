@@ -264,9 +264,9 @@ namespace LorbeTix.PaiPai
             this.SetStatusText("开始下载需要评价的订单...");
             _tbTime = TBApi.TaoBaoTime;
             string status = "TRADE_FINISHED";
-            // The list is emptied and paging restarts at page 1 on every download, so a new
+            // A new list is started and paging restarts at page 1 on every download, so a new
             // download replaces the previous results.
-            this._tradeList.Clear();
+            this._tradeList = new List<MyTrade>();
             this._pageNo = 1;
             this.DownLoadOrders(status);
             var threadStart = new ThreadStart(() =>
@@ -291,7 +291,7 @@ namespace LorbeTix.PaiPai
             _isDownloading = true;
             this.SetStatusText("开始下载需要评价的订单...");
             _tbTime = TBApi.TaoBaoTime;
-            this._PPtradeList.Clear();
+            this._PPtradeList = new List<MyPPTrade>();
             this._pageNo = 1;
             this.DownLoadPPOrders("101");
             // Binding has to happen on the UI thread; BindPPSource marshals itself there when
@@ -347,7 +347,10 @@ namespace LorbeTix.PaiPai
                 {
                     SetStatusText(string.Format("淘宝API调用出错：{0} {1} {2} {3}", response.ErrCode, response.ErrMsg,
                                                 response.SubErrCode, response.SubErrMsg));
+                    return;
                 }
+                if (response.Trades == null)
+                    return;
                 List<Trade> tempList = new List<Trade>();
                 foreach (Trade trade1 in response.Trades)
                 {
@@ -452,7 +455,10 @@ namespace LorbeTix.PaiPai
                 if (response.IsError)
                 {
                     this.SetStatusText(string.Format("拍拍API调用出错：{0}",response.ErrorMessage));
+                    return;
                 }
+                if (response.DealList == null)
+                    return;
                 lock (_PPtradeList)
                 {
                     foreach (Deal deal in response.DealList)
@@ -533,11 +539,11 @@ namespace LorbeTix.PaiPai
           
                 if (listTrades == null || listTrades.Count == 0) return;
                     
-                // Entries are set by list index from 0 up to the grid's row count. RefreshData
-                // then redraws the check column.
+                // Each visible row handle from 0 up to the grid's row count is mapped to its list
+                // entry. RefreshData then redraws the check column.
                 for (int i = 0; i < count; i++)
                 {
-                    MyTrade trade = listTrades[i];
+                    MyTrade trade = listTrades[gvOrder.GetDataSourceRowIndex(i)];
                     trade.IsSelected = true;
                 }
 
@@ -551,7 +557,7 @@ namespace LorbeTix.PaiPai
 
                 for (int i = 0; i < count; i++)
                 {
-                    MyPPTrade trade = listTrades[i];
+                    MyPPTrade trade = listTrades[gvOrder.GetDataSourceRowIndex(i)];
                     trade.IsSelected = true;
                 }
             }
@@ -578,7 +584,7 @@ namespace LorbeTix.PaiPai
 
                 for (int i = 0; i < count; i++)
                 {
-                    MyTrade trade = listTrades[i];
+                    MyTrade trade = listTrades[gvOrder.GetDataSourceRowIndex(i)];
                     trade.IsSelected = false;
                 }
 
@@ -592,7 +598,7 @@ namespace LorbeTix.PaiPai
 
                 for (int i = 0; i < count; i++)
                 {
-                    MyPPTrade trade = listTrades[i];
+                    MyPPTrade trade = listTrades[gvOrder.GetDataSourceRowIndex(i)];
                     trade.IsSelected = false;
                 }
             }
