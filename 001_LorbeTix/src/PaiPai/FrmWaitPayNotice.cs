@@ -180,6 +180,10 @@ namespace LorbeTix.PaiPai
                     {
                         FrmMain.Instance.GetSMSNum();
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
                 else if (!string.IsNullOrEmpty(msg))
                 {
