@@ -91,7 +91,7 @@ namespace LorbeTix
                                     // The copy gets a tick-based name so it does not reuse an
                                     // earlier import's picture. The layout refers to it through
                                     // the "/bpic/" web path.
-                                    newPicName = "taobao_pic_" + DateTime.Now.Ticks + ".jpg";
+                                    newPicName = "taobao_pic_" + DateTime.Now.Ticks + "_" + Guid.NewGuid().ToString("N") + ".jpg";
                                     newPicPath = System.IO.Path.Combine(locationPannelPicsPath, newPicName);
                                     imgtplFile.CopyTo(newPicPath);
                                     // A failed conversion is reported and the loop moves on; the
@@ -105,7 +105,7 @@ namespace LorbeTix
                             }
                             else
                             {
-                                newPicName = "taobao_pic_" + DateTime.Now.Ticks + ".jpg";
+                                newPicName = "taobao_pic_" + DateTime.Now.Ticks + "_" + Guid.NewGuid().ToString("N") + ".jpg";
                                 newPicPath = System.IO.Path.Combine(locationPannelPicsPath, newPicName);
                                 imgtplFile.CopyTo(newPicPath);
                                 if (!GeneraterPTF(newPtfFilePath, "/bpic/" + newPicName, configIniPath))
