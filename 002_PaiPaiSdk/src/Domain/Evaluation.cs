@@ -52,10 +52,9 @@ namespace PaiPaiSdk.Domain
         public int BuyerEvalLeavel { get; set; }
 
         /// <summary>
-        /// This element name is matched exactly, so a reply that uses sellerEvalLevel leaves the
-        /// value at 0.
+        /// Only the sellerEvalLevel element fills this property.
         /// </summary>
-        [XmlElement("sellerEvalLeavel")]
+        [XmlElement("sellerEvalLevel")]
         public int SellerEvalLeavel { get; set; }
 
         [XmlElement("buyerEvalTime")]
