@@ -40,7 +40,14 @@ namespace PaiPaiSdk.Request
         /// <summary>
         /// 好中差评，0好评1中评2差评，其他或不填表示全部
         /// </summary>
-        public Int32 EvalLevel { get; set; }
+        public Int32 EvalLevel
+        {
+            get { return evalLevel; }
+            set { evalLevel = value; evalLevelSet = true; }
+        }
+
+        private Int32 evalLevel;
+        private bool evalLevelSet;
 
 
         /// <summary>
@@ -82,9 +89,12 @@ namespace PaiPaiSdk.Request
             topD.Add("history", History);
             topD.Add("pageIndex", PageIndex);
             topD.Add("pageSize", PageSize);
-            // EvalLevel defaults to 0 when unset, which the field's own documentation treats as
-            // good reviews only, not all reviews.
-            topD.Add("evalLevel", EvalLevel);
+            // EvalLevel is sent only when it has been set; left unset, all reviews are returned,
+            // as the field's own documentation describes.
+            if (evalLevelSet)
+            {
+                topD.Add("evalLevel", EvalLevel);
+            }
             return topD;
         }
 
