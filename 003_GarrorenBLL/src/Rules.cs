@@ -101,7 +101,7 @@ namespace Garroren.BLL
         }
         public int UpdateStatus(Garroren.Model.RulesInfo model)
         {
-            return UpdateStatus(model);
+            return dal.UpdateStatus(model);
         }
 
         public int UpdateStatus(string mdName)
