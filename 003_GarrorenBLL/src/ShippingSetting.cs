@@ -42,7 +42,7 @@ namespace Garroren.BLL
         /// <returns></returns>
         public bool ExsistRecord()
         {
-            return ExsistRecord();
+            return dal.ExsistRecord();
         }
 
         /// <summary>
