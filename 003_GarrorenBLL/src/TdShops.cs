@@ -115,8 +115,14 @@ namespace Garroren.BLL
                     model.ShopCategoryId = dt.Rows[n]["ShopCategoryId"].ToString();
                     model.ShopCategory = dt.Rows[n]["ShopCategory"].ToString();
                     model.SellerRank = dt.Rows[n]["SellerRank"].ToString();
-                    model.TradeNum = Convert.ToDouble(dt.Rows[n]["TradeNum"].ToString());
-                    model.CreditNum = Convert.ToDouble(dt.Rows[n]["CreditNum"].ToString());
+                    if (dt.Rows[n]["TradeNum"].ToString() != "")
+                    {
+                        model.TradeNum = Convert.ToDouble(dt.Rows[n]["TradeNum"].ToString());
+                    }
+                    if (dt.Rows[n]["CreditNum"].ToString() != "")
+                    {
+                        model.CreditNum = Convert.ToDouble(dt.Rows[n]["CreditNum"].ToString());
+                    }
                     model.SellerRate = dt.Rows[n]["SellerRate"].ToString();
                     // DateTime.MaxValue is the fallback passed for CreateTime.
                     model.CreateTime = SQLiteHelper.GetDateTime(dt.Rows[n], "CreateTime", DateTime.MaxValue);
@@ -127,7 +133,10 @@ namespace Garroren.BLL
                     model.IsGlobal = dt.Rows[n]["IsGlobal"].ToString();
                     model.IsMall = dt.Rows[n]["IsMall"].ToString();
                     model.IsJoinCA = dt.Rows[n]["IsJoinCA"].ToString();
-                    model.GoodsNum = Convert.ToDouble(dt.Rows[n]["GoodsNum"].ToString());
+                    if (dt.Rows[n]["GoodsNum"].ToString() != "")
+                    {
+                        model.GoodsNum = Convert.ToDouble(dt.Rows[n]["GoodsNum"].ToString());
+                    }
                     model.Email = dt.Rows[n]["Email"].ToString();
                     modelList.Add(model);
                 }
