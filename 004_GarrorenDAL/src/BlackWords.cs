@@ -108,6 +108,7 @@ namespace Garroren.DAL
 							catch
 							{
 								tran.Rollback();
+								throw;
 							}
 						}
 						conn.Close();
