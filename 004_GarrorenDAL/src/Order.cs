@@ -198,9 +198,10 @@ namespace Garroren.DAL
             }
             catch (Exception ex)
             {
-                // Failures are logged and swallowed, so the caller's transaction is not told the
-                // insert failed and may still commit the other statements.
+                // Failures are logged and rethrown, so the caller's transaction is told the
+                // insert failed and can roll back the other statements.
                 Logger.Error(ex.Message);
+                throw;
             }
         }
 		/// <summary>
@@ -283,9 +284,10 @@ namespace Garroren.DAL
 			}
 			catch (Exception ex)
 			{
-				// An update that fails is only logged; an update whose OrderId matches no row
-				// changes nothing and is not reported either.
+				// An update that fails is logged and rethrown; an update whose OrderId matches no row
+				// changes nothing and is not reported.
 				Logger.Error(ex.Message);
+				throw;
 			}
 		}
 
@@ -359,12 +361,13 @@ namespace Garroren.DAL
                 parameters[i++].Value = model.OrderId;
 
                 // Uses the caller's transaction and skips the write lock, as in the transactional
-                // Add; errors are logged and not rethrown.
+                // Add; errors are logged and rethrown.
                 SQLiteHelper.ExecuteNonQuery(trans, CommandType.Text, strSql.ToString(), parameters);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex.Message);
+                throw;
             }
         }
 		
