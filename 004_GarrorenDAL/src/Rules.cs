@@ -337,7 +337,7 @@ namespace Garroren.DAL
             {
                 Logger.Error(ex.ToString());
             }
-            return true;
+            return false;
         }
 
 
