@@ -75,6 +75,7 @@ namespace Garroren.DAL
             catch (Exception e)
             {
                 Logger.Error(e.Message);
+                throw;
             }
         }
         /// <summary>
