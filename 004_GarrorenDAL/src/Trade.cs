@@ -379,7 +379,7 @@ namespace Garroren.DAL
             catch (Exception error)
             {
                 Logger.Error(error.ToString());
-                return -1;
+                throw;
             }
         }
 
@@ -624,6 +624,7 @@ namespace Garroren.DAL
 			catch (Exception error)
 			{
                 Logger.Error(error.ToString());
+                throw;
 			}
 		}
 
@@ -839,6 +840,7 @@ namespace Garroren.DAL
             catch (Exception error)
             {
                 Logger.Error(error.ToString());
+                throw;
             }
 		}
 
