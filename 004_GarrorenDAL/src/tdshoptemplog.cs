@@ -155,7 +155,7 @@ namespace Garroren.DAL
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("delete from TdShopTempLog ");
-            strSql.Append(" where ");
+            strSql.Append(" where 1=1 ");
         SQLiteParameter[] parameters = {
 				};
 
