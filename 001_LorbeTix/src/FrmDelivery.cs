@@ -612,7 +612,14 @@ namespace LorbeTix
                 // Only trades that reach this point are saved here. Trades that left the loop
                 // early through continue keep their new ShipStatus, State and ColorMark only on
                 // the in-memory objects.
-                _bllTrade.Update(dlyInfo);
+                try
+                {
+                    _bllTrade.Update(dlyInfo);
+                }
+                catch (Exception ex)
+                {
+                    WriteLog("订单 " + dlyInfo.TradeNo + " " + ex.Message);
+                }
             }
             if (_isCheckStatus)
             {
@@ -634,11 +641,12 @@ namespace LorbeTix
             tool.DlyTimes += 1;
             TdStatService.SetShopTempLog(tool);
 
-            // The flag is cleared before the SMS stage, so the form can be closed while the SMS
-            // prompts and dialogs below are showing.
+            // The flag is cleared before the SMS stage, whose prompts and dialogs run on the UI
+            // thread.
             _isProcessing = false;
 
             #region 设置发货短信提示
+            Invoke(new ThreadStart(delegate {
             if (this.checkSendMessage.Checked)          //选择发货短信通知买家   
             {
                 #region 过滤短信
@@ -691,6 +699,10 @@ namespace LorbeTix
                         {
                             FrmMain.Instance.GetSMSNum();
                         }
+                        else
+                        {
+                            return;
+                        }
                     }
                     else if (!string.IsNullOrEmpty(emgs))
                     {
@@ -723,6 +735,7 @@ namespace LorbeTix
                     frmSMS.ShowDialog();
                 }
             }
+            }));
             #endregion
         }
         /// <summary>
