@@ -119,6 +119,7 @@ namespace LorbeTix.PaiPai
                     UIHelper.ShowMessage("您的短信账号尚未激活，请立即激活！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     FrmValidateSMSCode code = new FrmValidateSMSCode(GeneralHandler.SMSPassportInfo) { StartPosition = FormStartPosition.CenterScreen };
                     if (code.ShowDialog() == DialogResult.OK) FrmMain.Instance.GetSMSNum();
+                    else return;
                 }
                 else if (!string.IsNullOrEmpty(msg))
                 {

@@ -239,14 +239,15 @@ namespace LorbeTix.PaiPai
                 }
                 else
                 {
-                    // An inactive account gets the activation dialog, and msg is not shown. The
-                    // balance check below still runs, whatever the dialog returns.
+                    // An inactive account gets the activation dialog, and msg is not shown. Only an
+                    // activation that succeeds goes on to the balance check.
                     if (!sms.IsActive)
                     {
                         UIHelper.ShowMessage("您的短信账号尚未激活，请立即激活！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         FrmValidateSMSCode code = new FrmValidateSMSCode(Biz.GeneralHandler.SMSPassportInfo);
                         code.StartPosition = FormStartPosition.CenterScreen;
                         if (code.ShowDialog() == DialogResult.OK) FrmMain.Instance.GetSMSNum();
+                        else return;
                     }
                     else if (!string.IsNullOrEmpty(msg))
                     {
