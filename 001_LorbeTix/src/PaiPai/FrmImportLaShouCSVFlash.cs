@@ -206,7 +206,7 @@ namespace LorbeTix.PaiPai
                         foreach (string tmpLine in lineList)
                         {
                             TradeInfo model = new TradeInfo();
-                            string[] lineArr = tmpLine.Split(separator);
+                            string[] lineArr = Regex.Split(tmpLine, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                             // Each field is cleaned in this order: outer quotes, then a leading
                             // apostrophe, then doubled quotes. Example: "'12345" in quotes becomes
                             // '12345, then 12345.

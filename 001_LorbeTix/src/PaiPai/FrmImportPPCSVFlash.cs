@@ -270,9 +270,8 @@ namespace LorbeTix.PaiPai
                             TradeInfo info = new TradeInfo();
                             
 
-                            // Fields are split on every comma with no quote awareness, so the
-                            // column positions assume no field value contains a comma.
-                            string[] valArr = line2.Split(separator);
+                            // Fields are split on commas outside quotes.
+                            string[] valArr = Regex.Split(line2, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                             //去掉英文双引号
                             for (int i = 0; i < valArr.Length; i++)
                             {

@@ -269,9 +269,8 @@ namespace LorbeTix.PaiPai
                                 #region 订单开始
                                 TradeInfo tradeInfo = new TradeInfo();
 
-                                // Rows are split on every comma, so no field may contain a comma.
-                                // A comma inside quotes would shift every later column.
-                                values = strInputLine.Split(separator);
+                                // Rows are split on commas outside quotes.
+                                values = Regex.Split(strInputLine, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                                 for (int n = 0; n < values.Length; n++)
                                 {
                                     string val = values[n];
@@ -529,7 +528,7 @@ namespace LorbeTix.PaiPai
                         {
                             OrderInfo orderInfo = new OrderInfo();
 
-                            values = strInputLine.Split(separator);
+                            values = Regex.Split(strInputLine, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)");
                             //去掉引号
                             for (int n = 0; n < values.Length; n++)
                             {
