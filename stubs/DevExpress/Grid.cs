@@ -760,7 +760,9 @@ namespace DevExpress.XtraGrid.Views.Base
             g.CellValidating += (s, e) =>
             {
                 if (ValidatingEditor == null || !g.IsCurrentCellDirty) return;
-                var a = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(e.FormattedValue);
+                // 图片下拉列表的单元格显示项的说明，编辑器的值是该项的 Value
+                var item = ColumnOf(e.ColumnIndex)?.ColumnEdit is RepositoryItemImageComboBox ic ? ic.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>().FirstOrDefault(i => i.Description == Convert.ToString(e.FormattedValue)) : null;
+                var a = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(item != null ? item.Value : e.FormattedValue);
                 ValidatingEditor(this, a);
                 g.Rows[e.RowIndex].ErrorText = a.Valid ? "" : a.ErrorText;
                 e.Cancel = !a.Valid;
