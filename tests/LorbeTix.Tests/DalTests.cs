@@ -346,6 +346,11 @@ namespace LorbeTix.Tests
             Assert.True(words.ResetBlackWords(new List<string> { "返现" }));
             Assert.Equal("返现", words.GetAll().Single().BlackWord);
             Assert.False(words.ResetBlackWords(new List<string>()));
+            // 短信里的禁用词从每个字起查：“返现金”没查完时也找得到“现货”
+            LorbeTix.Data.BlackWordsTree tree = new LorbeTix.Data.BlackWordsTree();
+            tree.AddBlackWord("返现金");
+            tree.AddBlackWord("现货");
+            Assert.Equal(new[] { "现货" }, tree.SearchBlackWords("返现货"));
 
             ProductPos pos = new ProductPos();
             Assert.True(pos.Reset(new List<ProductPosInfo> { new ProductPosInfo { BN = "SC1", Pos = "A-01" } }));

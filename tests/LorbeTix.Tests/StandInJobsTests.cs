@@ -60,7 +60,7 @@ namespace LorbeTix.Tests
             string orderCsv = Path.GetTempFileName(), detailCsv = Path.GetTempFileName();
             string header = "\"订单编号\"" + string.Concat(Enumerable.Range(1, 27).Select(i => ",\"列" + i + "\""));
             File.WriteAllText(orderCsv, header + "\r\n" + string.Join(",", new[] {
-                "'" + no, "buyer1", "pay@x", "88.5", "10", "0", "98.5", "0", "98.5", "0", "交易成功", "快点发", "张三",
+                "'" + no, "buyer1", "pay@x", "88.5", "10", "0", "98.5", "0", "98.5", "0", "交易成功", "快点发,谢谢", "张三",
                 "浙江省 杭州市 西湖区 文三路 100号(310000)", "快递", "0571-1", "13800000000", "2013-05-01 10:00:00",
                 "2013-05-01 10:05:00", "包邮衬衫", "16", "No:ST123", "申通", "", "2", "0", "", "张三公司" }.Select(s => "\"" + s + "\"")) + "\r\n", gb);
             File.WriteAllText(detailCsv, "\"订单编号\",\"标题\",\"价格\",\"数量\",\"编码\",\"属性\",\"套餐\",\"备注\",\"状态\",\"商家编码\"\r\n"
@@ -178,6 +178,11 @@ namespace LorbeTix.Tests
                 bool rendered = false;
                 viewer.RenderingComplete += (s, e) => rendered = e.Exception == null;
                 PumpUntil(() => rendered);
+                // 再渲染一次（查看器的刷新、打印）也从第一个买家读起
+                rendered = false;
+                viewer.RefreshReport();
+                PumpUntil(() => rendered);
+                Assert.True(rendered);
 
                 DataTable buyers = (DataTable)viewer.LocalReport.DataSources.Single(d => d.Name == "DeliveryDataSet_DeliveryBuyers").Value;
                 Assert.Contains("王五", (string)buyers.Rows.Cast<DataRow>().Single()["ShipName"]);
