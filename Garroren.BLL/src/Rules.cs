@@ -65,11 +65,11 @@ namespace Garroren.BLL
 
 
         /// <summary>
-        /// Like the overload above, but hands back the whole matching rule through model1.
+        /// Like the overload above, but hands back the whole matching rule through existing.
         /// </summary>
-        public bool Exsist(Garroren.Model.RulesInfo model, out Garroren.Model.RulesInfo model1)
+        public bool Exsist(Garroren.Model.RulesInfo model, out Garroren.Model.RulesInfo existing)
         {
-            return dal.Exsist(model, out model1);
+            return dal.Exsist(model, out existing);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Garroren.DAL
             try
             {
                 string str;
-                using (SQLiteWriteLock lock2 = DbAccess.GetSQLiteWriteLock_MainDB())
+                using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
                     using (SQLiteConnection connection = new SQLiteConnection(DbAccess.TPPConnString))
                     {
@@ -89,15 +89,14 @@ namespace Garroren.DAL
             StringBuilder builder = new StringBuilder();
             builder.Append("select count(1) from BuyerGroup");
             builder.Append(" where GroupId=@GroupId");
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[] { new SQLiteParameter("@GroupId", DbType.Int64) };
-            parameterArray1[0].Value = groupId;
-            SQLiteParameter[] commandParameters = parameterArray1;
+            SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@GroupId", DbType.Int64) };
+            commandParameters[0].Value = groupId;
             return SQLiteHelper.Exists(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
         }
 
         public bool Exists(string shopType, string shopIdent)
         {
-            string str = string.Format("select count(1) from BuyerGroup WHERE [ShopType] = @ShopType AND [ShopIdent] = @ShopIdent AND [GroupType] = {0}", 0);
+            string str = string.Format("select count(1) from BuyerGroup WHERE [ShopType] = @ShopType AND [ShopIdent] = @ShopIdent AND [GroupType] = {0}", (byte)GroupType.System);
             SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String) };
             commandParameters[0].Value = shopType ?? string.Empty;
             commandParameters[1].Value = shopIdent ?? string.Empty;
@@ -109,9 +108,8 @@ namespace Garroren.DAL
             StringBuilder builder = new StringBuilder();
             builder.Append("select GroupId,GroupName,GroupCondition,GroupDesc,BuyerCount,UpdateTime,ShopType, ShopIdent,GroupType from BuyerGroup ");
             builder.Append(" where GroupId=@GroupId");
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[] { new SQLiteParameter("@GroupId", DbType.Int64) };
-            parameterArray1[0].Value = GroupId;
-            SQLiteParameter[] commandParameters = parameterArray1;
+            SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@GroupId", DbType.Int64) };
+            commandParameters[0].Value = GroupId;
             BuyerGroupInfo info = new BuyerGroupInfo();
             DataSet set = SQLiteHelper.ExecuteDataset(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
             if (set.Tables[0].Rows.Count > 0)
@@ -126,11 +124,10 @@ namespace Garroren.DAL
             StringBuilder builder = new StringBuilder();
             builder.Append("select GroupId,GroupName,GroupCondition,GroupDesc,BuyerCount,UpdateTime,ShopType, ShopIdent,GroupType from BuyerGroup ");
             builder.Append(" where ShopType=@ShopType AND ShopIdent = @ShopIdent AND GroupCondition = @GroupCondition");
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[] { new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String) };
-            parameterArray1[0].Value = shopType;
-            parameterArray1[1].Value = shopIdent;
-            parameterArray1[2].Value = groupCondition;
-            SQLiteParameter[] commandParameters = parameterArray1;
+            SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String) };
+            commandParameters[0].Value = shopType;
+            commandParameters[1].Value = shopIdent;
+            commandParameters[2].Value = groupCondition;
             BuyerGroupInfo info = new BuyerGroupInfo();
             DataSet set = SQLiteHelper.ExecuteDataset(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
             if (set.Tables[0].Rows.Count > 0)
@@ -183,12 +180,12 @@ namespace Garroren.DAL
             {
                 builder.Append(" where " + strWhere);
             }
-            object obj2 = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, builder.ToString());
-            if (obj2 == null)
+            object obj = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, builder.ToString());
+            if (obj == null)
             {
                 return 0;
             }
-            return Convert.ToInt32(obj2);
+            return Convert.ToInt32(obj);
         }
 
         public long Add(BuyerGroupInfo model)
@@ -199,22 +196,21 @@ namespace Garroren.DAL
             builder.Append(" values (");
             builder.Append("@GroupName,@GroupCondition,@GroupDesc,@BuyerCount,@UpdateTime,@ShopType, @ShopIdent,@GroupType)");
             builder.Append(";select LAST_INSERT_ROWID();");
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[] { new SQLiteParameter("@GroupName", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String), new SQLiteParameter("@GroupDesc", DbType.String), new SQLiteParameter("@BuyerCount", DbType.Int64), new SQLiteParameter("@UpdateTime", DbType.DateTime), new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupType", DbType.Byte) };
-            parameterArray1[0].Value = model.GroupName;
-            parameterArray1[1].Value = model.GroupCondition;
-            parameterArray1[2].Value = model.GroupDesc;
-            parameterArray1[3].Value = model.BuyerCount;
-            parameterArray1[4].Value = model.UpdateTime;
-            parameterArray1[5].Value = model.ShopType;
-            parameterArray1[6].Value = model.ShopIdent;
-            parameterArray1[7].Value = model.GroupType;
-            SQLiteParameter[] commandParameters = parameterArray1;
+            SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@GroupName", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String), new SQLiteParameter("@GroupDesc", DbType.String), new SQLiteParameter("@BuyerCount", DbType.Int64), new SQLiteParameter("@UpdateTime", DbType.DateTime), new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupType", DbType.Byte) };
+            commandParameters[0].Value = model.GroupName;
+            commandParameters[1].Value = model.GroupCondition;
+            commandParameters[2].Value = model.GroupDesc;
+            commandParameters[3].Value = model.BuyerCount;
+            commandParameters[4].Value = model.UpdateTime;
+            commandParameters[5].Value = model.ShopType;
+            commandParameters[6].Value = model.ShopIdent;
+            commandParameters[7].Value = model.GroupType;
             try
             {
-                using (SQLiteWriteLock lock2 = DbAccess.GetSQLiteWriteLock_MainDB())
+                using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
-                    object obj2 = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
-                    return Convert.ToInt64(obj2);
+                    object obj = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
+                    return Convert.ToInt64(obj);
                 }
             }
             catch (Exception exception)
@@ -236,19 +232,18 @@ namespace Garroren.DAL
             builder.Append("ShopType=@ShopType,");
             builder.Append("ShopIdent=@ShopIdent");
             builder.Append(" where GroupId=@GroupId");
-            SQLiteParameter[] parameterArray1 = new SQLiteParameter[] { new SQLiteParameter("@GroupName", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String), new SQLiteParameter("@GroupDesc", DbType.String), new SQLiteParameter("@BuyerCount", DbType.Int64), new SQLiteParameter("@UpdateTime", DbType.DateTime), new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupId", DbType.Int64) };
-            parameterArray1[0].Value = model.GroupName;
-            parameterArray1[1].Value = model.GroupCondition;
-            parameterArray1[2].Value = model.GroupDesc;
-            parameterArray1[3].Value = model.BuyerCount;
-            parameterArray1[4].Value = model.UpdateTime;
-            parameterArray1[5].Value = model.ShopType;
-            parameterArray1[6].Value = model.ShopIdent;
-            parameterArray1[7].Value = model.GroupId;
-            SQLiteParameter[] commandParameters = parameterArray1;
+            SQLiteParameter[] commandParameters = new SQLiteParameter[] { new SQLiteParameter("@GroupName", DbType.String), new SQLiteParameter("@GroupCondition", DbType.String), new SQLiteParameter("@GroupDesc", DbType.String), new SQLiteParameter("@BuyerCount", DbType.Int64), new SQLiteParameter("@UpdateTime", DbType.DateTime), new SQLiteParameter("@ShopType", DbType.String), new SQLiteParameter("@ShopIdent", DbType.String), new SQLiteParameter("@GroupId", DbType.Int64) };
+            commandParameters[0].Value = model.GroupName;
+            commandParameters[1].Value = model.GroupCondition;
+            commandParameters[2].Value = model.GroupDesc;
+            commandParameters[3].Value = model.BuyerCount;
+            commandParameters[4].Value = model.UpdateTime;
+            commandParameters[5].Value = model.ShopType;
+            commandParameters[6].Value = model.ShopIdent;
+            commandParameters[7].Value = model.GroupId;
             try
             {
-                using (SQLiteWriteLock lock2 = DbAccess.GetSQLiteWriteLock_MainDB())
+                using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
                     SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, builder.ToString(), commandParameters);
                 }

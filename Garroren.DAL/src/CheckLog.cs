@@ -137,7 +137,7 @@ namespace Garroren.DAL
         {
             int listCount = list.Count;
             int batchCount = 500;
-            int epoch;
+            int size;
             int start = 0;
             try
             {
@@ -151,17 +151,17 @@ namespace Garroren.DAL
                         conn.Open();
 
                         // Each pass takes at most 500 items. With 1,200 items the passes cover
-                        // 0..499, 500..999 and 1000..1199, where the last epoch is 1200 - 1000 =
+                        // 0..499, 500..999 and 1000..1199, where the last pass takes 1200 - 1000 =
                         // 200.
                         while (start < listCount)
                         {
-                            epoch = batchCount;
+                            size = batchCount;
                             if (start + batchCount > listCount)
                             {
-                                epoch = listCount - start;
+                                size = listCount - start;
                             }
 
-                            List<CheckLogInfo> bufferList = list.GetRange(start, epoch);
+                            List<CheckLogInfo> bufferList = list.GetRange(start, size);
                             // Each group of up to 500 runs in its own transaction on the one open
                             // connection, so a group is committed as a whole. Groups committed
                             // before a later failure stay in the database.
@@ -214,7 +214,7 @@ namespace Garroren.DAL
 
                             trans.Commit();
                             // Moves to the next group only after the current one has committed.
-                            start += epoch;
+                            start += size;
                         }
 
                         // An empty list skips the loop and still returns true. A row count of zero

@@ -41,7 +41,7 @@ namespace Garroren.DAL
             try
             {
                 string cmdText = "INSERT INTO [DeliveryBillSetting] ([PrintMode], [PrintPageNo], [PrintBarcode], [DecimalPosition], [MarginLeft], [MarginTop], [PaperType], [PrintStub], [PageWidth], [PageHeight], [BillCountPerPage], [Orientation], [ShopType], [ShopIdent]) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
-                using (SQLiteWriteLock lock2 = DbAccess.GetSQLiteWriteLock_MainDB())
+                using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
                     return SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, cmdText, commandParameters);
                 }
@@ -166,7 +166,7 @@ namespace Garroren.DAL
             try
             {
                 string cmdText = "UPDATE [DeliveryBillSetting] SET [PrintMode] = ?, [PrintPageNo] = ?, [PrintBarcode] = ?, [DecimalPosition] = ?, [MarginLeft] = ?, [MarginTop] = ?, [PaperType] = ?, [PrintStub] = ?, [PageWidth] = ?, [PageHeight] = ?, [BillCountPerPage] = ?, [Orientation] = ? WHERE [ShopType] = ? AND [ShopIdent] = ?";
-                using (SQLiteWriteLock lock2 = DbAccess.GetSQLiteWriteLock_MainDB())
+                using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                 {
                     return SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, cmdText, commandParameters);
                 }

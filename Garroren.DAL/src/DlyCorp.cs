@@ -78,8 +78,7 @@ namespace Garroren.DAL
 
                         // Convert.ToInt32 throws when the row id exceeds the int range, which then
                         // reaches the catch and returns -1.
-                        int newRecordId = Convert.ToInt32(obj);
-                        return newRecordId;
+                        return Convert.ToInt32(obj);
                     }
                 }
                 catch (Exception ex)

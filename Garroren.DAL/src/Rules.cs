@@ -29,8 +29,7 @@ namespace Garroren.DAL
 
             try
             {
-                DataTable tbl = SQLiteHelper.ExecuteDataTable(DbAccess.TPPConnString, CommandType.Text, sqlStr);
-                return tbl;
+                return SQLiteHelper.ExecuteDataTable(DbAccess.TPPConnString, CommandType.Text, sqlStr);
             }
             catch (Exception ex)
             {
@@ -298,9 +297,9 @@ namespace Garroren.DAL
         /// 按名称查找
         /// </summary>
         /// <returns></returns>
-        public bool Exsist(RulesInfo model, out RulesInfo model1)
+        public bool Exsist(RulesInfo model, out RulesInfo existing)
         {
-            model1 = null;
+            existing = null;
             // Only the lowest-ID live rule for the district is returned, whatever its SurfaceName;
             // model's SurfaceName plays no part in the match.
             string sqlStr = "Select * from Rules where [ProvinceName] = ? and [CityName] = ? and [AreaName] = ? and [DeleteStatus] = 0 order by ID ASC limit 1";
@@ -316,16 +315,16 @@ namespace Garroren.DAL
                 {
                     if (dr.Read())
                     {
-                        model1 = new RulesInfo();
-                        model1.ID = SQLiteHelper.GetInt(dr, "ID");
+                        existing = new RulesInfo();
+                        existing.ID = SQLiteHelper.GetInt(dr, "ID");
                         // Address fields are copied from the input model, not read back, and
                         // Priority is left at its default in the returned object.
-                        model1.ProvinceName = model.ProvinceName;
-                        model1.CityName = model.CityName;
-                        model1.AreaName = model.AreaName;
-                        model1.SurfaceName = SQLiteHelper.GetString(dr, "SurfaceName");
-                        model1.NoSendAdd = SQLiteHelper.GetString(dr, "NoSendAdd");
-                        model1.DeleteStatus = 0;
+                        existing.ProvinceName = model.ProvinceName;
+                        existing.CityName = model.CityName;
+                        existing.AreaName = model.AreaName;
+                        existing.SurfaceName = SQLiteHelper.GetString(dr, "SurfaceName");
+                        existing.NoSendAdd = SQLiteHelper.GetString(dr, "NoSendAdd");
+                        existing.DeleteStatus = 0;
                         // Returning from inside the using block still disposes the reader.
                         return true;
                     }
@@ -668,8 +667,7 @@ namespace Garroren.DAL
             {
                 using (DbAccess.GetSQLiteWriteLock_MainDB())
                 {
-                    Int32 rows = SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, sql, parameters);
-                    return rows;
+                    return SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, sql, parameters);
                 }
             }
             catch (Exception ex)
@@ -694,9 +692,9 @@ namespace Garroren.DAL
             rows = DelteByMDName(null, 1);
             if (rows == -1) return -1;
 
-            foreach (UserKDFormsInfo model1 in modelList)
+            foreach (UserKDFormsInfo form in modelList)
             {
-                rows = UpdateStatus(model1.FormName);
+                rows = UpdateStatus(form.FormName);
                 if (rows == -1) return -1;
             }
             return rows;
@@ -745,8 +743,7 @@ namespace Garroren.DAL
             {
                 using (DbAccess.GetSQLiteWriteLock_MainDB())
                 {
-                    Int32 rows = SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, sql, parameters);
-                    return rows;
+                    return SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, sql, parameters);
                 }
             }
             catch (Exception ex)

@@ -233,7 +233,7 @@ namespace Garroren.DAL
             try
             {
                 string querySql;
-                if (type == 5)
+                if (type == (int)SMSType.MarketingSMS)
                 {
                     querySql = @"SELECT A.[SendId],A.[Type],A.[RecName],A.[RecMobile],A.[Content],A.[SMSTemplateId],A.[SendTime],A.[GroupLogId], B.[ShopType], B.[ShopIdent] FROM [SMSent] A
 INNER JOIN [PromotionLogs] P ON A.[GroupLogId] = P.[LogId] 
@@ -290,7 +290,7 @@ ORDER BY A.[SendTime] DESC";
             try
             {
                 string querySql = string.Format(@"SELECT [SendId],[Type],[RecName],[RecMobile],[Content],[SMSTemplateId],[SendTime],[GroupLogId] FROM [SMSent]
-                WHERE [Type] = {0} AND [SendTime] > @SendTime AND [GroupLogId] <> -1", 5);
+                WHERE [Type] = {0} AND [SendTime] > @SendTime AND [GroupLogId] <> -1", (int)SMSType.MarketingSMS);
                 using (SQLiteDataReader rdr = SQLiteHelper.ExecuteReader(DbAccess.TPPConnString, CommandType.Text, querySql, parameters))
                 {
                     while (rdr.Read())

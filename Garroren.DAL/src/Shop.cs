@@ -128,7 +128,7 @@ namespace Garroren.DAL
                     // always has at least the row just inserted, so the scalar is the new ShopId
                     // and not an empty result.
                     strSql.Append("SELECT last_insert_rowid() FROM [Shop] limit 1;");
-                    using (SQLiteWriteLock conn = DbAccess.GetSQLiteWriteLock_MainDB())
+                    using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                     {
                         object scalarResult = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, strSql.ToString(), parameters);
                         // last_insert_rowid() yields a 64-bit value. Convert.ToInt32 throws
@@ -242,7 +242,7 @@ namespace Garroren.DAL
                     // Update takes only the database write lock, not _objLock. It can run at the
                     // same time as an Add in another thread apart from what that write lock
                     // serializes.
-                    using (SQLiteWriteLock conn = DbAccess.GetSQLiteWriteLock_MainDB())
+                    using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
                     {
                         // The affected-row count is ignored. An unknown ShopId updates nothing and
                         // raises no error.
@@ -262,7 +262,7 @@ namespace Garroren.DAL
                 new SQLiteParameter("@ShopId", System.Data.DbType.Int64)};
             parameters[0].Value = ShopId;
 
-            using (SQLiteWriteLock conn = DbAccess.GetSQLiteWriteLock_MainDB())
+            using (SQLiteWriteLock writeLock = DbAccess.GetSQLiteWriteLock_MainDB())
             {
                 SQLiteHelper.ExecuteNonQuery(DbAccess.TPPConnString, CommandType.Text, strSql, parameters);
             }

@@ -1413,8 +1413,8 @@ namespace Garroren.DAL
         /// <returns>DataSet</returns>
         public DataSet GetList(string strWhere, bool isContainOrders)
         {
-            DataTable tt = new DataTable();
-            DataTable tt1 = new DataTable();            
+            DataTable tradeTable = new DataTable();
+            DataTable orderTable = new DataTable();            
             DataTable ts = new DataTable();
             DataSet ds = new DataSet();
 
@@ -1436,19 +1436,19 @@ namespace Garroren.DAL
                 {
                     string strSql = tsql + " ORDER BY [ShopType], [BuyerIdent]";
 
-                    tt = SQLiteHelper.ExecuteDataTable(conn, CommandType.Text, strSql);
-                    tt.TableName = "Trade";
+                    tradeTable = SQLiteHelper.ExecuteDataTable(conn, CommandType.Text, strSql);
+                    tradeTable.TableName = "Trade";
 
                     //订单列表
                     if (isContainOrders)
                     {
                         string sql1 = string.Format("SELECT O.* FROM [Order] O INNER JOIN \r\n(\r\n{0}\r\n) T2 ON T2.[TradeId] = O.[TradeId]\r\n", tsql);
 
-                        tt1 = SQLiteHelper.ExecuteDataTable(conn, CommandType.Text, sql1);
-                        tt1.TableName = "Order";
+                        orderTable = SQLiteHelper.ExecuteDataTable(conn, CommandType.Text, sql1);
+                        orderTable.TableName = "Order";
                     }
 
-                    if (tt.Rows.Count > 0)
+                    if (tradeTable.Rows.Count > 0)
                     {
                         //短信已发送次数
                         strSql = "SELECT A.[ShopType], A.[ShopIdent], A.[TradeNo], A.[SendId] FROM [SMSentTrade] A INNER JOIN [SMSent] B ON A.[SendId] = B.[SendId] WHERE B.[Type] = 1";
@@ -1456,16 +1456,16 @@ namespace Garroren.DAL
                     }
                 }
                 
-                if (tt.Rows.Count > 0 && ts.Rows.Count > 0)
+                if (tradeTable.Rows.Count > 0 && ts.Rows.Count > 0)
                 {
-                    foreach (DataRow row in tt.Rows)
+                    foreach (DataRow row in tradeTable.Rows)
                     {
                         row["SendSMSTimes"] = ts.Select(string.Format("[ShopType] = '{0}' AND [ShopIdent] = '{1}' AND [TradeNo] = '{2}'", Garroren.Utility.SQLiteHelper.GetString(row, "ShopType").Replace("'", "''"), Garroren.Utility.SQLiteHelper.GetString(row, "ShopIdent").Replace("'", "''"), Garroren.Utility.SQLiteHelper.GetString(row, "TradeNo").Replace("'", "''"))).Length;
                     }
                 }
 
-                ds.Tables.Add(tt.Copy());
-                ds.Tables.Add(tt1.Copy());
+                ds.Tables.Add(tradeTable.Copy());
+                ds.Tables.Add(orderTable.Copy());
 
                 return ds;
             }
