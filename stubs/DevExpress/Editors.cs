@@ -191,25 +191,25 @@ namespace DevExpress.XtraEditors
         {
             Panel1 = new SplitGroupPanel(); Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
             Controls.Add(Panel2); Controls.Add(_splitter); Controls.Add(Panel1);
-            Layout2();
+            LayoutPanels();
             _splitter.SplitterMoved += (s, e) => { _pos = _horizontal ? Panel1.Width : Panel1.Height; SplitterPositionChanged?.Invoke(this, EventArgs.Empty); };
         }
         public SplitGroupPanel Panel1 { get; private set; }
         public SplitGroupPanel Panel2 { get; private set; }
-        public bool Horizontal { get => _horizontal; set { _horizontal = value; Layout2(); } }
-        public int SplitterPosition { get => _pos; set { _pos = value; Layout2(); } }
+        public bool Horizontal { get => _horizontal; set { _horizontal = value; LayoutPanels(); } }
+        public int SplitterPosition { get => _pos; set { _pos = value; LayoutPanels(); } }
         public SplitFixedPanel FixedPanel { get; set; }
         public SplitPanelVisibility PanelVisibility { get => Panel2.Visible ? (Panel1.Visible ? SplitPanelVisibility.Both : SplitPanelVisibility.Panel2) : SplitPanelVisibility.Panel1; set { Panel1.Visible = value != SplitPanelVisibility.Panel2; Panel2.Visible = value != SplitPanelVisibility.Panel1; _splitter.Visible = value == SplitPanelVisibility.Both; } }
         public bool Collapsed { get => !Panel1.Visible; set { Panel1.Visible = !value; _splitter.Visible = !value; } }
         public event EventHandler SplitterPositionChanged;
-        void Layout2()
+        void LayoutPanels()
         {
             Panel1.Dock = _splitter.Dock = _horizontal ? DockStyle.Left : DockStyle.Top;
             if (_horizontal) Panel1.Width = Math.Max(_pos, Panel1.MinSize); else Panel1.Height = Math.Max(_pos, Panel1.MinSize);
             _splitter.MinSize = Panel1.MinSize;
         }
         public void BeginInit() { }
-        public void EndInit() { Layout2(); }
+        public void EndInit() { LayoutPanels(); }
         /// <summary>分隔条的粗细不随字体缩放。</summary>
         class SplitterBar : Splitter { protected override void ScaleControl(SizeF factor, BoundsSpecified specified) { } }
     }
