@@ -275,7 +275,7 @@ namespace LorbeTix.PaiPai
             var tempBLL = new SMSTemplate();
             // Template type 2 is the one this form needs; only its presence is tested, not its
             // content.
-            if (tempBLL.GetDefaultTemplate(2) != null)
+            if (tempBLL.GetDefaultTemplate((int)SMSType.DelayTime) != null)
                 return true;
 
             return false;

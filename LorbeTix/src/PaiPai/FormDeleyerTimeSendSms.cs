@@ -72,7 +72,7 @@ namespace LorbeTix.PaiPai
                     return null;
                 }
                 SMSTemplate smsinfoBll = new SMSTemplate();
-                return smsinfoBll.GetDefaultTemplate(2);
+                return smsinfoBll.GetDefaultTemplate((int)SMSType.DelayTime);
             }
         }
 
@@ -176,7 +176,7 @@ namespace LorbeTix.PaiPai
             //延长交易收货时间
             for (int i = 0; i < _tradeList.Count; i++)
             {
-                TradeInfo trade = (TradeInfo)_tradeList[i];
+                TradeInfo trade = _tradeList[i];
                 string buyername = trade.BuyerName;
 
                 // Any shop type other than "TaoBao" goes to PaiPai. Only trades whose call
@@ -405,7 +405,7 @@ namespace LorbeTix.PaiPai
                         //每次发送_sendMaxSMS条短信
                         for (int i = _currentIndex; i < tcount; i++)
                         {
-                            TradeInfo trade = (TradeInfo)arrList[i][0];
+                            TradeInfo trade = arrList[i][0];
                             ShopInfo shopInfo = UserService.LoginUsers.Get(trade.ShopType, trade.ShopIdent);
                             tmplist = new List<string>();
                             tmplist.Add(trade.ReceiverMobile);

@@ -58,7 +58,7 @@ namespace LorbeTix.PaiPai
                     // The default template of type 2 is read again after each OK from the template
                     // center, so this loops until one exists; cancelling the center cancels the
                     // whole dialog, extension included.
-                    while ((sms = b.GetDefaultTemplate(2)) == null)       //未设置模板
+                    while ((sms = b.GetDefaultTemplate((int)Garroren.Model.SMSType.DelayTime)) == null)       //未设置模板
                     {
                         MessageBox.Show("您还未设置延长收货时间通知的默认模板！", "提示");
                         if (showsmsTemplateForm() != DialogResult.OK)

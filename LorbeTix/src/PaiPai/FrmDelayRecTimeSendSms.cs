@@ -80,7 +80,7 @@ namespace LorbeTix.PaiPai
             {
                 if(_isSms){
                     SMSTemplate smst = new SMSTemplate();
-                    return smst.GetDefaultTemplate(2);
+                    return smst.GetDefaultTemplate((int)SMSType.DelayTime);
                 }
                 else{
                     return null;

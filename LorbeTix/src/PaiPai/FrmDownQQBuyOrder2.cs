@@ -155,17 +155,17 @@ namespace LorbeTix.PaiPai
                             // Split the saved span into whole days and leftover hours. For
                             // example, "h30" with end hour 10 gives 6 leftover hours and 1 day, so
                             // the start is 04:00 one day before the end date.
-                            int cccc = hours % 24;       //不满一天的部分
+                            int hoursLeft = hours % 24;       //不满一天的部分
                             int days = hours / 24;       //满足一天的部分（天数）
-                            if (cccc <= cmbToTime.SelectedIndex)
+                            if (hoursLeft <= cmbToTime.SelectedIndex)
                             {
-                                cmbFromTime.SelectedIndex = cmbToTime.SelectedIndex - cccc;
+                                cmbFromTime.SelectedIndex = cmbToTime.SelectedIndex - hoursLeft;
                             }
                             else {
                                 // The leftover hours reach back past midnight, so the start hour
                                 // wraps into the previous day. For example, "h30" with end hour 3
                                 // gives start hour 21.
-                                cmbFromTime.SelectedIndex = 24 - (cccc - cmbToTime.SelectedIndex);
+                                cmbFromTime.SelectedIndex = 24 - (hoursLeft - cmbToTime.SelectedIndex);
                             }
                             // A start hour later than the end hour means the range crosses
                             // midnight, so one more day is added. In the wrap example this gives 2

@@ -316,7 +316,7 @@ namespace LorbeTix.PaiPai
                             model.CodFee = 0;
 
 
-                             model.Source = 1;
+                             model.Source = (short)TradeSource.ImportByCSV;
                             model.ShopType = "24Quan";
                             model.ShopIdent = "";
                             model.Visible = true;

@@ -318,13 +318,12 @@ namespace LorbeTix.PaiPai
                                 tradeInfo.DlyBillNo = values[invoiceNoIndex];//补充
                                 tradeInfo.DlyCorp = values[dlyCompIndex];//补充
 
-                                string dlyentp = values[tbRemarkIndex];
-                                tradeInfo.TradeRemark = TextHelper.FixLen(dlyentp, 255, true);//补充
+                                tradeInfo.TradeRemark = TextHelper.FixLen(values[tbRemarkIndex], 255, true);//补充
 
                                 tradeInfo.GoodsAmount = values[totalQtyIndex].Length == 0 ? 0 : Convert.ToInt32(values[totalQtyIndex]);
                                 tradeInfo.CodFee = values[cashFeeIndex].Length == 0 ? 0.00 : Convert.ToDouble(values[cashFeeIndex].ToString());
 
-                                tradeInfo.Source = 1;
+                                tradeInfo.Source = (short)TradeSource.ImportByCSV;
                                 tradeInfo.ShopType = "TaoBao";
                                 tradeInfo.ShopIdent = "";
                                 tradeInfo.Visible = true;

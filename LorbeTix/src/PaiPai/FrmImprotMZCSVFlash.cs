@@ -296,8 +296,7 @@ namespace LorbeTix.PaiPai
                                 fieldValues[ixRemark] = fieldValues[ixAmount] + fieldValues[ixRemark];
                                 for (int j = ixAmount - 1; j < fieldValues.Length - 1; j++)
                                 {
-                                    int k = j + 1;
-                                    fieldValues[j] = fieldValues[k];
+                                    fieldValues[j] = fieldValues[j + 1];
                                 }
                             }
 
@@ -331,7 +330,7 @@ namespace LorbeTix.PaiPai
                             tradeInfo.TradeRemark = TextHelper.FixLen(fieldValues[ixRemark], 255, true);
                             tradeInfo.GoodsAmount = fieldValues[ixAmount].Length == 0 ? 0 : Convert.ToInt32(fieldValues[ixAmount]);
                             tradeInfo.CodFee = 0;
-                            tradeInfo.Source = 1;
+                            tradeInfo.Source = (short)TradeSource.ImportByCSV;
                             tradeInfo.ShopType = "ManZuo";
                             tradeInfo.ShopIdent = "";
                             tradeInfo.Visible = true;

@@ -370,7 +370,7 @@ namespace LorbeTix.PaiPai
         {
             this.model = this.merchandiseList[key];
             List<MerchandiseAttribute> attributeList = this.model.AttributeList;
-            bool flag = false;
+            bool attributeFound = false;
             int index = 0;
             if ((attributeList != null) && (attributeList.Count > 0))
             {
@@ -378,13 +378,13 @@ namespace LorbeTix.PaiPai
                 {
                     if (item.MerchandiseAtt.Equals(attribute))
                     {
-                        flag = true;
+                        attributeFound = true;
                         this.attModel = item;
                         break;
                     }
                     index++;
                 }
-                if (flag)
+                if (attributeFound)
                 {
                     this.model.Count += counter;
                     attributeList[index].AttCount += counter;
@@ -400,7 +400,7 @@ namespace LorbeTix.PaiPai
                         // For example, 2 pieces from box 1 and 1 piece from box 3 read
                         // "[1]*2;[3]*1".
                         string[] strArray = attributeList[index].BoxNum.Split(new string[] { ";" }, StringSplitOptions.None);
-                        bool flag2 = false;
+                        bool boxFound = false;
                         if (strArray.Length > 0)
                         {
                             for (int i = 0; i < strArray.Length; i++)
@@ -410,12 +410,12 @@ namespace LorbeTix.PaiPai
                                 // becomes "[2]*5".
                                 if (strArray[i].Contains("[" + this.GetBoxNum(printnum) + "]*"))
                                 {
-                                    flag2 = true;
-                                    int num2 = Convert.ToInt32(strArray[i].Split(new string[] { "*" }, StringSplitOptions.None)[1]);
-                                    strArray[i] = "[" + this.GetBoxNum(printnum) + "]*" + (num2 + counter);
+                                    boxFound = true;
+                                    int quantity = Convert.ToInt32(strArray[i].Split(new string[] { "*" }, StringSplitOptions.None)[1]);
+                                    strArray[i] = "[" + this.GetBoxNum(printnum) + "]*" + (quantity + counter);
                                 }
                             }
-                            if (!flag2)
+                            if (!boxFound)
                             {
                                 attributeList[index].BoxNum = attributeList[index].BoxNum + ";[" + this.GetBoxNum(printnum) + "]*" + counter;
                                 if ((message != null) && (message.Trim().Length > 0))
@@ -532,13 +532,13 @@ namespace LorbeTix.PaiPai
                     }
                     else if (this.comboBoxEx1.Visible)
                     {
-                        foreach (object obj2 in this.comboBoxEx1.Properties.Items)
+                        foreach (object item in this.comboBoxEx1.Properties.Items)
                         {
                             if (tipMsg.Length > 0)
                             {
                                 tipMsg = tipMsg + "， ";
                             }
-                            tipMsg = tipMsg + obj2.ToString();
+                            tipMsg = tipMsg + item.ToString();
                         }
                     }
 

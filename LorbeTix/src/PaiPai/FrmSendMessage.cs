@@ -173,7 +173,7 @@ namespace LorbeTix.PaiPai
                         smsendInfomodel.RecName = m.ReceiverName;
                         smsendInfomodel.SendTime = DateTime.Now;
                         smsendInfomodel.SMSTemplateId = _smstemplateInfo.SMSTemplateId;
-                        smsendInfomodel.Type = (int)_smstemplateInfo.Type;
+                        smsendInfomodel.Type = _smstemplateInfo.Type;
 
                         tempsmssendlist = new List<SMSentTradeInfo>();
                         foreach (var item in arrList[i])
@@ -224,9 +224,9 @@ namespace LorbeTix.PaiPai
                                 // Each message counts as ceil(length / 67) parts. For example, 134
                                 // chars gives 2 and 135 chars gives 3.
                                 if (item.content.Length % 67 == 0)
-                                    sendCount += (int)(item.content.Length / 67);
+                                    sendCount += item.content.Length / 67;
                                 else
-                                    sendCount += (int)(item.content.Length / 67) + 1;
+                                    sendCount += item.content.Length / 67 + 1;
                             }
                         }
                         // This advances _currentIndex, and only after a successful send. A failed

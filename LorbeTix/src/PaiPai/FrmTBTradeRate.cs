@@ -807,11 +807,10 @@ namespace LorbeTix.PaiPai
                 {
                     foreach (MyTrade entity in frmRateSettting.SuccessTradeList)
                     {
-                        MyTrade entity1 = entity;
                         // Successful Taobao ratings are matched back to the grid by Tid and
                         // removed from the bound list. RefreshData then redraws the grid without
                         // them.
-                        MyTrade sourceTrade1 = source.Find(o => o.Tid == entity1.Tid);
+                        MyTrade sourceTrade1 = source.Find(o => o.Tid == entity.Tid);
                         if (sourceTrade1 != null)
                             source.Remove(sourceTrade1);
 
@@ -846,10 +845,9 @@ namespace LorbeTix.PaiPai
                 {
                     foreach (MyPPTrade entity in frmRateSettting.SuccessPPtradeList)
                     {
-                        MyPPTrade entity1 = entity;
                         // Successful PaiPai ratings are matched back to the grid by DealCode and
                         // removed from the bound list.
-                        MyPPTrade sourceTrade1 = source.Find(o => o.DealCode == entity1.DealCode);
+                        MyPPTrade sourceTrade1 = source.Find(o => o.DealCode == entity.DealCode);
                         if (sourceTrade1 != null)
                             source.Remove(sourceTrade1);
 

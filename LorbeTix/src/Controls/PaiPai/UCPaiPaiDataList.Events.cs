@@ -18,6 +18,8 @@ using LorbeTix.Helper;
 
 using LorbeTix.Biz;
 
+using LorbeTix.Data;
+
 using LorbeTix.PaiPai;
 
 
@@ -343,10 +345,10 @@ namespace LorbeTix.Controls.PaiPai
                 }
                 if (safe)
                 {
-                    trade.ColorMark = 204;
+                    trade.ColorMark = (int)ColorMarks.Blue;
                     foreach (var c in tempList)
                     {
-                        c.ColorMark = 204;
+                        c.ColorMark = (int)ColorMarks.Blue;
                     }
                 }
                 else
@@ -374,11 +376,11 @@ namespace LorbeTix.Controls.PaiPai
                 || !_CheckRowTelAndCell(trade, out msg)
                 || !_CheckTotalPostFee(trade, out msg))
             {
-                trade.ColorMark = 205;
+                trade.ColorMark = (int)ColorMarks.Green;
             }
             else
             {
-                trade.ColorMark = 201;
+                trade.ColorMark = (int)ColorMarks.Red;
             }
         }
 
@@ -902,16 +904,14 @@ namespace LorbeTix.Controls.PaiPai
 
         public List<TradeInfo> GetALLTrades()
         {
-            List<TradeInfo> currSource = gcOrder.DataSource as List<TradeInfo>;
             // The returned list is the grid's own data source, not a copy, so changes to it show
             // in the grid after a refresh.
-            return currSource;
+            return gcOrder.DataSource as List<TradeInfo>;
         }
 
         public List<OrderInfo> GetOrderList()
         {
-            List<OrderInfo> listSelectedOrder = gvOrderDetail.DataSource as List<OrderInfo>;
-            return listSelectedOrder;
+            return gvOrderDetail.DataSource as List<OrderInfo>;
         }
 
         /// <summary>
@@ -929,8 +929,7 @@ namespace LorbeTix.Controls.PaiPai
             {
                 for (int index = 0; index < tradeRowHandles.Length; index++)
                 {
-                    object trade = gvOrder.GetRow(tradeRowHandles[index]);
-                    listSelectedTrade.Add((TradeInfo)trade);
+                    listSelectedTrade.Add((TradeInfo)gvOrder.GetRow(tradeRowHandles[index]));
                 }
             }
             return listSelectedTrade;

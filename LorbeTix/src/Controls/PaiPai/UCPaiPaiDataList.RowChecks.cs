@@ -207,8 +207,7 @@ namespace LorbeTix.Controls.PaiPai
                         TradeInfo trade = obj as TradeInfo;
                         // The checkbox is toggled on the data object and only that cell is
                         // repainted, rather than going through the grid editor.
-                        bool isSelected = trade.IsSelected;
-                        trade.IsSelected = !isSelected;
+                        trade.IsSelected = !trade.IsSelected;
                         this.gvOrder.RefreshRowCell(e.RowHandle, e.Column);
                     }
                 }
