@@ -250,7 +250,7 @@ namespace LorbeTix
                     {
                         // Status 1 marks trades whose parcel the service accepted; trades in
                         // failed parcels keep their previous status.
-                        trade.DlyBillStatus = 1;
+                        trade.DlyBillStatus = (int)PrintMarks.HasPrint;
                     }
                 }
 
@@ -258,7 +258,7 @@ namespace LorbeTix
                 {
                     if (rs.ContainsKey(trade.PrintNo))
                     {
-                        trade.DlyBillStatus = 1;
+                        trade.DlyBillStatus = (int)PrintMarks.HasPrint;
                     }
                 }
                 // The method returns true if at least one parcel succeeded, so a partial failure
@@ -441,7 +441,7 @@ namespace LorbeTix
                 {
                     if (rs.ContainsKey(trade.PrintNo))
                     {
-                        trade.DlyBillStatus = 1;
+                        trade.DlyBillStatus = (int)PrintMarks.HasPrint;
                     }
                 }
                 if (rs.Count.Equals(0))
@@ -678,8 +678,7 @@ namespace LorbeTix
             XmlWriter.Close();
             // The decoded string still begins with the BOM character, so the Base64 built from it
             // carries the "77u/" prefix.
-            string p = Encoding.UTF8.GetString(MsStream.ToArray());
-            return p;
+            return Encoding.UTF8.GetString(MsStream.ToArray());
         }
 
         /// <summary>

@@ -415,7 +415,7 @@ namespace LorbeTix
                     {
                         skip = true;
                         remoteStatus = TBApi.StatusApiToCsv(remoteTrade);
-                        dlyInfo.ShipStatus = 4;
+                        dlyInfo.ShipStatus = (int)DeliveryMarks.MaybeError;
                         SetOrderStatusText("订单 " + dlyInfo.TradeNo + " 可能是已经通过其他途径标记发货，请检查您是否重复发货。");
                         WriteLog("订单 " + dlyInfo.TradeNo + " 当前状态：" + remoteStatus + "，可能是已经通过其他途径标记发货，发货状态已标记为重复发货，请检查您是否重复发货。");
                         AddDeliveryResult(new DeliveryResultInfo()
@@ -432,7 +432,7 @@ namespace LorbeTix
                         skip = true;
                         remoteStatus = TBApi.StatusApiToCsv(remoteTrade);
                         dlyInfo.ColorMark = 203;
-                        dlyInfo.ShipStatus = 3;
+                        dlyInfo.ShipStatus = (int)DeliveryMarks.DeliveryError;
                         SetOrderStatusText("订单 " + dlyInfo.TradeNo + " 交易已经关闭，请检查您是否发过货。");
                         WriteLog("订单 " + dlyInfo.TradeNo + " 当前状态：" + remoteStatus + "，交易已经关闭，发货状态已标记为发货出错，请检查您是否发过货。");
                         AddDeliveryResult(new DeliveryResultInfo()
@@ -581,7 +581,7 @@ namespace LorbeTix
                 }
                 if (isSucc)
                 {
-                    dlyInfo.ShipStatus = 1;
+                    dlyInfo.ShipStatus = (int)DeliveryMarks.HasDelivery;
                     num += dlyInfo.GoodsAmount;
                     // The amount received from the seller takes precedence when it is non-zero,
                     // otherwise the trade total is used. For example, SellerRecvRefund 0 and
@@ -594,7 +594,7 @@ namespace LorbeTix
                 }
                 else
                 {
-                    dlyInfo.ShipStatus = 3;
+                    dlyInfo.ShipStatus = (int)DeliveryMarks.DeliveryError;
                     dlyInfo.ColorMark = 203;
                     _dlyFailCount++;
                     SetOrderStatusText(string.Format("订单【{0}】发货失败", dlyInfo.TradeNo));

@@ -339,14 +339,14 @@ namespace LorbeTix
                     // Both totals are only accumulated here and are not used later in this method.
                     dlyGoodsSum += tradeInfo.GoodsAmount;
                     dlyPriceSum += tradeInfo.PayFeeTotal;
-                    tradeInfo.ShipStatus = 1;
+                    tradeInfo.ShipStatus = (int)DeliveryMarks.HasDelivery;
                     isSuccTradeInfo.Add(tradeInfo);
                     SetOrderStatusText(string.Format("订单【{0}】发货成功", tradeInfo.TradeNo));
                 }
                 else
                 {
                     _dlyFailCount++;
-                    tradeInfo.ShipStatus = 3;
+                    tradeInfo.ShipStatus = (int)DeliveryMarks.DeliveryError;
                     SetOrderStatusText(string.Format("订单【{0}】发货失败", tradeInfo.TradeNo));
                 }
 

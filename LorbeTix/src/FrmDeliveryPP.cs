@@ -439,14 +439,14 @@ namespace LorbeTix
                     //计算金额
                     sellMoney += tradeInfo.PayFeeTotal;
 
-                    tradeInfo.ShipStatus = 1;
+                    tradeInfo.ShipStatus = (int)DeliveryMarks.HasDelivery;
                     dlySuccOrder.Add(tradeInfo);
                     this.SetOrderStatusText(string.Format("订单【{0}】发货成功", tradeInfo.TradeNo));
                 }
                 else
                 {
                     this._dlyFailCount++;
-                    tradeInfo.ShipStatus = 3;
+                    tradeInfo.ShipStatus = (int)DeliveryMarks.DeliveryError;
                     this.SetOrderStatusText(string.Format("订单【{0}】发货失败", tradeInfo.TradeNo));
                     // Merges into any entry Dly2TB already recorded for this trade. "发货失败" is
                     // appended to that reason, and the re-read state text replaces the status.

@@ -346,7 +346,7 @@ namespace LorbeTix
                         // These are the same marks the failure branch below sets. This path skips
                         // _bllTrade.Update, so the marks stay only in memory.
                         trade.ColorMark = 203;
-                        trade.ShipStatus = 3;
+                        trade.ShipStatus = (int)DeliveryMarks.DeliveryError;
 
                         SetOrderStatusText("订单 " + trade.TradeNo + " 不能修改物流公司和运单号。");
                         WriteLog("订单 " + trade.TradeNo + " 当前状态：" + tradeStatus + "，订单状态必须是卖家已发货，自己联系在发货后24小时内，在线下单未揽收成功才可修改物流公司和运单号。");
@@ -492,7 +492,7 @@ namespace LorbeTix
                 //校验结束
                 if (isDlySucc)
                 {
-                    trade.ShipStatus = 1;
+                    trade.ShipStatus = (int)DeliveryMarks.HasDelivery;
 
                     _dlySuccCount += 1;
                     // Only confirmed orders are collected. The SMS step below draws its recipients
@@ -503,7 +503,7 @@ namespace LorbeTix
                 }
                 else
                 {
-                    trade.ShipStatus = 3;
+                    trade.ShipStatus = (int)DeliveryMarks.DeliveryError;
                     trade.ColorMark = 203;
 
                     _dlyFailCount += 1;

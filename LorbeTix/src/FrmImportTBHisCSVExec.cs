@@ -910,9 +910,9 @@ namespace LorbeTix
                                     //只有交易成功的才自动设置为已发货
                                     if (orderInfo.OrderStatus == "交易成功")
                                     {
-                                        orderInfo.DlyBillStatus = 2;
-                                        orderInfo.ShipBillStatus = 2;
-                                        orderInfo.ShipStatus = 1;
+                                        orderInfo.DlyBillStatus = (int)BillStatus.SelfPrint;
+                                        orderInfo.ShipBillStatus = (int)BillStatus.SelfPrint;
+                                        orderInfo.ShipStatus = (int)ShipStatus.SELF_SHIP;
                                         orderInfo.DlyCorp = orderInfo.LogiCorp;
                                         if (orderInfo.LogiBillNo.Length > 0)
                                         {
@@ -929,9 +929,9 @@ namespace LorbeTix
                                     }
                                     else
                                     {
-                                        orderInfo.DlyBillStatus = 0;
-                                        orderInfo.ShipBillStatus = 0;
-                                        orderInfo.ShipStatus = 0;
+                                        orderInfo.DlyBillStatus = (int)BillStatus.Unprint;
+                                        orderInfo.ShipBillStatus = (int)BillStatus.Unprint;
+                                        orderInfo.ShipStatus = (int)ShipStatus.UNSHIP;
                                     }
                                     orderInfo.TBFlag = tbFlag;
                                     dalOrderList.Insert(orderInfo);

@@ -51,8 +51,7 @@ namespace LorbeTix
 
         public TradeInfo SelectedCurrentRowTrade()
         {
-            TradeInfo trade = this.ucPaiPaiDataList1.SelectedCurrentRowTrade();
-            return trade;
+            return this.ucPaiPaiDataList1.SelectedCurrentRowTrade();
         }
         #endregion
 
@@ -193,7 +192,7 @@ namespace LorbeTix
                 {
                     foreach (TradeInfo trade in trades)
                     {
-                        if (trade.ShipStatus == 1)
+                        if (trade.ShipStatus == (int)ShipStatus.SELF_SHIP)
                         {
                             UIHelper.ShowMessage(string.Format("只有未发货的订单才能发货，请检查订单【{0}】！", trade.TradeNo), "不能发货");
                             return;
@@ -251,7 +250,7 @@ namespace LorbeTix
                 {
                     foreach (TradeInfo trade in trades)
                     {
-                        if (trade.ShipStatus == 1)
+                        if (trade.ShipStatus == (int)ShipStatus.SELF_SHIP)
                         {
                             UIHelper.ShowMessage(string.Format("只有未发货的订单才能发货，请检查订单【{0}】！", trade.TradeNo), "不能发货");
                             return;

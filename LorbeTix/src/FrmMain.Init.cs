@@ -369,7 +369,7 @@ namespace LorbeTix
                 // flag, and type 2 does both.
                 if (type == 1 || type == 2)
                 {
-                    trade.ShipBillStatus = 1;
+                    trade.ShipBillStatus = (int)PrintMarks.HasPrint;
                 }
                 if (type == 0 || type == 2)
                 {
@@ -381,11 +381,11 @@ namespace LorbeTix
                 string suffix = "";
                 // The suffix is built after the status updates above, so a ship bill printed in
                 // this call already shows up as "F".
-                if (trade.DlyBillStatus == 1)
+                if (trade.DlyBillStatus == (int)PrintMarks.HasPrint)
                 {
                     suffix += "P";
                 }
-                if (trade.ShipBillStatus == 1)
+                if (trade.ShipBillStatus == (int)PrintMarks.HasPrint)
                 {
                     suffix += "F";
                 }

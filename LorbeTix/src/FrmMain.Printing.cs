@@ -197,7 +197,7 @@ namespace LorbeTix
 
             // Returns false (no problem) only when DlyBillStatus is 1; any other value counts as a
             // problem.
-            if (tradeInfo.DlyBillStatus == 1)
+            if (tradeInfo.DlyBillStatus == (int)PrintMarks.HasPrint)
             {
                 return false;
             }
@@ -266,7 +266,7 @@ namespace LorbeTix
         /// </returns>
         private int BeforeFHPrintCheck(TradeInfo tradeInfo, ref string message, int index)
         {
-            if (tradeInfo.ShipBillStatus == 1)
+            if (tradeInfo.ShipBillStatus == (int)PrintMarks.HasPrint)
             {
                 string strIndex = index.ToString();
                 string strBuyerNickName = string.IsNullOrEmpty(tradeInfo.BuyerIdent) ? "" : tradeInfo.BuyerIdent;
@@ -942,7 +942,7 @@ namespace LorbeTix
             if (isRefund)
             {
                 needRefreshTradeView = true;
-                tradeInfo.RefundStatus = 1;
+                tradeInfo.RefundStatus = (int)RefundStatus.REFUNDING;
             }
             if (needRefreshTradeView)
             {

@@ -329,7 +329,7 @@ namespace LorbeTix
         {
             // GroupType 1 is handled by parsing the condition string. Every other value falls
             // through to the built-in group codes.
-            if (buyerGroupInfo.GroupType == 1)
+            if (buyerGroupInfo.GroupType == (byte)GroupType.Custom)
             {
                 string condition = buyerGroupInfo.GroupCondition;
                 //条件格式：Date=P天数|F开始,结束|||Area=省份|||Money=最小,最大|||OrderTimes=最小,最大

@@ -117,7 +117,7 @@ namespace LorbeTix.PaiPai
                             return;
                         foreach (TradeInfo trade in groups[row.TradeId])
                         {
-                            trade.DlyBillStatus = 1;
+                            trade.DlyBillStatus = (int)PrintMarks.HasPrint;
                             _printedList.Add(trade);
                             proBar.PerformStep();
                         }

@@ -631,15 +631,15 @@ namespace LorbeTix
                         }
                         if (info.OrderStatus == "交易成功")
                         {
-                            info.DlyBillStatus = 2;//已打发货单
-                            info.ShipBillStatus = 2;//已打发货单
-                            info.ShipStatus = 1;//已发货
+                            info.DlyBillStatus = (int)BillStatus.SelfPrint;//已打发货单
+                            info.ShipBillStatus = (int)BillStatus.SelfPrint;//已打发货单
+                            info.ShipStatus = (int)ShipStatus.SELF_SHIP;//已发货
                         }
                         else
                         {
-                            info.DlyBillStatus = 0;//未打发货单
-                            info.ShipBillStatus = 0;//未打发货单
-                            info.ShipStatus = 0;//未发货
+                            info.DlyBillStatus = (int)BillStatus.Unprint;//未打发货单
+                            info.ShipBillStatus = (int)BillStatus.Unprint;//未打发货单
+                            info.ShipStatus = (int)ShipStatus.UNSHIP;//未发货
                         }
                         info.TBFlag = tbflag;
                         dalOrderList.Insert(info);

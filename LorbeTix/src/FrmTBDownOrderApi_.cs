@@ -506,7 +506,7 @@ namespace LorbeTix
 						order.RefundStatus == "WAIT_BUYER_RETURN_GOODS" ||
 						order.RefundStatus == "WAIT_SELLER_CONFIRM_GOODS")
 					{
-						trade1.RefundStatus = 1;
+						trade1.RefundStatus = (int)Data.RefundStatus.REFUNDING;
 					}
 					// Joins the titles of the items that are not closed with "，" and then drops
 					// the trailing separator. For example, titles A and B give "A，B".
@@ -600,15 +600,15 @@ namespace LorbeTix
 					// shipped, and existing trades keep their stored states.
 					if (trade1.State == "TRADE_FINISHED")
 					{
-						trade1.DlyBillStatus = 2;
-						trade1.ShipBillStatus = 2;
-						trade1.ShipStatus = 1;
+						trade1.DlyBillStatus = (int)Data.BillStatus.SelfPrint;
+						trade1.ShipBillStatus = (int)Data.BillStatus.SelfPrint;
+						trade1.ShipStatus = (int)Data.ShipStatus.SELF_SHIP;
 					}
 					else
 					{
-						trade1.DlyBillStatus = 0;
-						trade1.ShipBillStatus = 0;
-						trade1.ShipStatus = 0;
+						trade1.DlyBillStatus = (int)Data.BillStatus.Unprint;
+						trade1.ShipBillStatus = (int)Data.BillStatus.Unprint;
+						trade1.ShipStatus = (int)Data.ShipStatus.UNSHIP;
 					}
                     trade1.SellerFlag = sellerFlag;
 					int tradeId = _bllTrade.Add(trade1);

@@ -545,7 +545,7 @@ namespace LorbeTix.Biz
 
                         if (item.Status == "TRADE_REFUNDED" || item.Status == "TRADE_REFUNDING")
                         {
-                            _ttrade.RefundStatus = 1;
+                            _ttrade.RefundStatus = (int)RefundStatus.REFUNDING;
                         }
 
                         //根据货品代码，查询原始名称
@@ -641,15 +641,15 @@ namespace LorbeTix.Biz
                         // the stored shipping statuses unchanged.
                         if (!string.IsNullOrEmpty(trade.LogisticsId) && !string.IsNullOrEmpty(trade.LogisticsCompanyName))
                         {
-                            _ttrade.DlyBillStatus = 2;
-                            _ttrade.ShipBillStatus = 2;
-                            _ttrade.ShipStatus = 1;
+                            _ttrade.DlyBillStatus = (int)BillStatus.SelfPrint;
+                            _ttrade.ShipBillStatus = (int)BillStatus.SelfPrint;
+                            _ttrade.ShipStatus = (int)ShipStatus.SELF_SHIP;
                         }
                         else
                         {
-                            _ttrade.DlyBillStatus = 0;
-                            _ttrade.ShipBillStatus = 0;
-                            _ttrade.ShipStatus = 0;
+                            _ttrade.DlyBillStatus = (int)BillStatus.Unprint;
+                            _ttrade.ShipBillStatus = (int)BillStatus.Unprint;
+                            _ttrade.ShipStatus = (int)ShipStatus.UNSHIP;
                         }
                         int id = _bllTrade.Add(_ttrade, trans);
                         _ttrade.TradeId = id;

@@ -558,15 +558,15 @@ namespace LorbeTix.Biz
                         {
                             myTrade.DlyCorp = trade.DlyCorp??"";
                             myTrade.DlyBillNo = trade.DlyNO??"";
-                            myTrade.DlyBillStatus = 2;
-                            myTrade.ShipBillStatus = 2;
-                            myTrade.ShipStatus = 1;
+                            myTrade.DlyBillStatus = (int)BillStatus.SelfPrint;
+                            myTrade.ShipBillStatus = (int)BillStatus.SelfPrint;
+                            myTrade.ShipStatus = (int)ShipStatus.SELF_SHIP;
                         }
                         else
                         {
-                            myTrade.DlyBillStatus = 0;
-                            myTrade.ShipBillStatus = 0;
-                            myTrade.ShipStatus = 0;
+                            myTrade.DlyBillStatus = (int)BillStatus.Unprint;
+                            myTrade.ShipBillStatus = (int)BillStatus.Unprint;
+                            myTrade.ShipStatus = (int)ShipStatus.UNSHIP;
                         }
 
 

@@ -513,14 +513,14 @@ namespace LorbeTix.Biz {
                     //根据买家状态设置，打印和发货状态
                     if (trade.DealState == "DS_DEAL_END_NORMAL" || trade.DealState == "DS_WAIT_BUYER_RECEIVE") {
                         //已完成的和已付款的：标志为已处理，已发货
-                        modTrade.DlyBillStatus = 2;
-                        modTrade.ShipBillStatus = 2;
-                        modTrade.ShipStatus = 1;
+                        modTrade.DlyBillStatus = (int)BillStatus.SelfPrint;
+                        modTrade.ShipBillStatus = (int)BillStatus.SelfPrint;
+                        modTrade.ShipStatus = (int)ShipStatus.SELF_SHIP;
                     } else {
                         //其他状态的：标志为未处理
-                        modTrade.DlyBillStatus = 0;
-                        modTrade.ShipBillStatus = 0;
-                        modTrade.ShipStatus = 0;
+                        modTrade.DlyBillStatus = (int)BillStatus.Unprint;
+                        modTrade.ShipBillStatus = (int)BillStatus.Unprint;
+                        modTrade.ShipStatus = (int)ShipStatus.UNSHIP;
                     }
                     int newTradeId = bll.Add(modTrade);
                     modTrade.TradeId = newTradeId;

@@ -260,7 +260,7 @@ namespace LorbeTix.Biz
                     CheckLogInfo log = new CheckLogInfo();
                     log.CheckDesc = desc;
                     log.CheckTime = DateTime.Now;
-                    log.CheckType = 0;
+                    log.CheckType = (int)CheckType.CloseOrder;
                     log.DlyBillStatus = existTrade.DlyBillStatus;
                     log.ShipBillStatus = existTrade.ShipBillStatus;
                     log.IsRead = false;
@@ -316,7 +316,7 @@ namespace LorbeTix.Biz
                             CheckLogInfo log = new CheckLogInfo();
                             log.CheckDesc = desc;
                             log.CheckTime = DateTime.Now;
-                            log.CheckType = 0;
+                            log.CheckType = (int)CheckType.CloseOrder;
                             log.DlyBillStatus = existTrade.DlyBillStatus;
                             log.ShipBillStatus = existTrade.ShipBillStatus;
                             log.IsRead = false;
@@ -363,7 +363,7 @@ namespace LorbeTix.Biz
                                     CheckLogInfo log = new CheckLogInfo();
                                     log.CheckDesc = desc;
                                     log.CheckTime = DateTime.Now;
-                                    log.CheckType = 1;
+                                    log.CheckType = (int)CheckLogType.Refunding;
                                     log.DlyBillStatus = existTrade.DlyBillStatus;
                                     log.ShipBillStatus = existTrade.ShipBillStatus;
                                     log.IsRead = false;
@@ -422,9 +422,9 @@ namespace LorbeTix.Biz
                 // the UI is alerted only on the rise.
                 if (isRefunding)
                 {
-                    if (existTrade.RefundStatus == 0)
+                    if (existTrade.RefundStatus == (int)RefundOrderStatus.NoRefund)
                     {
-                        existTrade.RefundStatus = 1;
+                        existTrade.RefundStatus = (int)RefundOrderStatus.Part_Refunding;
                         isChanged = true;
                         if (FrmMain.Instance != null)
                         {
@@ -433,9 +433,9 @@ namespace LorbeTix.Biz
                         }
                     }
                 }
-                else if (existTrade.RefundStatus == 1)
+                else if (existTrade.RefundStatus == (int)RefundOrderStatus.Part_Refunding)
                 {
-                    existTrade.RefundStatus = 0;
+                    existTrade.RefundStatus = (int)RefundOrderStatus.NoRefund;
                     isChanged = true;
                 }
 

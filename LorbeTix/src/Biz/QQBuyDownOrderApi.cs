@@ -596,15 +596,15 @@ namespace LorbeTix.Biz
                         // orders keep their shipping flags.
                         if (trade.DealState == "STATE_WAIT_CONFIRM" || trade.DealState == "STATE_DEAL_SUCCESS")
                         {
-                            tradeInfo.DlyBillStatus = 2;
-                            tradeInfo.ShipBillStatus = 2;
-                            tradeInfo.ShipStatus = 1;
+                            tradeInfo.DlyBillStatus = (int)BillStatus.SelfPrint;
+                            tradeInfo.ShipBillStatus = (int)BillStatus.SelfPrint;
+                            tradeInfo.ShipStatus = (int)ShipStatus.SELF_SHIP;
                         }
                         else
                         {
-                            tradeInfo.DlyBillStatus = 0;
-                            tradeInfo.ShipBillStatus = 0;
-                            tradeInfo.ShipStatus = 0;
+                            tradeInfo.DlyBillStatus = (int)BillStatus.Unprint;
+                            tradeInfo.ShipBillStatus = (int)BillStatus.Unprint;
+                            tradeInfo.ShipStatus = (int)ShipStatus.UNSHIP;
                         }
                         int tradeId = this._bllTrade.Add(tradeInfo);
                         // Items need the new database id, so the order is added before its items

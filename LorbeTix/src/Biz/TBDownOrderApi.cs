@@ -543,7 +543,7 @@ namespace LorbeTix.Biz
                         // the flag is never cleared here once set.
                         if (order.RefundStatus=="WAIT_SELLER_AGREE"||order.RefundStatus=="WAIT_BUYER_RETURN_GOODS"||order.RefundStatus=="WAIT_SELLER_CONFIRM_GOODS")
                         {
-                            tradeInfo.RefundStatus = 1;
+                            tradeInfo.RefundStatus = (int)LorbeTix.Data.RefundStatus.REFUNDING;
                         }
                         //商品名称
                         string productName = GetShortName(order.NumIid.ToString()) == string.Empty ? order.Title : GetShortName(order.NumIid.ToString());
@@ -668,15 +668,15 @@ namespace LorbeTix.Biz
                         // shipped locally.
                         if (tradeInfo.State == "TRADE_FINISHED" || tradeInfo.State == "WAIT_BUYER_CONFIRM_GOODS")
                         {
-                            tradeInfo.DlyBillStatus = 2;
-                            tradeInfo.ShipBillStatus = 2;
-                            tradeInfo.ShipStatus = 1;
+                            tradeInfo.DlyBillStatus = (int)LorbeTix.Data.BillStatus.SelfPrint;
+                            tradeInfo.ShipBillStatus = (int)LorbeTix.Data.BillStatus.SelfPrint;
+                            tradeInfo.ShipStatus = (int)LorbeTix.Data.ShipStatus.SELF_SHIP;
                         }
                         else
                         {
-                            tradeInfo.DlyBillStatus = 0;
-                            tradeInfo.ShipBillStatus = 0;
-                            tradeInfo.ShipStatus = 0;
+                            tradeInfo.DlyBillStatus = (int)LorbeTix.Data.BillStatus.Unprint;
+                            tradeInfo.ShipBillStatus = (int)LorbeTix.Data.BillStatus.Unprint;
+                            tradeInfo.ShipStatus = (int)LorbeTix.Data.ShipStatus.UNSHIP;
                         }
                         tradeInfo.SellerFlag = setSellerFlag;
                         tradeId = _bllTrade.Add(tradeInfo, trans);

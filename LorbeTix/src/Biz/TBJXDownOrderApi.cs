@@ -468,13 +468,13 @@ namespace LorbeTix.Biz {
                         if (trade.OrderStatus == "WAIT_FOR_APPLIER_STORAGE" || //已发货，待收货验货
                             trade.OrderStatus == "TRADE_FINISHED") {
 
-                            t.DlyBillStatus = 2;
-                            t.ShipBillStatus = 2;
-                            t.ShipStatus = 1;
+                            t.DlyBillStatus = (int)BillStatus.SelfPrint;
+                            t.ShipBillStatus = (int)BillStatus.SelfPrint;
+                            t.ShipStatus = (int)ShipStatus.SELF_SHIP;
                         } else {
-                            t.DlyBillStatus = 0;
-                            t.ShipBillStatus = 0;
-                            t.ShipStatus = 0;
+                            t.DlyBillStatus = (int)BillStatus.Unprint;
+                            t.ShipBillStatus = (int)BillStatus.Unprint;
+                            t.ShipStatus = (int)ShipStatus.UNSHIP;
                         }
                         int tradeId = _bllTrade.Add(t,oleDbTran);
                         t.TradeId = tradeId;

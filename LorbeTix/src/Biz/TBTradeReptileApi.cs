@@ -366,7 +366,7 @@ namespace LorbeTix.Biz
                     CheckLogInfo logInfo = new CheckLogInfo();
                     logInfo.CheckDesc = checkDesc;
                     logInfo.CheckTime = DateTime.Now;
-                    logInfo.CheckType = 0;
+                    logInfo.CheckType = (int)CheckType.CloseOrder;
                     logInfo.DlyBillStatus = tradeInfo.DlyBillStatus;
                     logInfo.ShipBillStatus = tradeInfo.ShipBillStatus;
                     logInfo.IsRead = false;
@@ -410,7 +410,7 @@ namespace LorbeTix.Biz
                             CheckLogInfo logInfo = new CheckLogInfo();
                             logInfo.CheckDesc = checkDesc;
                             logInfo.CheckTime = DateTime.Now;
-                            logInfo.CheckType = 0;                      
+                            logInfo.CheckType = (int)CheckType.CloseOrder;                      
                             logInfo.DlyBillStatus = tradeInfo.DlyBillStatus;
                             logInfo.ShipBillStatus = tradeInfo.ShipBillStatus;                        
                             logInfo.IsRead = false;
@@ -442,7 +442,7 @@ namespace LorbeTix.Biz
                                     CheckLogInfo logInfo = new CheckLogInfo();
                                     logInfo.CheckDesc = checkDesc;
                                     logInfo.CheckTime = DateTime.Now;
-                                    logInfo.CheckType = 1;
+                                    logInfo.CheckType = (int)CheckLogType.Refunding;
                                     logInfo.DlyBillStatus = tradeInfo.DlyBillStatus;
                                     logInfo.ShipBillStatus = tradeInfo.ShipBillStatus;
                                     logInfo.IsRead = false;
@@ -497,7 +497,7 @@ namespace LorbeTix.Biz
                 {
                     if (tradeInfo.RefundStatus == 0)
                     {
-                        tradeInfo.RefundStatus = 1;
+                        tradeInfo.RefundStatus = (int)RefundStatus.REFUNDING;
 
                         if (FrmMain.Instance != null)
                         {
@@ -508,7 +508,7 @@ namespace LorbeTix.Biz
                 }
                 else
                 {
-                    if (tradeInfo.RefundStatus == 1)
+                    if (tradeInfo.RefundStatus == (int)RefundStatus.REFUNDING)
                     {
                         tradeInfo.RefundStatus = 0;
                     }
