@@ -283,8 +283,8 @@ namespace LorbeTix
             this._xAxisMinDate = this._xAxisMinDate.AddDays(-ONCE_MOVE_DAYS);
             this._xAxisMaxDate = this._xAxisMaxDate.AddDays(-ONCE_MOVE_DAYS);
 
-            ((XAxis)pane.XAxis).Scale.Min = new XDate(_xAxisMinDate);
-            ((XAxis)pane.XAxis).Scale.Max = new XDate(_xAxisMaxDate);
+            pane.XAxis.Scale.Min = new XDate(_xAxisMinDate);
+            pane.XAxis.Scale.Max = new XDate(_xAxisMaxDate);
             // Labels are rebuilt after AxisChange, because the label offset and visibility read
             // the updated scales.
             this.zedGraph1.AxisChange();
@@ -305,8 +305,8 @@ namespace LorbeTix
             this._xAxisMinDate = this._xAxisMinDate.AddDays(ONCE_MOVE_DAYS);
             this._xAxisMaxDate = this._xAxisMaxDate.AddDays(ONCE_MOVE_DAYS);
 
-            ((XAxis)pane.XAxis).Scale.Min = new XDate(_xAxisMinDate);
-            ((XAxis)pane.XAxis).Scale.Max = new XDate(_xAxisMaxDate);
+            pane.XAxis.Scale.Min = new XDate(_xAxisMinDate);
+            pane.XAxis.Scale.Max = new XDate(_xAxisMaxDate);
 
             this.zedGraph1.AxisChange();
             this.zedGraph1.Invalidate();
@@ -455,11 +455,11 @@ namespace LorbeTix
 
             if (isToLeft)
             {
-                DateTime ddd = this._xAxisMinDate.AddDays(-ONCE_MOVE_DAYS);
+                DateTime newMinDate = this._xAxisMinDate.AddDays(-ONCE_MOVE_DAYS);
                 // Example: with axis min and DataMinDate both D, the first left step loads D-30..D
                 // and sets DataMinDate to D-30. The next step, with axis min D-15, loads
                 // D-45..D-30.
-                if (ddd.CompareTo(this.DataMinDate) <= 0)
+                if (newMinDate.CompareTo(this.DataMinDate) <= 0)
                 {
                     isNewData = true;
                     dtStart = this._xAxisMinDate.AddDays(-(ONCE_MOVE_DAYS * 2));

@@ -267,7 +267,7 @@ namespace LorbeTix
                     else if (result == DialogResult.No)
                     {
                         //发送剩余数量的短信
-                        buyerList = buyerList.GetRange(0, (int)Math.Min(_passport.MonthResidual, buyerList.Count));
+                        buyerList = buyerList.GetRange(0, Math.Min(_passport.MonthResidual, buyerList.Count));
                     }
                     else
                     {

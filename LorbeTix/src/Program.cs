@@ -68,7 +68,7 @@ namespace LorbeTix
 
                 if (serverUrl != "")
                 {
-                    string txtContent = http.Get(serverUrl, true, Encoding.UTF8, 5) as string;
+                    string txtContent = http.Get(serverUrl, true, Encoding.UTF8, 5);
                     Regex myRegex = new Regex("<VERSION>(.*?)</VERSION>");
                     Match match = myRegex.Match(txtContent);
                     if (match.Success && !string.IsNullOrEmpty(match.Groups[1].Value))

@@ -126,8 +126,7 @@ namespace LorbeTix.Biz
                 if (File.Exists(localPath))
                 {
                     // The returned image keeps the file open until it is disposed.
-                    var img = Image.FromFile (localPath, true);
-                    return img;
+                    return Image.FromFile (localPath, true);
                 }                
                 else { return null; }
             }

@@ -68,8 +68,7 @@ namespace LorbeTix.Biz
         public static string GetCustomizeShipReportFile(Garroren.Model.ShopInfo shopInfo)
         {
             string directory = Path.Combine(System.Windows.Forms.Application.StartupPath, "Data\\Report");
-            string file = Path.Combine(directory, string.Format("Customize_{0}_{1}.xml", shopInfo.ShopType, shopInfo.ShopIdent));
-            return file;
+            return Path.Combine(directory, string.Format("Customize_{0}_{1}.xml", shopInfo.ShopType, shopInfo.ShopIdent));
         } 
     }
 }

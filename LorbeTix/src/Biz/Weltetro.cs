@@ -126,8 +126,7 @@ namespace LorbeTix.Biz
 
             // The hex digest is uppercased so the sign does not depend on the hash helper's letter
             // case.
-            string sign = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(tmpKeySecret, "md5").ToUpper();
-            return sign;
+            return System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(tmpKeySecret, "md5").ToUpper();
         }
         #endregion
 

@@ -42,8 +42,8 @@ namespace LorbeTix.Data
                 // Keeps the aspect ratio at a fixed height of 100. For example, 300x150 becomes
                 // 200x100, with integer division truncating the width.
                 int width = (bit.Width * height) / bit.Height;
-                ThumbnailImage bumbn = new ThumbnailImage();
-                TemplateImage = bumbn.ResizePic(bit, width, height);
+                ThumbnailImage thumbnail = new ThumbnailImage();
+                TemplateImage = thumbnail.ResizePic(bit, width, height);
             }
             else
             {
@@ -108,8 +108,7 @@ namespace LorbeTix.Data
         {
             // Scales to exactly the given size. Proportions are kept only when the caller derives
             // one side from the other.
-            System.Drawing.Image img = oldImg.GetThumbnailImage(ThumbnailImageWidth, ThumbnailImageHeight, new System.Drawing.Image.GetThumbnailImageAbort(CallBack), IntPtr.Zero);
-            return img;
+            return oldImg.GetThumbnailImage(ThumbnailImageWidth, ThumbnailImageHeight, new System.Drawing.Image.GetThumbnailImageAbort(CallBack), IntPtr.Zero);
         }
     }
 }

@@ -28,8 +28,7 @@ namespace LorbeTix.Helper
       Process p = Process.Start(psi);
       // MainWindowHandle can still be zero here, because the browser window may not exist yet when
       // Start returns.
-      IntPtr i = p.MainWindowHandle;
-      return i;
+      return p.MainWindowHandle;
     }
     #endregion
 
