@@ -278,8 +278,7 @@ namespace Garroren.DAL
             try
             {
                 object obj = SQLiteHelper.ExecuteScalar(DbAccess.TPPConnString, CommandType.Text, sqlStr, parameters);
-                // ExecuteScalar gives null when no row matches; that is the only path that returns
-                // false.
+                // ExecuteScalar gives null when no row matches.
                 if (obj == null || string.IsNullOrEmpty((obj).ToString())) return false;
                 // A DBNull ID leaves rulesID at -1 but still reports the rule as existing.
                 if (obj != System.DBNull.Value)
@@ -290,7 +289,7 @@ namespace Garroren.DAL
             {
                 Logger.Error(ex.ToString());
             }
-            return true;
+            return false;
         }
 
         /// <summary>

@@ -682,10 +682,12 @@ namespace LorbeTix
             {
                 this.waitSeconds--;
                 // Post runs on the timer thread and sets the next state and count from its reply.
+                // The count starts again first, so a failed or unrecognised reply is retried.
                 if (this.waitSeconds == 0)
                 {
                     this.SetDownStatusText("重新请求新报表...");
                     SetTimerText("");
+                    this.waitSeconds = 121;
                     this.Post();
                 }
                 else

@@ -362,7 +362,7 @@ namespace LorbeTix
                 if (dateType == 'F')
                 {
                     string[] dateArray = conditionDate.Split(',');
-                    querycondition = string.Format("[CreateTime] BETWEEN '{0}' AND '{1}'", dateArray[0], dateArray[1]);
+                    querycondition = string.Format("[CreateTime] BETWEEN '{0}' AND '{1} 23:59:59'", dateArray[0], dateArray[1]);
                 }
                 else
                 {

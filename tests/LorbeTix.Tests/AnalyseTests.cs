@@ -47,5 +47,20 @@ namespace LorbeTix.Tests
                 Assert.Equal(50, graph.GraphPane.CurveList[0].Points[0].Y);
             }
         }
+
+        /// <summary>营销中心的自定义分组（从某日到今天）含截止当天下的单。</summary>
+        [Fact]
+        public void MarketingCustomGroup_TakesTheEndDaysOrders()
+        {
+            string shop = "mk" + DateTime.Now.Ticks;
+            AddFinished(shop, "b1", DateTime.Today.AddHours(1), 30, 1);
+            new Trade().CleanWorkingTrades(false);
+            using (FrmMarketingCenter form = new FrmMarketingCenter())
+            {
+                BuyerGroupInfo group = new BuyerGroupInfo { GroupType = (byte)GroupType.Custom, ShopType = "TaoBao", ShopIdent = shop,
+                    GroupCondition = "Date=F" + DateTime.Today.AddDays(-7).ToString("yyyy-MM-dd") + "," + DateTime.Today.ToString("yyyy-MM-dd") };
+                Assert.Equal("b1", form.GetBuyerListByCondition(group).Single().BuyerIdent);
+            }
+        }
     }
 }

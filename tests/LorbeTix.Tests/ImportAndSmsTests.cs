@@ -73,7 +73,20 @@ namespace LorbeTix.Tests
             AssertTwoItems("PaiPai", no, 8);
         }
 
-        /// <summary>满座、拉手团购 CSV：实付为（单价 − 优惠）× 数量，拉手的邮编保留。</summary>
+        /// <summary>淘宝分销采购单 CSV 加物流单 CSV：订单按原始订单号只入一次，再导入不重复。</summary>
+        [Fact]
+        public void TaoBaoFenxiaoCsv_ReimportAddsNothing()
+        {
+            string no = "FX" + DateTime.Now.Ticks;
+            string orders = Csv("订单编号", 24, new object[] { 0, "订单编号" }, new object[] { 1, no, 11, "1", 14, "40", 15, "10", 20, "50", 23, no },
+                new object[] { 1, no, 2, "SC1", 3, "衬衫", 4, "白色", 11, "1", 12, "40" });
+            string logistics = Csv("订单编号", 21, new object[] { 0, "订单编号" }, new object[] { 0, "T" + no, 1, no, 2, "等待发货", 6, "王五", 7, "浙江省杭州市西湖区文三路1号", 9, "快递", 15, "2026-12-01 10:00:00" });
+            for (int i = 0; i < 2; i++) Import(new FrmImportTBFXCSVFlash(orders, logistics));
+            TradeInfo trade = new Trade().GetModelList(string.Format("[ShopType] = 'TBFX' AND [BuyerName] = '{0}'", no)).Single();
+            Assert.Equal("衬衫", new Order().GetModelList("[TradeId] = " + trade.TradeId).Single().ItemName);
+        }
+
+        /// <summary>满座、拉手团购 CSV：实付为（单价 − 优惠）× 数量，拉手的邮编保留，数量空的记为 0。</summary>
         [Fact]
         public void GroupBuyCsv_TotalIsPriceLessDiscountTimesAmount_LaShouKeepsZip()
         {
@@ -83,11 +96,13 @@ namespace LorbeTix.Tests
                 "1,张三,13800000000,文三路1号,310000,张三，浙江省，杭州市,,2,2026-12-01 10:00:00," + mz + "," }, Encoding.GetEncoding("gb2312"));
             Import(new FrmImprotMZCSVFlash(mzFile) { Price = 50, Discount = 5 });
             string lsFile = Csv("买家", 12, new object[] { 0, "买家" }, new object[] { 0, "buyer1", 3, ls, 4, "2", 5, "购买时间:2026-12-01 10:00", 6, "收货人：王五",
-                7, "地址：北京市 北京市 朝阳区 建国路1号", 8, "联系电话：13900000000", 9, "邮编：100020" });
+                7, "地址：北京市 北京市 朝阳区 建国路1号", 8, "联系电话：13900000000", 9, "邮编：100020" },
+                new object[] { 0, "buyer2", 3, ls + "E", 5, "购买时间:2026-12-01 11:00", 6, "收货人：赵六", 7, "地址：北京市 北京市 朝阳区 建国路2号", 9, "邮编：100020" });
             Import(new FrmImportLaShouCSVFlash(lsFile) { Price = 30, Discount = 5, ProductName = "拉手商品" });
             Assert.Equal(90, new Trade().GetByTradeNo("ManZuo", mz).GoodsMoney);
             TradeInfo trade = new Trade().GetByTradeNo("LaShou", ls);
             Assert.Equal(new object[] { 50.0, "100020" }, new object[] { trade.GoodsMoney, trade.ReceiverZip });
+            Assert.Equal(0, new Trade().GetByTradeNo("LaShou", ls + "E").GoodsMoney);
         }
 
         /// <summary>发货通知等按订单发的短信（发送窗体不设营销记录编号）出现在发送日志的“订单通知”里。</summary>

@@ -118,6 +118,8 @@ namespace LorbeTix.Tests
         [Fact]
         public void QQBuy_DownloadsDealsIntoOrderList()
         {
+            // 商品库里有简称的宝贝：子订单名用简称，原名仍是站点上的标题
+            new Goods().Add(new GoodsInfo { ShopType = "QQBuy", ShopIdent = "855006109", ItemCode = "QQI0001", OriginalName = "羽绒服 黑色", ShortName = "羽绒服简称" });
             string result = Download((complete, error) =>
             {
                 QQBuyDownOrderApi api = new QQBuyDownOrderApi { LoginInfo = Login("QQBuy", "855006109", "UIN=855006109|||SPID=|||SECKEY=qq-token-1|||TOKEN="),
@@ -130,6 +132,8 @@ namespace LorbeTix.Tests
             TradeInfo trade = new Trade().GetByTradeNo("QQBuy", "855006109", "QQ20130101000001");
             Assert.NotNull(trade);
             Assert.Equal("30001", trade.BuyerIdent);
+            OrderInfo order = new Order().GetModelList(string.Format("[TradeId] = {0}", trade.TradeId)).Single();
+            Assert.Equal(new[] { "羽绒服简称", "羽绒服 黑色" }, new[] { order.ItemName, order.OriginalName });
         }
 
         /// <summary>FrmDelivery: 指定物流公司、自己联系物流，发货后站点上的交易为已发货；已发货的不再发。</summary>

@@ -78,6 +78,16 @@ namespace LorbeTix.Tests
         }
 
         [Fact]
+        public void ItemAndAddressRequestsSendWhatIsSet()
+        {
+            Assert.Equal("true", new GoodDetailGetRequest { ItemCode = "I1", NeedExtendInfo = true }.GetParameters()["needExtendInfo"]);
+            // 只改备注：价格、库存不设就不发
+            IDictionary<string, string> stock = new ModifyGoodStockGetRequest { ItemCode = "I1", StockAttr = "颜色:红色", StockRemark = "备注" }.GetParameters();
+            Assert.False(stock.ContainsKey("stockPrice") || stock.ContainsKey("stockCount"));
+            Assert.Equal("3000000000", new ReceiverAddressListGetRequest { BuyerUin = 3000000000 }.GetParameters()["buyerUin"]);
+        }
+
+        [Fact]
         public void ErrorReplyIsReadAsError()
         {
             DealListGetRequest request = new DealListGetRequest { SellerUin = "10001", PageIndex = 1, PageSize = 20 };

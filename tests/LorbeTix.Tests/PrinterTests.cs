@@ -76,12 +76,14 @@ namespace LorbeTix.Tests
                 trades.Add(trade);
             }
             string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[1 << 20]);   // 覆盖一个更大的旧文件
             new FHExcelHelper(UIHelper.AnalyzeFHTradeInfo(trades)).ExportExcel(file);
 
             HSSFSheet sheet = (HSSFSheet)new HSSFWorkbook(File.OpenRead(file)).GetSheetAt(0);
             string text = string.Join("|", Enumerable.Range(0, sheet.LastRowNum + 1).Where(r => sheet.GetRow(r) != null).SelectMany(r => sheet.GetRow(r).Cells).Select(c => c.ToString()));
             Assert.Contains("订单号码：" + shop.ShopIdent + "A", text);
             Assert.Contains("宝贝B", text);
+            Assert.True(new FileInfo(file).Length < 1 << 20);
         }
     }
 }

@@ -527,11 +527,10 @@ namespace LorbeTix.Biz
                         {
                             goodsTitle += "，";
                         }
-                        // Replaces the item title with the locally stored short name when one
-                        // exists. Because order.ItemTitle is overwritten here, SaveOrder later
-                        // stores the short name as OriginalName too.
-                        order.ItemTitle = ((GetOriginalName(order.ItemId) == string.Empty) ? order.ItemTitle : GetOriginalName(order.ItemId));
-                        goodsTitle += order.ItemTitle;
+                        // The locally stored short name stands in the trade's title when one
+                        // exists; order.ItemTitle keeps the real title for SaveOrder.
+                        string itemTitle = (GetOriginalName(order.ItemId) == string.Empty) ? order.ItemTitle : GetOriginalName(order.ItemId);
+                        goodsTitle += itemTitle;
                         goodsAmount += order.ItemCount;
                     }
                 }
@@ -699,8 +698,7 @@ namespace LorbeTix.Biz
             Garroren.Model.OrderInfo orderInfo = new Garroren.Model.OrderInfo();
             orderInfo.TradeId = tradeId;
             orderInfo.ItemCode = order.ItemSkuId;
-            // ItemName may be the short name, while OriginalName takes ItemTitle. SaveTrade may
-            // already have overwritten ItemTitle with that short name.
+            // ItemName may be the short name, while OriginalName takes ItemTitle.
             orderInfo.ItemName = (GetOriginalName(order.ItemId) == string.Empty ? order.ItemTitle : GetOriginalName(order.ItemId));
             orderInfo.OriginalName = order.ItemTitle;
             orderInfo.AdjustPrice = order.TradeAdjustFee;

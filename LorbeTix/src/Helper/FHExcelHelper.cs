@@ -235,7 +235,7 @@ namespace LorbeTix.Helper
           currentRow = currentRow + 2;
         }
         //输出到Excel表格
-        using (FileStream fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write))
+        using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
         {
           hssworkbook.Write(fs);
         }

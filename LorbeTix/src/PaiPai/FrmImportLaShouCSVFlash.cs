@@ -228,7 +228,7 @@ namespace LorbeTix.PaiPai
                             //buyer_email + 买家email
                             model.BuyerEmail = lineArr[buyerEmailId];
                             //goods_money 实际支付金额
-                            model.GoodsMoney = (Price - Discount) * Convert.ToDouble(lineArr[goodsAmountId]);
+                            model.GoodsMoney = (Price - Discount) * (lineArr[goodsAmountId].Length == 0 ? 0 : Convert.ToDouble(lineArr[goodsAmountId]));
                             //total_post_fee
                             model.TotalPostFee = 0;
                             //pay_fee_point

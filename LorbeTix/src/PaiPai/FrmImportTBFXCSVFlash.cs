@@ -359,7 +359,7 @@ namespace LorbeTix.PaiPai
                             if ( tmpClms[ hdtmItemName ].Trim ().Length == 0 || tmpClms[ hdtmItemName ] == "-" )
                             {
                                 // 788修改订单
-                                odrInfo.TradeNo = Guid.NewGuid().ToString("N");                    //订单都没有唯一ID
+                                odrInfo.TradeNo = tmpClms[ hdOrderNo ].Trim ();
                                 // 788修改订单
                                 WLClass wl = dictWuLiuNoId[ tmpClms[ hdOrderNo ].Trim () ];
 
@@ -549,7 +549,16 @@ namespace LorbeTix.PaiPai
                                     odlInfo.Status = tmpClms[ hdStatus ];
                                     odlInfo.SellCode = tmpClms[ hdtmItemCode ];
                                     odlInfo.StockAttr = tmpClms[ hdStockAttr ];
-                                    odrBLL.Add ( odlInfo );
+                                    Garroren.Model.OrderInfo tmpOrder = odrBLL.GetBy ( odlInfo.TradeId, odlInfo.OriginalName, odlInfo.StockAttr );
+                                    if ( tmpOrder == null )
+                                    {
+                                        odrBLL.Add ( odlInfo );
+                                    }
+                                    else
+                                    {
+                                        odlInfo.OrderId = tmpOrder.OrderId;
+                                        odrBLL.Update ( odlInfo );
+                                    }
                                     detailCount++;
                                 }
                                 catch ( Exception ex )

@@ -19,9 +19,7 @@ namespace PaiPaiSdk.Request
         public bool NeedParseAttr { get; set; }
 
         public bool NeedDetailInfo { get; set; }
-        /// <summary>
-        /// NeedExtendInfo is not added to the parameter set.
-        /// </summary>
+
         public bool NeedExtendInfo { get; set; }
 
         public string GetApiName()
@@ -37,6 +35,7 @@ namespace PaiPaiSdk.Request
             parameters.Add("itemLocalCode", this.ItemLocalCode);
             parameters.Add("needParseAttr", this.NeedParseAttr);
             parameters.Add("needDetailInfo", this.NeedDetailInfo);
+            parameters.Add("needExtendInfo", this.NeedExtendInfo);
 
             return parameters;
         }

@@ -41,12 +41,12 @@ namespace PaiPaiSdk.Request
          /// <summary>
         /// 商品的价格 可选 保留两位小数点，单位为元
         /// </summary>
-        public double StockPrice { get; set; }
+        public double? StockPrice { get; set; }
 
         /// <summary>
         /// 库存 可选
         /// </summary>
-        public int StockCount { get; set; }
+        public int? StockCount { get; set; }
 
         /// <summary>
         /// 库存备注 可选
@@ -82,7 +82,7 @@ namespace PaiPaiSdk.Request
             // StockPrice is a double in yuan; the text the dictionary makes from it decides the
             // two decimal places.
             parameters.Add("stockPrice", this.StockPrice);
-            // StockCount is an int, so an unset count goes out as 0.
+            // An unset price or count is left out, so the item keeps its own.
             parameters.Add("stockCount", this.StockCount);
             parameters.Add("stockRemark", this.StockRemark);
 

@@ -10,7 +10,7 @@ namespace PaiPaiSdk.Request
         /// <summary>
         /// 买家的QQ号
         /// </summary>
-        public int BuyerUin { get; set; }
+        public long BuyerUin { get; set; }
 
         /// <summary>
         /// Looks up a buyer's address book by QQ number.
@@ -24,8 +24,7 @@ namespace PaiPaiSdk.Request
         {
             TopDictionary parameters = new TopDictionary();
             parameters.Add("url", this.GetApiName());
-            // The number is an int, so a QQ above int.MaxValue cannot be stored, and an unset
-            // value is sent as 0.
+            // An unset value is sent as 0.
             parameters.Add("buyerUin", this.BuyerUin);
             return parameters;
         }
